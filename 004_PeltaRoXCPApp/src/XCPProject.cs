@@ -12,7 +12,6 @@ using PeltaRo.XCPApp.XCPLC;
 using PeltaRo.XCPApp.XCPLC.FuncB;
 using PeltaRo.XCPApp.XCPLC.CfgFuncB;
 using PeltaRo.XCPApp.Communication;
-using PeltaRo.XCPApp.Communication.Modbus;
 using PeltaRo.XCPApp.Common;
 
 using PeltaRo.XCPApp.Properties;
@@ -303,7 +302,7 @@ namespace PeltaRo.XCPApp
             {
                 if (ActivePLC.Data.LockPsw.Trim() != "")
                 {
-                    if (ActivePLC.Comms.GetPLCStatus() == PLCStatusEnum.mSTOP)
+                    if (ActivePLC.Comms.GetPLCStatus() == ErrCodeEnum.OK && ActivePLC.Comms.SpecReg.PLCStatus == PLCStatusEnum.Stop)
                     {
                         ActivePLC.Comms.LockOpt();
                     }

@@ -5,7 +5,6 @@ using System.Text;
 
 using PeltaRo.XCPApp;
 using PeltaRo.XCPApp.XCPLC;
-using MultiLanguage;
 
 namespace PeltaRo.XCPApp.Common
 {
@@ -121,7 +120,7 @@ namespace PeltaRo.XCPApp.Common
             }
             catch (Exception ex)
             {
-                PeltaRo.XCPApp.Utility.ShowErrMsg(ex.Message);
+                PeltaRo.XCPApp.Common.Utility.ShowErrMsg(ex.Message);
                 return false;
             }
             return true;

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using PeltaRo.XCPApp.Model;
-using PeltaRo.XCPApp.Model.PLCElement;
-using PeltaRo.XCPApp.App;
 
 namespace PeltaRo.XCPApp.Common
 {

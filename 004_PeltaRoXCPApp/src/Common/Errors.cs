@@ -7,6 +7,7 @@ namespace PeltaRo.XCPApp.Common
     public enum ErrCodeEnum : ushort
     {
         OK = 0, //正确
+        NoErr = OK, NoError = OK, NONE_ERR = OK,
 
         #region 编译错误，用来标识梯节点内容是否有错误
 
@@ -356,7 +357,8 @@ namespace PeltaRo.XCPApp.Common
         /// <summary>
         /// Marks the end of the list; keep it after every real code.
         /// </summary>
-        LastErr = 1102,
+        BackupPrj = 1102,
+        LastErr = 1103,
         #endregion
     }
 
@@ -369,6 +371,7 @@ namespace PeltaRo.XCPApp.Common
         /// Ordered from least to most severe, so levels can be compared numerically.
         /// </summary>
         Warn = 0,           //:提示信息，无连接影响
+        ErrSuccess = Warn,
         CommonErr = 1,      //常见：可能是其他错误由于错误代码不是错误码，可能致使程序继续执行连锁反应
         CompileErr = 2,     //编译错误:不连锁，导致无法继续编译
     }

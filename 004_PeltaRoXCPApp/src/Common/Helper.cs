@@ -7,7 +7,7 @@ using System.IO;
 
 using PeltaRo.XCPApp.XCPLC;
 
-using MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 
 namespace PeltaRo.XCPApp.Common
 {

@@ -7,13 +7,6 @@ using System.Resources;
 using System.Reflection;
 
 using PeltaRo.XCPApp;
-using PeltaRo.XCPApp.Managers;
-using PeltaRo.XCPApp.UI;
-using PeltaRo.XCPApp.UI.UserControls;
-using PeltaRo.XCPApp.UI.UserControls.Pages;
-using PeltaRo.XCPApp.UI.UserControls.Toolbox;
-using PeltaRo.XCPApp.Drawing;
-using PeltaRo.XCPApp.UI.UserControls.Windows;
 
 
 namespace PeltaRo.XCPApp.Common

@@ -1,5 +1,3 @@
-using PeltaRo;
-using PeltaRo.Devices;
 using PeltaRo.XCPApp.Common;
 namespace PeltaRo.XCPApp.Common
 {

@@ -2,7 +2,6 @@ namespace PeltaRo.XCPApp.Common
 {
     using System;
     using PeltaRo.XCPApp;
-    using PeltaRo.XCPApp.Sys;
 
     public static partial class MultiLanguage
     {

@@ -9,6 +9,7 @@ namespace PeltaRo.XCPApp.Communication
         /// </summary>
         Com,    //USB通讯或者COM通讯
         UDP,    //网络通讯
+        NotConnect,
     }
 
     public struct UDPDataStruct

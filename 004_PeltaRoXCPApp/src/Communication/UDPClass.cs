@@ -1,7 +1,7 @@
 namespace PeltaRo.XCPApp.Communication
 {
     using PeltaRo.XCPApp.Common;
-    using PeltaRo.XCPApp.Common.MultiLanguage;
+    using static PeltaRo.XCPApp.Common.MultiLanguage;
     using PeltaRo.XCPApp.XCPLC;
     using System;
     using System.Collections.Generic;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 using PeltaRo.XCPApp.XCPLC;
 
 namespace PeltaRo.XCPApp.WinForms
@@ -95,7 +95,7 @@ namespace PeltaRo.XCPApp.WinForms
             #region --- 获取拓展板数据 ---
             PLCModuleStruct module885 = new PLCModuleStruct();
             // The selected tab decides which board's info address is read.
-            SpecRegAddrEnum phySlot = (SpecRegAddrEnum)(tabCtl.SelectedTab == this.Page2 ? SpecRegAddrEnum.SRA_BD2_INFO_ADDR : SpecRegAddrEnum.SRA_BD_INFO_ADDR);
+            SpecRegAddrEnum phySlot = (SpecRegAddrEnum)(tabCtl.SelectedTab == this.Page2 ? SpecRegAddrEnum.BD2Info : SpecRegAddrEnum.BDInfo);
             if (module885.InitModuleInfo(thisPLC,phySlot))
             {
                 lblInPointNum.Text = module885.GetInBitNum().ToString();

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 
 using PeltaRo.XCPApp.Common;
-using PeltaRo.XCPApp.XCPLC.LadExpand;
+using static PeltaRo.XCPApp.XCPLC.LadExpand;
 
 namespace PeltaRo.XCPApp.WinForms
 {

@@ -499,11 +499,11 @@ namespace PeltaRo.XCPApp.WinForms
         public bool ReadDataFromPLC()
         {
             ErrCodeEnum mErr;
-            mErr = thisPLC.Comms.ReadPLCReg((int)(EIP.EW_CANBD),
+            mErr = thisPLC.Comms.ReadPLCReg((int)(SpecRegAddrEnum.CANBaudRate),
                 tmpCANBuf.Length, out tmpCANBuf);
             // The length is derived from the header just read: counts 2, 1, 0, 3 give (2+0+1+3)*4
             // = 24 registers.
-            thisPLC.Comms.ReadPLCReg((int)(EIP.EW_CommETH1),
+            thisPLC.Comms.ReadPLCReg((int)(SpecRegAddrEnum.CANNodeInfo),
                 (tmpCANBuf[CANReadBitCount] + tmpCANBuf[CANWriteBitCount] + tmpCANBuf[CANReadWordCount] + tmpCANBuf[CANWriteWordCount]) * 4,
                 out tmpCANNodeBuf); 
 
@@ -524,7 +524,7 @@ namespace PeltaRo.XCPApp.WinForms
             if (GatherCANInfo())
             {
                 ErrCodeEnum mErr;
-                mErr = thisPLC.Comms.WritePLCReg((int)(EIP.EW_CANBD),
+                mErr = thisPLC.Comms.WritePLCReg((int)(SpecRegAddrEnum.CANBaudRate),
                     tmpCANBuf.Length, tmpCANBuf);                
                 if (mErr == ErrCodeEnum.NoErr)
                 {
@@ -532,7 +532,7 @@ namespace PeltaRo.XCPApp.WinForms
                     // when at least one entry is configured.
                     if (tmpCANNodeBuf.Length > 0)
                     {
-                        mErr = thisPLC.Comms.WritePLCReg((int)(EIP.EW_CommETH1),
+                        mErr = thisPLC.Comms.WritePLCReg((int)(SpecRegAddrEnum.CANNodeInfo),
                        tmpCANNodeBuf.Length, tmpCANNodeBuf);
                     }
                 }

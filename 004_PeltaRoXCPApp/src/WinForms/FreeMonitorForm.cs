@@ -7,7 +7,7 @@ using PeltaRo.XCPApp.UserControl;
 using PeltaRo.XCPApp.XCPLC;
 using PeltaRo.XCPApp.WinForms;
 
-using WeifenLuo.WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 
 
 namespace PeltaRo.XCPApp.WinForms

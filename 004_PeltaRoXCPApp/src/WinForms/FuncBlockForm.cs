@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PeltaRo.XCPApp.XCPLC.FuncB;
-using WeifenLuo.WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 using Fireball.Syntax;
 using Fireball.CodeEditor.SyntaxFiles;
 using Fireball.Windows.Forms.CodeEditor;

@@ -3,7 +3,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 using PeltaRo.XCPApp.XCPLC;
 
 #endregion

@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using PeltaRo.XCPApp.Common;
 using PeltaRo.XCPApp.XCPLC;
-using WeifenLuo.WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace PeltaRo.XCPApp.WinForms
 {

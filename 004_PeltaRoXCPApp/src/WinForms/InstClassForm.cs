@@ -3,7 +3,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using PeltaRo.XCPApp.XCPLC;
-using WeifenLuo.WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 #endregion
 
 namespace PeltaRo.XCPApp.WinForms

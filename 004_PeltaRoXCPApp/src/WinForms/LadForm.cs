@@ -7,7 +7,7 @@ using System.Data;
 using System.Text;
 using System.Threading;
 
-using WeifenLuo.WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 using PeltaRo.XCPApp.XCPLC;
 using PeltaRo.XCPApp.XCPLC.SequenceBlock;
 using PeltaRo.XCPApp.UserControl;
@@ -15,6 +15,11 @@ using PeltaRo.XCPApp.Common;
 
 namespace PeltaRo.XCPApp.WinForms
 {
+    /// <summary>
+    /// 梯形图和指令表的编辑操作
+    /// </summary>
+    public enum EditOptEnum { SelAll, Copy, Paste, Cut, Del, Redo, Undo, InsertOneRow, DelOneRow }
+
     /// <summary>
     /// Hosts both views of one PLC program: DG shows the ladder, and txtInstList inside panel1,
     /// with picSteps as its step column, shows the instruction list. CurDGVisible decides which one
@@ -920,7 +925,7 @@ namespace PeltaRo.XCPApp.WinForms
                     LadExpand.ExpandNode enodm = LadExp.GetHeadNode(DG.CurrentCell.RowIndex);
                     // Rows inside an expandable section are not inserted or deleted while the
                     // section head's base is locked.
-                    if ((LadExp.TagType(DG.CurrentCell.RowIndex) != LadExpand.ExpandTypeEnum.None) && (enodm.Config.GetBaseLock()))
+                    if ((LadExp.TagType(DG.CurrentCell.RowIndex) != LadExpand.TagTypeEnum.None) && (enodm.Config.GetBaseLock()))
                     {
                         break;
                     }
@@ -932,7 +937,7 @@ namespace PeltaRo.XCPApp.WinForms
 
                 case EditOptEnum.DelOneRow:
                     LadExpand.ExpandNode en = LadExp.GetHeadNode(DG.CurrentCell.RowIndex);
-                    if ((LadExp.TagType(DG.CurrentCell.RowIndex) != LadExpand.ExpandTypeEnum.None) && (en.Config.GetBaseLock()))
+                    if ((LadExp.TagType(DG.CurrentCell.RowIndex) != LadExpand.TagTypeEnum.None) && (en.Config.GetBaseLock()))
                     {
                         break;
                     }
@@ -1663,7 +1668,7 @@ namespace PeltaRo.XCPApp.WinForms
 
                 if (node.NodeInfo == ErrCodeEnum.OK)
                 {
-                    List<string> MyCommentList = node.GetCommentOperandList();
+                    List<int> MyCommentList = node.GetCommentOperandList();
                     if (MyCommentList.Count > 0)
                     {
                         if (thisLad.IsMonitor)

@@ -1,22 +1,10 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using WeifenLuo.WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 using PeltaRo.XCPApp.Common;
-using PeltaRo.XCPApp.WinForms.Docking;
-using PeltaRo.XCPApp.ForDebug;
-using PeltaRo.XCPApp.LDEditor;
 using PeltaRo.XCPApp.XCPLC;
-using PeltaRo.XCPApp.WinForms.ImageLib;
-using PeltaRo.XCPApp.Engine2.Update;
-using PeltaRo.XCPApp.Data.Delegate;
 using System.Threading;
-using PeltaRo.XCPApp.Engine2.Core.Scada;
-using PeltaRo.XCPApp.Engine2.Core.Scada.Data;
-using PeltaRo.XCPApp.Engine2.Core.Demo;
-using PeltaRo.XCPApp.Engine2.Core.DownloadingEngine;
-using PeltaRo.XCPApp.Engine2.Core.Sif;
-using PeltaRo.XCPApp.Engine2.Core.ExRam;
 
 namespace PeltaRo.XCPApp.WinForms
 {

@@ -7,17 +7,12 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using WeifenLuo.WinFormsUI;
-using IPTextBox;
+using WeifenLuo.WinFormsUI.Docking;
 
-using PeltaRo.Controls;
-using PeltaRo.Controls.SysMessageBox;
-using PeltaRo.XCPApp.LadderLogic;
 using PeltaRo.XCPApp.XCPLC;
 using PeltaRo.XCPApp.Common;
-using PeltaRo.CommIP.ComSocket;
 using ZedGraph;
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 namespace PeltaRo.XCPApp.WinForms
 {
     public partial class MainForm : Form
@@ -602,20 +597,20 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 // Switching to docking MDI hides the project forms. Switching to system MDI closes
                 // them, because the docked forms cannot simply move between the two styles.
-                if (this.dockPanel1.DocumentStyle != WeifenLuo.WinFormsUI.DocumentStyles.DockingMdi)
+                if (this.dockPanel1.DocumentStyle != WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingMdi)
                 {
                     XCPProject.HideXCPProjectAllForm();
-                    this.dockPanel1.DocumentStyle = WeifenLuo.WinFormsUI.DocumentStyles.DockingMdi;
+                    this.dockPanel1.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingMdi;
                     this.toolMnuDockMdi.Checked = true;
                     this.toolMnuSysMDI.Checked = false;
                 }
             }
             else
             {
-                if (this.dockPanel1.DocumentStyle != WeifenLuo.WinFormsUI.DocumentStyles.SystemMdi)
+                if (this.dockPanel1.DocumentStyle != WeifenLuo.WinFormsUI.Docking.DocumentStyle.SystemMdi)
                 {
                     XCPProject.CloseXCPProjectAllForm();
-                    this.dockPanel1.DocumentStyle = WeifenLuo.WinFormsUI.DocumentStyles.SystemMdi;
+                    this.dockPanel1.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.SystemMdi;
                     this.toolMnuDockMdi.Checked = false;
                     this.toolMnuSysMDI.Checked = true;
                 }

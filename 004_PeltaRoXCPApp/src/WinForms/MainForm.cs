@@ -5,16 +5,34 @@ using System.IO;
 using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
-using WeifenLuo.WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 
 using PeltaRo.XCPApp.Common;
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 using PeltaRo.XCPApp.XCPLC;
 
 namespace PeltaRo.XCPApp.WinForms
 {
     public partial class MainForm : Form
     {
+        /// <summary>
+        /// 命令行选择的界面模式
+        /// </summary>
+        public enum GUIEnableEnum { Full = 0, OnlyDownload, OnlyUpload, TestMode }
+
+        private delegate void FormHandler(string msg, Color C);
+        private delegate void StopMonitorHandler(bool IsStop);
+
+        private static MainForm _MainForm = null;
+        public static MultiLanguage.LangMainFormStruct Lang = MultiLanguage.LangMainForm;
+
+        /// <summary>
+        /// 自动备份：梯形图或配置已改动、尚未备份，以及改动后经过的定时器次数
+        /// </summary>
+        private bool LadBackup = false;
+        private bool ConfigBackup = false;
+        private int BackupCount = 0;
+
         /// <summary>
         /// 窗口创建之后，保存状态前，加入自定义的窗口
         /// </summary>

@@ -5,9 +5,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using PeltaRo.XCPApp.XCPLC;
-using WeifenLuo.WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 using PeltaRo.XCPApp.Common;
-using PeltaRo.XCPApp.Common.Project;
 using System.Drawing.Drawing2D;
 #endregion
 //======================================================
@@ -264,7 +263,7 @@ namespace PeltaRo.XCPApp.WinForms
                    if (info.Lad_InstList == 0)
                    {
                        //是梯形图的错误，首先判断是不是存在错误指令
-                       if ((UInt16)((Lad)(info.errCls)).LadNodes[info.RowIndex, info.ColIndex].NodeInfo == (UInt16)NodeInfoEnum.NoInfo)
+                       if ((UInt16)((Lad)(info.errCls)).LadNodes[info.RowIndex, info.ColIndex].NodeInfo == (UInt16)ErrCodeEnum.OK)
                        {
                            ErrMsgArr.RemoveAt(i);
                            HasChange = true;
@@ -278,7 +277,7 @@ namespace PeltaRo.XCPApp.WinForms
                        //是指令表的错误
                        if (info.RowIndex < ((InstList)info.errCls).ArrInst.Count)
                        {
-                           if ((UInt16)((InstList)info.errCls).ArrInst[info.RowIndex].Err == (UInt16)InstErrEnum.NoErr)
+                           if ((UInt16)((InstList)info.errCls).ArrInst[info.RowIndex].Err == (UInt16)ErrCodeEnum.OK)
                            {
                                ErrMsgArr.RemoveAt(i);
                                HasChange = true;

@@ -5,7 +5,7 @@ using Fireball.CodeEditor.SyntaxFiles;
 using WeifenLuo.WinFormsUI.Docking;
 
 using PeltaRo.XCPApp.Common;
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 using PeltaRo.XCPApp.XCPLC;
 using System.Diagnostics;
 
@@ -636,7 +636,7 @@ namespace PeltaRo.XCPApp.WinForms
             Int16 PLCHoldMemAddr;
 
             // This reads from the active PLC over its comms link on the worker thread.
-            Err = XCPProject.ActivePLC.Comms.ReadPLCReg((UInt16)ModbusRegAddrEnum.HoldMemAddress, out PLCHoldMemAddr);
+            Err = XCPProject.ActivePLC.Comms.ReadPLCReg((UInt16)SpecRegAddrEnum.HoldMem_D, out PLCHoldMemAddr);
             string str = LangPIDConfigForm.HoldMemRegAddr;
             if (Err == ErrCodeEnum.NONE_ERR)    //读取成功
             {
@@ -655,7 +655,7 @@ namespace PeltaRo.XCPApp.WinForms
             Node.EditLadNode(this.GetInstStr());
             // The range is appended only when the rebuilt instruction parses. For example, D4000
             // gives "D4000 - D4043".
-            if ((UInt16)Node.NodeInfo == (UInt16)LadNode.LadNodeInfo.NONE)
+            if ((UInt16)Node.NodeInfo == (UInt16)ErrCodeEnum.OK)
             {
                 str += "D" + Node.OperandCode[2].Code.RegNo + " - D" + (Node.OperandCode[2].Code.RegNo
                 + PIDConfigForm.PIDInstDataZone.PIDParamBufSize - 1);

@@ -6,7 +6,7 @@ using PeltaRo.XCPApp.XCPLC;
 using PeltaRo.XCPApp.Common;
 using WeifenLuo.WinFormsUI.Docking;
 
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 
 namespace PeltaRo.XCPApp.WinForms
 {
@@ -35,7 +35,7 @@ namespace PeltaRo.XCPApp.WinForms
         /// The language package is read once, when the type is first used, and is shared by all
         /// instances.
         /// </summary>
-        static LangPLCInfoBaseFormStruct Lang = LangPLCInfoBaseForm.GetInstance().GetPackage();
+        static MultiLanguage.LangPLCInfoBaseFormStruct Lang = LangPLCInfoBaseForm.GetInstance().GetPackage();
 		/// <summary>
 		/// 本类自身实例
 		/// </summary>

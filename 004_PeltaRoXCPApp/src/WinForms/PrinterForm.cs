@@ -3,7 +3,6 @@ using System.Net.Sockets;
 using System.Drawing;
 using System.Windows.Forms;
 using PeltaRo.XCPApp.XCPLC;
-using PeltaRo.XCPApp.Protocol;
 using PeltaRo.XCPApp.Common;
 
 namespace PeltaRo.XCPApp.WinForms

@@ -37,6 +37,7 @@ namespace PeltaRo.XCPApp.WinForms
     public enum ShowStyleEnum
     {
         Decimal = 0,
+        ShowDec = Decimal, Int_Dec = Decimal,
         Bin = 1,
         /// <summary>
         /// Hex is 3 and there is no 2; the numbers are not a contiguous range.
@@ -94,6 +95,14 @@ namespace PeltaRo.XCPApp.WinForms
         TBOX,
         GBOX,
         LadExpand,
+    }
+
+    /// <summary>
+    /// 配置窗口页面，与 TreeNodeEnum 的配置项取值相同
+    /// </summary>
+    public enum ConfigPageEnum
+    {
+        NoUse = -1, Psw = 0, Serial, BD, CAN, HoldMem, Module, IO, MAModule, Motion,
     }
 
     public struct test

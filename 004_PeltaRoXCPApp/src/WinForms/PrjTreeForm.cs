@@ -11,7 +11,7 @@ namespace PeltaRo.XCPApp.WinForms
     /// <summary>
     /// 工程项目管理窗口
     /// </summary>
-    public class PrjTreeForm : WeifenLuo.WinFormsUI.DockContent
+    public class PrjTreeForm : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         private System.ComponentModel.IContainer components = null;
         private TreeView treeVPrj;
@@ -211,7 +211,7 @@ namespace PeltaRo.XCPApp.WinForms
                 // A PLC is grouped under a box only when it is connected through a TBox or GBox
                 // slave device. Every other PLC hangs directly under the project node and gets the
                 // PLC icon.
-                if (PLCNodeInfo.thisPLC.CommMode.Mode != CommModeEnum.NotConnect
+                if (PLCNodeInfo.thisPLC.CommMode.Mode != Communication.CommModeEnum.NotConnect
                     && (PLCNodeInfo.thisPLC.CommMode.Device.DeviceType == IPDeviceBase.DeviceTypeEnum.TBox_Slave
                     || PLCNodeInfo.thisPLC.CommMode.Device.DeviceType == IPDeviceBase.DeviceTypeEnum.GBox_Slave))
                 {
@@ -295,7 +295,7 @@ namespace PeltaRo.XCPApp.WinForms
 
             if (NodeType == TreeNodeEnum.CfgBlock)
             {
-                foreach (CfgFuncB.ConfigBlock tmpCfgBlock in NodeInfo.thisPLC.ConfigBlocks.ConfigBlocks)
+                foreach (XCPLC.CfgFuncB.ConfigBlock tmpCfgBlock in NodeInfo.thisPLC.ConfigBlocks.ConfigBlocks)
                 {
                     NodeInfo.Data = tmpCfgBlock;
                     NodeInfo.Name = NodeInfo.thisCfgBlock.GetInstList();
@@ -309,7 +309,7 @@ namespace PeltaRo.XCPApp.WinForms
             }
             else if (NodeType == TreeNodeEnum.FuncBlock)
             {
-                foreach (FuncB.FuncBlock tmpFuncB in NodeInfo.thisPLC.FuncBlocks.FuncBlocks)
+                foreach (XCPLC.FuncB.FuncBlock tmpFuncB in NodeInfo.thisPLC.FuncBlocks.FuncBlocks)
                 {
                     NodeInfo.Data = tmpFuncB;
                     NodeInfo.Name = NodeInfo.thisFuncBlock.Info.FuncBlockName;
@@ -327,7 +327,7 @@ namespace PeltaRo.XCPApp.WinForms
             }
             else if (NodeType == TreeNodeEnum.SBlock)
             {
-                foreach (SequenceBlock.SequenceBlock Sb in NodeInfo.thisPLC.SequenceBlocks.SBlocks)
+                foreach (XCPLC.SequenceBlock.SequenceBlock Sb in NodeInfo.thisPLC.SequenceBlocks.SBlocks)
                 {
                     NodeInfo.Data = Sb;
                     NodeInfo.Name = NodeInfo.thisSBlock.Comment;
@@ -400,7 +400,7 @@ namespace PeltaRo.XCPApp.WinForms
             ChildNodeInfo.thisPLC = mPLC;
             ChildNodeInfo.Data = null;
             //############添加编译项目
-            if (mPLC.Info.SaveMode == PLCInfoBase.SaveModeEnum.Programe)
+            if (mPLC.Info.SaveMode == SaveModeEnum.SourceCode)
             {
                 ChildNodeInfo.Name = Lang.Code;
                 ChildNodeInfo.NodeType = TreeNodeEnum.NoUse;
@@ -480,7 +480,7 @@ namespace PeltaRo.XCPApp.WinForms
 
             }
 
-            if (mPLC.Info.SaveMode == PLCInfoBase.SaveModeEnum.Programe)
+            if (mPLC.Info.SaveMode == SaveModeEnum.SourceCode)
             {
                 #region 批量软元件注释==》软元件注释监控表
 
@@ -518,7 +518,7 @@ namespace PeltaRo.XCPApp.WinForms
             ChildNode.SelectedImageKey = ChildNode.ImageKey;
             PLCNode.Nodes.Add(ChildNode);
 
-            if (mPLC.Info.SaveMode == PLCInfoBase.SaveModeEnum.Programe)
+            if (mPLC.Info.SaveMode == SaveModeEnum.SourceCode)
             {
                 #region 软元件初始值设置
 
@@ -631,7 +631,7 @@ namespace PeltaRo.XCPApp.WinForms
                 #endregion
                 #region 编辑PLC机型
                 tsI = MnuTreeV.Items.Add(Lang.EditPLCModel, null, EditPLCSerial);
-                if (mPLC.Info.SaveMode == PLCInfoBase.SaveModeEnum.Programe)
+                if (mPLC.Info.SaveMode == SaveModeEnum.SourceCode)
                 {
                     MnuTreeV.Items.Add(new ToolStripSeparator());
                     #region 添加一个PLC(整个工程，或者一个PLC)
@@ -719,9 +719,9 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 EventHandler mEventHandle = new EventHandler(AddCfgBlock);
                 tsI = MnuTreeV.Items.Add(Lang.AddT_MSGCfgB, null, mEventHandle);
-                tsI.Tag = CfgFuncB.ConfigInstTypeEnum.T_MSG;
+                tsI.Tag = XCPLC.CfgFuncB.ConfigInstTypeEnum.T_MSG;
                 tsI = MnuTreeV.Items.Add(Lang.AddT_COMMCfgB, null, mEventHandle);
-                tsI.Tag = CfgFuncB.ConfigInstTypeEnum.T_COMM;
+                tsI.Tag = XCPLC.CfgFuncB.ConfigInstTypeEnum.T_COMM;
 
             }
             else if (NodeInfo.NodeType == TreeNodeEnum.CfgBlock)
@@ -818,7 +818,7 @@ namespace PeltaRo.XCPApp.WinForms
         /// </summary>
         private void AddCfgBlock(object sender, EventArgs e)
         {
-            CfgFuncB.ConfigInstTypeEnum ConfigInstType = (CfgFuncB.ConfigInstTypeEnum)((ToolStripItem)sender).Tag;
+            XCPLC.CfgFuncB.ConfigInstTypeEnum ConfigInstType = (XCPLC.CfgFuncB.ConfigInstTypeEnum)((ToolStripItem)sender).Tag;
             // The PLC comes from XCPProject.ActivePLC, not from the clicked node. A right click
             // never changes ActivePLC, so the block goes to the PLC last selected with a left
             // click.
@@ -993,7 +993,7 @@ namespace PeltaRo.XCPApp.WinForms
                 if (tmpNode != null)
                 {
                     mPlc.Info.Name = NewName;
-                    if (mPlc.CommMode.Mode != CommModeEnum.NotConnect && mPlc.CommMode.Device.DeviceType == IPDeviceBase.DeviceTypeEnum.TBox_Slave)
+                    if (mPlc.CommMode.Mode != Communication.CommModeEnum.NotConnect && mPlc.CommMode.Device.DeviceType == IPDeviceBase.DeviceTypeEnum.TBox_Slave)
                     {
                         tmpNode.Text = NewName + tmpNumStr;
                     }

@@ -11,6 +11,15 @@ namespace PeltaRo.XCPApp.WinForms
 	/// ProgressForm 的摘要说明。
 	/// 单体模式
 	/// </summary>
+	/// <summary>
+	/// 下载、上传的方式
+	/// </summary>
+	public enum DownUploadModeEnum
+	{
+		DownloadCode, DownloadData, DownloadCode_Data, SerectDownloadCode, SerectDownloadCode_Data,
+		UploadCode, UploadData, UploadCode_Data,
+	}
+
 	public class ProgressForm : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.ProgressBar PBar;

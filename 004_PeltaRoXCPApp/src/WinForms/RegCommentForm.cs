@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using PeltaRo.XCPApp.XCPLC;
 using System.Xml.Serialization;
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 using Fireball.CodeEditor.SyntaxFiles;
 using Fireball.CodeEditor.EditorControl;
 

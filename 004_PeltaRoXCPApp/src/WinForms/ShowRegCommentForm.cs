@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Drawing.Design;
-using WeifenLuo.WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 using PeltaRo.XCPApp.Common;
 using PeltaRo.XCPApp.XCPLC;
 

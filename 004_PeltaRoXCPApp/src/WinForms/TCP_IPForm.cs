@@ -544,7 +544,7 @@ namespace PeltaRo.XCPApp.WinForms
                 // After this call the new row is the last one, so RowCount - 1 addresses it.
                 SetDGRowValue(DG.RowCount, mIPDev);
                 // Green means the device answered the parameter read; red means it did not.
-                if (mIPDev.ReadParamTblFormDevice(mIPDev.GetIPPoint(true)) == ErrCodeEnum.NoError)
+                if (((TBOXDev)mIPDev).ReadParamTblFormDevice(mIPDev.GetIPPoint(true)) == ErrCodeEnum.NoError)
                 {
                     SetColor(DG.RowCount - 1, Color.Green);
                 }

@@ -10,6 +10,7 @@ namespace PeltaRo.XCPApp.XCPLC
         /// </summary>
         None = 0,               //"--配置选择--",
         SerialPort = 1,         //"COM2/COM3",
+        Uart1 = SerialPort,
 
         BD_2AD2PT_P = 2,        //"2AD2PT(P)",
         BD_2AD2PT1DA_P = 3,     //"2AD2PT1DA(P)",

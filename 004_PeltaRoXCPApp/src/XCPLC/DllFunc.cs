@@ -103,6 +103,7 @@ namespace PeltaRo.XCPApp.XCPLC
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 129)]
         public string Comment;        //注释
 
+        [MarshalAs(UnmanagedType.IUnknown)]
         public System.Collections.ArrayList obj;
 
         /// <summary>
@@ -421,7 +422,7 @@ namespace PeltaRo.XCPApp.XCPLC
         }
         public bool IsCfgFuncNode()
         {
-            return Project.XCPProject.TempleteRes.IsNeedConfig(this);
+            return XCPProject.TempleteRes.IsNeedConfig(this);
         }
 
         public bool IsSequenceBlockNode()

@@ -4,7 +4,6 @@ using PeltaRo.XCPApp.Common;
 using System.Text;
 using PeltaRo.XCPApp.XCPLC.CfgFuncB;
 using System.Collections.Generic;
-using PeltaRo.XCPApp.XCPLC.CFunctionLibrary;
 using PeltaRo.XCPApp.XCPLC.SequenceBlock;
 using PeltaRo.XCPApp.WinForms;
 using System.Windows.Forms;

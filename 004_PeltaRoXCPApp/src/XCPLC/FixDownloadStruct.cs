@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
-using PeltaRo.XCPApp.XCPLC.Step;
-using PeltaRo.XCPApp.XCPLC.UI;
-using PeltaRo.XCPApp.Common.UI;
-using PeltaRo.XCPApp.Common.UI.PropertyControl;
-using PeltaRo.XCPApp.XCPLC.Instruction;
-using PARA_DECODEObj = PeltaRo.XCPApp.Common.Utility.PARA_DECODEObj;
 using PeltaRo.XCPApp.WinForms;
 using PeltaRo.XCPApp.Common;
 

@@ -3,7 +3,7 @@ using PeltaRo.XCPApp.Communication;
 
 using System.Text;
 using PeltaRo.XCPApp.Common;
-using PeltaRo.XCPApp.Communication.CustomProtocol;
+using static PeltaRo.XCPApp.Communication.CustomProtocol;
 
 namespace PeltaRo.XCPApp.XCPLC
 {
@@ -308,7 +308,7 @@ namespace PeltaRo.XCPApp.XCPLC
                 // The comm mode and record length are changed for the whole write and restored in
                 // finally, even when a write throws.
                 XCPProject.ActivePLC.CommMode.Mode = CommModeEnum.Com;//modbus不支持UDP写GBOX参数
-                XCPProject.ActivePLC.Comms.SetOneRecLen(RecLen);
+                XCPProject.ActivePLC.Comms.SetOneRecLen(RecLen, false);
 
                 #region 登陆信息
                 rtn = XCPProject.ActivePLC.Comms.WritePLCReg(20, 2, mGBOX.ParamTbl.LoginServer1IP);
@@ -487,7 +487,7 @@ namespace PeltaRo.XCPApp.XCPLC
             try
             {
                 XCPProject.ActivePLC.CommMode.Mode = CommModeEnum.Com;
-                XCPProject.ActivePLC.Comms.SetOneRecLen(RecLen);
+                XCPProject.ActivePLC.Comms.SetOneRecLen(RecLen, false);
                 rtn = XCPProject.ActivePLC.Comms.ReadDeviceID(out dev);
             }
             catch (Exception ex)
@@ -523,7 +523,7 @@ namespace PeltaRo.XCPApp.XCPLC
             try
             {
                 XCPProject.ActivePLC.CommMode.Mode = CommModeEnum.Com;
-                XCPProject.ActivePLC.Comms.SetOneRecLen(RecLen);
+                XCPProject.ActivePLC.Comms.SetOneRecLen(RecLen, false);
                 #region 登陆信息
                 rtn = XCPProject.ActivePLC.Comms.ReadPLCReg(20, 2, out mGBOX.ParamTbl.LoginServer1IP);
                 if (rtn == 0)

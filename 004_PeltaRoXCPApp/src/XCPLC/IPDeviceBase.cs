@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Net;
 using PeltaRo.XCPApp.Communication;
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 using PeltaRo.XCPApp.Common;
 
 //存储所有IP设备共有属性及操作

@@ -9,7 +9,7 @@ namespace PeltaRo.XCPApp.XCPLC
     using System.IO;
 
     using PeltaRo.XCPApp.Common;
-    using PeltaRo.XCPApp.Common.MultiLanguage;
+    using static PeltaRo.XCPApp.Common.MultiLanguage;
     using PeltaRo.XCPApp.WinForms;
     #endregion
 

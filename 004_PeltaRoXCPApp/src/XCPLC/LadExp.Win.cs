@@ -5,9 +5,6 @@ using System.Drawing;
 using PeltaRo.XCPApp.Common;
 using System.Text.RegularExpressions;
 using PeltaRo.XCPApp.WinForms;
-using X3;
-using X3.PLCDevices;
-using AddressLib;
 
 namespace PeltaRo.XCPApp.XCPLC
 {

@@ -15,7 +15,7 @@ namespace PeltaRo.XCPApp.XCPLC
         /// </summary>
         public enum TagTypeEnum
         {
-            Head, Body, Tail
+            Head, Body, Tail, None
         }
 
         //type EXPAND

@@ -4,7 +4,7 @@ using System.Collections;
 using System.IO;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using WeifenLuo.WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 using PeltaRo.XCPApp.WinForms;
 using PeltaRo.XCPApp.Common;
 using PeltaRo.XCPApp.Communication;
@@ -464,7 +464,7 @@ namespace PeltaRo.XCPApp.XCPLC
                         // In docking mode the form is shown as a dock document. In plain MDI a
                         // form that was ever docked is replaced with a fresh one before it is made
                         // an MDI child.
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             thisLadFrm.Show(MainForm.GetInstance().dockPanel1, DockState.Document);
                         }
@@ -487,7 +487,7 @@ namespace PeltaRo.XCPApp.XCPLC
                         { 
                             MainForm.GetInstance().ToLad ();
                         }
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             if (thisLadFrm.DockState == DockState.Unknown)
                             {
@@ -515,7 +515,7 @@ namespace PeltaRo.XCPApp.XCPLC
                     {
                         thisLadFrm = new LadForm(this);
                         this.thisLadFrm.CurDGVisible = false;
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             thisLadFrm.Show(MainForm.GetInstance().dockPanel1, DockState.Document);
                         }
@@ -536,7 +536,7 @@ namespace PeltaRo.XCPApp.XCPLC
                         {
                             MainForm.GetInstance().ToInst ();
                         }
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             if (thisLadFrm.DockState == DockState.Unknown)
                             {
@@ -563,7 +563,7 @@ namespace PeltaRo.XCPApp.XCPLC
                     if (RegShowCommentFrm == null || RegShowCommentFrm.IsDisposed)
                     {
                         RegShowCommentFrm = new ShowRegCommentForm(this);
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             RegShowCommentFrm.Show(MainForm.GetInstance().dockPanel1, DockState.Document);
                         }
@@ -580,7 +580,7 @@ namespace PeltaRo.XCPApp.XCPLC
                     }
                     else
                     {
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             if (RegShowCommentFrm.DockState == DockState.Unknown)
                             {
@@ -608,7 +608,7 @@ namespace PeltaRo.XCPApp.XCPLC
                     if (FreeMoniFrm == null || FreeMoniFrm.IsDisposed)
                     {
                         FreeMoniFrm = new FreeMonitorForm(this);
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             FreeMoniFrm.Show(MainForm.GetInstance().dockPanel1, DockState.DockBottom);
                         }
@@ -625,7 +625,7 @@ namespace PeltaRo.XCPApp.XCPLC
                     }
                     else
                     {
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             if (FreeMoniFrm.DockState == DockState.Unknown)
                             {
@@ -655,7 +655,7 @@ namespace PeltaRo.XCPApp.XCPLC
                     if (MoniFrm == null || MoniFrm.IsDisposed)
                     {
                         MoniFrm = new RegMonitorForm(this);
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             MoniFrm.Show(MainForm.GetInstance().dockPanel1, DockState.DockBottom);
                         }
@@ -672,7 +672,7 @@ namespace PeltaRo.XCPApp.XCPLC
                     }
                     else
                     {
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             if (MoniFrm.DockState == DockState.Unknown)
                             {
@@ -700,7 +700,7 @@ namespace PeltaRo.XCPApp.XCPLC
                     if (InitRegValFrm == null || InitRegValFrm.IsDisposed)
                     {
                         InitRegValFrm = new InitRegValForm(this);
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             InitRegValFrm.Show(MainForm.GetInstance().dockPanel1, DockState.Document);
                         }
@@ -717,7 +717,7 @@ namespace PeltaRo.XCPApp.XCPLC
                     }
                     else
                     {
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             if (InitRegValFrm.DockState == DockState.Unknown)
                             {
@@ -744,7 +744,7 @@ namespace PeltaRo.XCPApp.XCPLC
                     if (SetPLCCommentFrm == null || SetPLCCommentFrm.IsDisposed)
                     {
                         SetPLCCommentFrm = new SetPLCCommentForm(this);
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             SetPLCCommentFrm.Show(MainForm.GetInstance().dockPanel1, DockState.Document);
                         }
@@ -761,7 +761,7 @@ namespace PeltaRo.XCPApp.XCPLC
                     }
                     else
                     {
-                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyles.DockingMdi)
+                        if (MainForm.GetInstance().dockPanel1.DocumentStyle == DocumentStyle.DockingMdi)
                         {
                             if (SetPLCCommentFrm.DockState == DockState.Unknown)
                             {

@@ -175,7 +175,7 @@ namespace PeltaRo.XCPApp.XCPLC
     /// <summary>
     /// The default value 0 is SourceCode.
     /// </summary>
-    public  enum SaveModeEnum:int  {SourceCode=0,OnlyDownload=1}
+    public  enum SaveModeEnum:int  {SourceCode=0,OnlyDownload=1,Local=SourceCode,OnlyFile=SourceCode,normal=SourceCode}
     [System.Serializable()]
     public struct SeriableGBOXDev
     {

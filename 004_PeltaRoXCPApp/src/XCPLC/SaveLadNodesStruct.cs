@@ -3,16 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using PeltaRo.XCPApp.WinForms;
-using PeltaRo.XCPApp.TreeView;
-using PeltaRo.XCPApp.XCPLC.Step;
-using PeltaRo.XCPApp.XCPLC.UI;
-using PeltaRo.XCPApp.XCPLC.UI.VarMonitor;
-using PeltaRo.XCPApp.XCPLC.Module;
-using PeltaRo.XCPApp.Common.UI.PropertyControl;
-using PeltaRo.XCPApp.XCPLC.Instruction;
-using PeltaRo.XCPApp.Common.UI;
 using System.Windows.Forms.PropertyGridInternal;
-using PeltaRo.XCPApp.XCPLC.MultiAxis;
 
 namespace PeltaRo.XCPApp.XCPLC
 {

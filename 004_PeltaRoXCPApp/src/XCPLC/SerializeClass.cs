@@ -166,6 +166,7 @@ namespace PeltaRo.XCPApp.XCPLC
     public enum ConnectLineTypeEnum : byte
     {
         NONE = 0,       //不与上下连接
+        CLT_NONE = NONE,
         UP = 1,         //与上面连接
         DOWN = 2,       //与下面连接
         /// <summary>
@@ -180,8 +181,11 @@ namespace PeltaRo.XCPApp.XCPLC
     public enum NodeTypeEnum : byte
     {
         ND_NONE = 0,
+        ND_NOP = ND_NONE,
         ND_LIN = 1,
+        ND_MulLine = ND_LIN,
         ND_INML = 2,
+        ND_CONTACT = ND_INML,
         ND_INOT = 3,
         ND_EQ_Left = 4,//比较 左边的=
         ND_EQ_Right = 5,//比较 右边的=
@@ -229,6 +233,18 @@ namespace PeltaRo.XCPApp.XCPLC
         ND_DW_G_Right = 42,
         ND_DW_LE_Left = 43,
         ND_DW_LE_Right = 44,
+        ND_LF_Left = 45,
+        ND_DBF_Left = 46,
+        ND_TP_Left = 47,
+        ND_TP_Right = 48,
+        ND_INV_Inst = 49,
+        ND_LF_Inst = 50,
+        ND_MCR_Inst = 51,
+        ND_GROUP_Inst = 52,
+        ND_RST2_Inst = 53,
+        ND_RSTD_Inst = 54,
+        ND_ZRST_Inst = 55,
+        ND_SETD_Inst = 56,
     }
 
     /// <summary>
@@ -257,6 +273,7 @@ namespace PeltaRo.XCPApp.XCPLC
         LongShiftWordReg,//移位寄存器字
         BitofLongWordReg,   //字型位组件,Dn.m
         BitofLongShiftWordReg, //字型移位寄存器位,TnZ.m 
+        X0 = BitReg, NOT_REG = F32,
     }
 
     /// <summary>

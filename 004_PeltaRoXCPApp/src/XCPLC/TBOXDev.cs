@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using PeltaRo.XCPApp.Communication;
 using PeltaRo.XCPApp.Common;
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 
 namespace PeltaRo.XCPApp.XCPLC
 {

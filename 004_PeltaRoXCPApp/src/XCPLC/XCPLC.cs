@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Security;
 using PeltaRo.XCPApp.Common;
 using System.Data;
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 using System.IO;
 
 namespace PeltaRo.XCPApp.XCPLC

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml.Serialization;
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 using PeltaRo.XCPApp.XCPLC.FuncB;
 
 namespace PeltaRo.XCPApp.XCPLC.CfgFuncB

@@ -3,17 +3,13 @@ using System.Data;
 using System.Windows.Forms;
 using System.Text;
 using System.Runtime.InteropServices;
-using PeltaRo.XCPApp.GenericNotifyEventArgs;
 using PeltaRo.XCPApp.WinForms;
 using PeltaRo.XCPApp.Common;
-using PeltaRo.XCPApp.Common.MultiLanguage;
-using PeltaRo.XCPApp.Sys;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 using PeltaRo.XCPApp.XCPLC.CfgFuncB;
 using PeltaRo.XCPApp.XCPLC.FuncB;
 using PeltaRo.XCPApp.Communication;
 using System.Collections.Generic;
-using PeltaRo.XCPApp.IPAddr;
-using PeltaRo.XCPApp.Printing;
 using System.Xml.Serialization;
 
 

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using XCPPro.XmlEditor.LadEditor;
 using System.Collections;
-using XCPPro.XCPLC.CfgFunc;
-using XCPPro.XCPLC.LadEditor;
 using PeltaRo.XCPApp.XCPLC.CfgFuncB;
 
 namespace PeltaRo.XCPApp.XCPLC.CfgFuncB

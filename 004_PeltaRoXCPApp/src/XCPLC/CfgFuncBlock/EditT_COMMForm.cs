@@ -11,7 +11,7 @@ namespace  PeltaRo.XCPApp.XCPLC.CfgFuncBlock
 {
     public partial class EditT_COMMForm : BaseDialogForm
     {
-        public static FreeCommItem thisFreeCommItem = null;
+        public static FreeCommItem thisFreeCommItem;
         private static EditT_COMMForm _EditT_COMMForm = null;
         private static bool IsClose = false;
         private static bool IsSend;

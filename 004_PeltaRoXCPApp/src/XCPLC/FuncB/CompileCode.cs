@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using PeltaRo.XCPApp.Common;
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 using System.Text.RegularExpressions;
 
 namespace PeltaRo.XCPApp.XCPLC.FuncB

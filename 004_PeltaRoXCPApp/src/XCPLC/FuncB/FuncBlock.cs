@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using PeltaRo.XCPApp.Common;
 using PeltaRo.XCPApp.XCPLC.FuncB;
-using PeltaRo.XCPApp.XCPLC.MST;
 using PeltaRo.XCPApp.WinForms;
 
 namespace PeltaRo.XCPApp.XCPLC.FuncB
@@ -36,7 +35,7 @@ namespace PeltaRo.XCPApp.XCPLC.FuncB
             if (FuncBlockFrm == null || FuncBlockFrm.IsDisposed)
             {
                 FuncBlockFrm = new FuncBlockForm(this);
-                FuncBlockFrm.Show(MainForm.GetInstance().dockPanel1, WeifenLuo.WinFormsUI.DockState.Document);
+                FuncBlockFrm.Show(MainForm.GetInstance().dockPanel1, WeifenLuo.WinFormsUI.Docking.DockState.Document);
             }
             else FuncBlockFrm.Focus();
         }

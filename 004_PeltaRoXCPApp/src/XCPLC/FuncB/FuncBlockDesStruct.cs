@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using PeltaRo.XCPApp.Common;
 using PeltaRo.XCPApp.XCPLC.FuncB;
-using PeltaRo.XCPApp.XCPLC.MST;
 
 namespace PeltaRo.XCPApp.XCPLC.FuncB
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using PeltaRo.XCPApp.Common;
 using PeltaRo.XCPApp.WinForms;
 using PeltaRo.XCPApp.Communication;
-using PeltaRo.XCPApp.XCPIL;
 using System.IO;
 
 namespace PeltaRo.XCPApp.XCPLC.FuncB

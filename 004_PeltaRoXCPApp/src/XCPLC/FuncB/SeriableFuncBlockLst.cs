@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using PeltaRo.XCPApp.Common;
 using PeltaRo.XCPApp.XCPLC.FuncB;
-using PeltaRo.XCPApp.Protocol;
 
 namespace PeltaRo.XCPApp.XCPLC.FuncB
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using PeltaRo.XCPApp.Common;
-using PeltaRo.XCPApp.Common.MultiLanguage;
+using static PeltaRo.XCPApp.Common.MultiLanguage;
 using PeltaRo.XCPApp.WinForms;
 
 namespace PeltaRo.XCPApp.XCPLC.SequenceBlock

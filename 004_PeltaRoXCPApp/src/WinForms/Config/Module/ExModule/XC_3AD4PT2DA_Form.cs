@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using PeltaRo.XCPApp.Components.ModuleManager;
 
 namespace PeltaRo.XCPApp.WinForms.Config.Module.ExModule
 {

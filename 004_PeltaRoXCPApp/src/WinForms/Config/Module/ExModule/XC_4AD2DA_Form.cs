@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using PeltaRo.Engine.Data;
 using PeltaRo.XCPApp.Common;
 
 namespace PeltaRo.XCPApp.WinForms.Config.Module.ExModule
