@@ -35,7 +35,7 @@ namespace PeltaRo.XCPApp.WinForms
         /// The language package is read once, when the type is first used, and is shared by all
         /// instances.
         /// </summary>
-        static MultiLanguage.LangPLCInfoBaseFormStruct Lang = LangPLCInfoBaseForm.GetInstance().GetPackage();
+        static MultiLanguage.LangPLCInfoBaseFormStruct Lang = MultiLanguage.LangPLCInfoBaseForm;
 		/// <summary>
 		/// 本类自身实例
 		/// </summary>
