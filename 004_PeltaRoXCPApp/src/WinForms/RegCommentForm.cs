@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using PeltaRo.XCPApp.XCPLC;
 using System.Xml.Serialization;
 using static PeltaRo.XCPApp.Common.MultiLanguage;
-using Fireball.CodeEditor.SyntaxFiles;
-using Fireball.CodeEditor.EditorControl;
 
 namespace PeltaRo.XCPApp.WinForms
 {
