@@ -44,7 +44,7 @@ namespace XNetSocketClient
             XNet oldObj = _instance;
             CommTcp comm = new CommTcp(ip, port);
             comm.Connect();
-            _instance = new XNet(new XNetConnectParams(comPort, devType), comm);
+            _instance = new XNet(new XNetConnectParams(comPort, devType, null, null), comm);
             _comm = new XNetComm(_instance);
 
             // Errors while disconnecting the old instance are ignored, so the new one still goes
