@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -19,6 +20,14 @@ namespace PeltaRo.Tests
         public static void Key(string keys)
         {
             Process.Start("xdotool", "key --delay 30 " + keys).WaitForExit();
+            Pump(200);
+        }
+
+        /// <summary>A left click at a point of the control.</summary>
+        public static void Click(Control control, Point point)
+        {
+            Point p = control.PointToScreen(point);
+            Process.Start("xdotool", "mousemove " + p.X + " " + p.Y + " click 1").WaitForExit();
             Pump(200);
         }
 
