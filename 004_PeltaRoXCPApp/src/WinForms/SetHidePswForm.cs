@@ -1,21 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
-using System.Text;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using PeltaRo.XCPApp.Common;
 
 namespace PeltaRo.XCPApp.WinForms
 {
     /// <summary>
     /// 设置隐藏的默认口令：解锁PLC时先依次试这些口令(Utility.ReadRegistryHidePsw读回)，
-    /// 都不对才询问用户。保存在PswFile中，每行一个口令(UTF-8)。
+    /// 都不对才询问用户。保存在HKCU\Software\PeltaRo\XCPApp的多字符串值HidePsw中，界面上每行一个口令。
     /// </summary>
     public class SetHidePswForm : Form
     {
-        public static readonly string PswFile = Path.Combine(Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PeltaRo"), "HidePsw.txt");
-
         private Label lblInfo;
         private TextBox txtPsw;
         private Button btnOK;
@@ -75,16 +72,18 @@ namespace PeltaRo.XCPApp.WinForms
         {
             try
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(PswFile));
-                StringBuilder sb = new StringBuilder();
+                List<string> Psws = new List<string>();
                 foreach (string Psw in txtPsw.Lines)
                 {
                     if (Psw != "")
                     {
-                        sb.Append(Psw).Append('\n');
+                        Psws.Add(Psw);
                     }
                 }
-                File.WriteAllText(PswFile, sb.ToString());
+                using (RegistryKey Key = Registry.CurrentUser.CreateSubKey(@"Software\PeltaRo\XCPApp"))
+                {
+                    Key.SetValue("HidePsw", Psws.ToArray(), RegistryValueKind.MultiString);
+                }
                 this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
