@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Fireball.CodeEditor.SyntaxFiles;
 using WeifenLuo.WinFormsUI.Docking;
 
 using PeltaRo.XCPApp.Common;
