@@ -65,7 +65,7 @@ namespace PeltaRo.XCPApp.WinForms.Config.Module.ExModule
                                 _form = new XC_8AD_Form();
                                 break;
                             case PLCExModuleEnum.XC_8AD_B: //模擬量輸入 擴展模塊
-                                _form = new XC_8AD_B_Form();
+                                _form = new XC_8AD_Form();
                                 break;
                             case PLCExModuleEnum.XC_4AD:
                             case PLCExModuleEnum.XC_2DA:
