@@ -253,7 +253,7 @@ namespace PeltaRo.XCPApp.WinForms
         #region//上下文菜单操作
         private void AddNode()
         {
-            if (treeVCAN.Nodes.Count > 256)
+            if (treeVCAN.GetNodeCount(true) - treeVCAN.Nodes.Count >= 256)
             {
                 Utility.ShowErrMsg(Lang.TotolNum);
                 return;

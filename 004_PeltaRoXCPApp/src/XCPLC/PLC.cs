@@ -2115,7 +2115,7 @@ namespace PeltaRo.XCPApp.XCPLC
                             }
                             if (err == ErrCodeEnum.OK && Utility.IsAllZero(IO_O_Map))
                             {
-                                err = mPLC.Comms.ReadPLCReg(26634, IO_O_Map.Length, out IO_O_Map);
+                                err = mPLC.Comms.ReadPLCReg(26698, IO_O_Map.Length, out IO_O_Map);
                             }
                             if (err == ErrCodeEnum.OK)
                             {
