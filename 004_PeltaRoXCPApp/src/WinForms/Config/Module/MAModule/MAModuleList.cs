@@ -6,18 +6,47 @@ using PeltaRo.XCPApp.XCPLC;
 namespace PeltaRo.XCPApp.WinForms.Config.Module.MAModule
 {
     /// <summary>
-    /// 虚拟轴与模拟量模块的配置，随PLC数据保存。
-    /// 每个模块与扩展模块相同：Info 40字节(模块说明自第7字节起)，ConfigInfo 8字节。
-    /// PLC中：MAModuleInfoCount为模块数，其后MAModuleInfo起每模块20个寄存器的Info；
-    /// MAModuleChannelInfo起每模块4个寄存器的ConfigInfo。
+    /// 虚拟轴与模拟量模块列表（保存在 PLC.Data.MAList 中）。
+    /// PLC 中：模块数在 MAModuleInfoCount，每个模块的类型占 MAModuleInfo 起的一个寄存器，
+    /// 通道配置每个模块 4 个寄存器（8字节），从 MAModuleChannelInfo 起。
     /// </summary>
     [Serializable]
     public class MAModuleList
     {
-        private const int InfoRegCount = 20;
-        private const int ConfigRegCount = 4;
+        /// <summary>
+        /// 通道配置区与扩展模块配置区相同，共 7 个模块的位置
+        /// </summary>
+        public const int MaxCount = 7;
 
-        public List<PLCModuleStruct> Modules = new List<PLCModuleStruct>();
+        [Serializable]
+        public class MAModule
+        {
+            /// <summary>
+            /// BaseMAModuleForm.ModuleTypeArr 中的序号
+            /// </summary>
+            public short Type;
+            public byte[] ConfigInfo = new byte[8];
+
+            public MAModule Copy()
+            {
+                MAModule m = new MAModule();
+                m.Type = Type;
+                m.ConfigInfo = (byte[])ConfigInfo.Clone();
+                return m;
+            }
+        }
+
+        public List<MAModule> Modules = new List<MAModule>();
+
+        public MAModuleList Copy()
+        {
+            MAModuleList l = new MAModuleList();
+            foreach (MAModule m in Modules)
+            {
+                l.Modules.Add(m.Copy());
+            }
+            return l;
+        }
 
         public bool IsConfiged()
         {
@@ -25,54 +54,65 @@ namespace PeltaRo.XCPApp.WinForms.Config.Module.MAModule
         }
 
         /// <summary>
-        /// InfoConfigData为自MAModuleInfoCount起写入的数据(模块数一个字，低字节在前，再接各模块Info)，
-        /// ChannelConfigData为自MAModuleChannelInfo起写入的各模块ConfigInfo
+        /// 类型数据每个模块2字节（类型号+1，0表示无模块），通道配置每个模块8字节
         /// </summary>
         public void GetConfigDataFromModules(out byte[] InfoConfigData, out byte[] ChannelConfigData)
         {
-            InfoConfigData = new byte[2 + Modules.Count * InfoRegCount * 2];
-            ChannelConfigData = new byte[Modules.Count * ConfigRegCount * 2];
-            InfoConfigData[0] = (byte)Modules.Count;
-            InfoConfigData[1] = (byte)(Modules.Count >> 8);
+            InfoConfigData = new byte[Modules.Count * 2];
+            ChannelConfigData = new byte[Modules.Count * 8];
             for (int i = 0; i < Modules.Count; i++)
             {
-                Array.Copy(Modules[i].Info, 0, InfoConfigData, 2 + i * InfoRegCount * 2, Math.Min(Modules[i].Info.Length, InfoRegCount * 2));
-                Array.Copy(Modules[i].ConfigInfo, 0, ChannelConfigData, i * ConfigRegCount * 2, Math.Min(Modules[i].ConfigInfo.Length, ConfigRegCount * 2));
+                InfoConfigData[i * 2] = (byte)(Modules[i].Type + 1);
+                Modules[i].ConfigInfo.CopyTo(ChannelConfigData, i * 8);
             }
         }
 
         public ErrCodeEnum WriteToPLC(PLC mPLC)
         {
-            byte[] info, channel;
+            byte[] info;
+            byte[] channel;
             GetConfigDataFromModules(out info, out channel);
-            ErrCodeEnum err = mPLC.Comms.WritePLCReg((int)SpecRegAddrEnum.MAModuleInfoCount, info.Length / 2, info);
-            if (err == ErrCodeEnum.OK && channel.Length > 0)
+            ErrCodeEnum err = mPLC.Comms.WritePLCReg((int)SpecRegAddrEnum.MAModuleInfoCount, (short)Modules.Count);
+            if (err == ErrCodeEnum.OK && Modules.Count > 0)
             {
-                err = mPLC.Comms.WritePLCReg((int)SpecRegAddrEnum.MAModuleChannelInfo, channel.Length / 2, channel);
+                err = mPLC.Comms.WritePLCReg((int)SpecRegAddrEnum.MAModuleInfo, info.Length / 2, info);
+                if (err == ErrCodeEnum.OK)
+                {
+                    err = mPLC.Comms.WritePLCReg((int)SpecRegAddrEnum.MAModuleChannelInfo, channel.Length / 2, channel);
+                }
             }
             return err;
         }
 
-        /// <summary>读出PLC中的模块配置，读取失败时原配置不变</summary>
+        /// <summary>
+        /// 读取成功才替换列表
+        /// </summary>
         public ErrCodeEnum ReadFromPLC(PLC mPLC)
         {
             short count;
+            byte[] info = new byte[0];
+            byte[] channel = new byte[0];
             ErrCodeEnum err = mPLC.Comms.ReadPLCReg((int)SpecRegAddrEnum.MAModuleInfoCount, out count);
-            List<PLCModuleStruct> list = new List<PLCModuleStruct>();
-            for (int i = 0; err == ErrCodeEnum.OK && i < count; i++)
+            if (err == ErrCodeEnum.OK && count > 0)
             {
-                PLCModuleStruct m = new PLCModuleStruct();
-                m.InitStruct();
-                err = mPLC.Comms.ReadPLCReg((int)SpecRegAddrEnum.MAModuleInfo + i * InfoRegCount, InfoRegCount, out m.Info);
+                count = (short)Math.Min((int)count, MaxCount);
+                err = mPLC.Comms.ReadPLCReg((int)SpecRegAddrEnum.MAModuleInfo, count, out info);
                 if (err == ErrCodeEnum.OK)
                 {
-                    err = mPLC.Comms.ReadPLCReg((int)SpecRegAddrEnum.MAModuleChannelInfo + i * ConfigRegCount, ConfigRegCount, out m.ConfigInfo);
+                    err = mPLC.Comms.ReadPLCReg((int)SpecRegAddrEnum.MAModuleChannelInfo, count * 4, out channel);
                 }
-                list.Add(m);
             }
-            if (err == ErrCodeEnum.OK)
+            if (err != ErrCodeEnum.OK)
             {
-                Modules = list;
+                return err;
+            }
+            Modules.Clear();
+            for (int i = 0; i < count; i++)
+            {
+                MAModule m = new MAModule();
+                m.Type = (short)(info[i * 2] - 1);
+                Array.Copy(channel, i * 8, m.ConfigInfo, 0, 8);
+                Modules.Add(m);
             }
             return err;
         }
