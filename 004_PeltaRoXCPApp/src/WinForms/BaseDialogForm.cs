@@ -17,6 +17,24 @@ namespace PeltaRo.XCPApp.WinForms
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Mono 在 ResumeLayout(false) 时按当前位置重算锚定距离，派生窗体在 InitializeComponent 中改大小后
+        /// 底部的按钮留在原处：显示前把只锚定底边的控件放到底边，确定、取消放到右下角。
+        /// </summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
+            foreach (Control c in this.Controls)
+            {
+                if ((c.Anchor & (AnchorStyles.Top | AnchorStyles.Bottom)) == AnchorStyles.Bottom)
+                {
+                    c.Top = this.ClientSize.Height - c.Height - 10;
+                }
+            }
+            this.BtnCancel.Left = this.ClientSize.Width - this.BtnCancel.Width - 10;
+            this.BtnOK.Left = this.BtnCancel.Left - this.BtnOK.Width - 8;
+            base.OnLoad(e);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
