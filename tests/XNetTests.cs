@@ -67,8 +67,9 @@ namespace PeltaRo.Tests
             byte[] back;
             stream.Read(7, out back, null);
             Assert.Equal(obj, back);
+            // Progress is polled, so it shows some of the chunk boundaries (20 KiB each), then all.
             Assert.Equal(50000, progress.Last());
-            Assert.Contains(20480, progress);
+            Assert.All(progress, done => Assert.Contains(done, new[] { 0, 20480, 40960, 50000 }));
 
             Directory.CreateDirectory(Application.StartupPath + "/tmp");
             stream.Read_byfile(7, out back, null);
