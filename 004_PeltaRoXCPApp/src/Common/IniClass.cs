@@ -17,7 +17,8 @@ namespace PeltaRo.XCPApp.Common
 
         /// <summary>
         /// The Get imports take byte arrays so section, key and default go to the ANSI entry point
-        /// in the caller's encoding rather than marshalled as strings.
+        /// in the caller's encoding rather than marshalled as strings; each ends in a NUL, as the
+        /// API reads C strings.
         /// </summary>
         [DllImport("kernel32", SetLastError = true)]
         private static extern Int32 WritePrivateProfileString(string pSection, string pKey, string pValue, string pFile);
@@ -142,9 +143,9 @@ namespace PeltaRo.XCPApp.Common
             // or long key lists.
             byte[] temp = new byte[li_BufferLen];
             int li_ret;
-            byte[] sectionbyte = _Coding.GetBytes(pSection);
-            byte[] keybyte = _Coding.GetBytes(pKey);
-            byte[] defaultbyte = _Coding.GetBytes(pDefault);
+            byte[] sectionbyte = _Coding.GetBytes(pSection + "\0");
+            byte[] keybyte = _Coding.GetBytes(pKey + "\0");
+            byte[] defaultbyte = _Coding.GetBytes(pDefault + "\0");
 
             li_ret = GetPrivateProfileString(sectionbyte, keybyte, defaultbyte, temp, li_BufferLen, ls_IniFilename);
             // The whole buffer is decoded, so the trailing NUL padding is trimmed off; the return
@@ -154,8 +155,8 @@ namespace PeltaRo.XCPApp.Common
 
         private int z_GetInt(string pSection, string pKey, int pDefault)
         {
-            byte[] sectionbyte = _Coding.GetBytes(pSection);
-            byte[] keybyte = _Coding.GetBytes(pKey);
+            byte[] sectionbyte = _Coding.GetBytes(pSection + "\0");
+            byte[] keybyte = _Coding.GetBytes(pKey + "\0");
 
             return GetPrivateProfileInt(sectionbyte, keybyte, pDefault, ls_IniFilename);
         }

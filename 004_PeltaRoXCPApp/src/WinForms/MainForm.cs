@@ -314,6 +314,8 @@ namespace PeltaRo.XCPApp.WinForms
             // The layout loader calls this delegate to map each saved entry to a live window.
             m_deserializeDockContent = new DeserializeDockContent(GetContentFromPersistString);
             InitializeComponent();
+            // DockPanelSuite 3 needs a theme before the first window is shown.
+            dockPanel1.Theme = new DockPanelTheme.PlainTheme();
         }
 
         public static MainForm GetInstance()
