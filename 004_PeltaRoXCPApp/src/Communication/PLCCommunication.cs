@@ -9,7 +9,7 @@ namespace PeltaRo.XCPApp.Communication
         /// </summary>
         Com,    //USB通讯或者COM通讯
         UDP,    //网络通讯
-        NotConnect,
+        NotConnect = Com, // not through a network device: Device is null, as for Com
     }
 
     public struct UDPDataStruct
