@@ -39,8 +39,20 @@ namespace PeltaRo.XCPApp.XCPLC
         public static extern int OneCmd2Obj([MarshalAs(UnmanagedType.VBByRefStr)] ref string list,
                                                out int Info);
 
+        public static int Analog1Cmd(string list, out LadNode pNode)
+        {
+            IntPtr p = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(LadNode)));
+            try
+            {
+                int Steps = Analog1Cmd(list, p);
+                pNode = NodeFromNative(p);
+                return Steps;
+            }
+            finally { Marshal.FreeHGlobal(p); }
+        }
+
         [DllImport("trans")]
-        public static extern int Analog1Cmd(string list, out LadNode pNode);
+        private static extern int Analog1Cmd(string list, IntPtr pNode);
 
         [DllImport("trans")]
         private static extern int CheckInstIsPermit(string list, CheckInstCondition InstCondition);
@@ -71,14 +83,76 @@ namespace PeltaRo.XCPApp.XCPLC
         /// Rows is passed by reference and the node grid is [In, Out], so both can come back
         /// changed.
         /// </summary>
-        [DllImport("trans")]
-        public static extern int translad(string lpFileName, [In, Out]LadNode[,] PrgNodesEdit, ref int Rows, out int ErrAdr, out int ErrType);
+        public static int translad(string lpFileName, [In, Out]LadNode[,] PrgNodesEdit, ref int Rows, out int ErrAdr, out int ErrType)
+        {
+            IntPtr p = NodesToNative(PrgNodesEdit, PrgNodesEdit.GetLength(0));
+            try { return translad(lpFileName, p, ref Rows, out ErrAdr, out ErrType); }
+            finally { NodesFromNative(p, PrgNodesEdit); }
+        }
+
+        public static int translist(string lpFileName, LadNode[,] PrgNodesEdit, int Rows, out int ErrCode, out int ErrRow, out int ErrCol)
+        {
+            IntPtr p = NodesToNative(PrgNodesEdit, Rows);
+            try { return translist(lpFileName, p, Rows, out ErrCode, out ErrRow, out ErrCol); }
+            finally { Marshal.FreeHGlobal(p); }
+        }
+
+        public static int LadderToI(string lpFileName, [In, Out]LadNode[,] PrgNodesEdit, int Rows, out int ErrCode, out int ErrRow, out int ErrCol)
+        {
+            IntPtr p = NodesToNative(PrgNodesEdit, PrgNodesEdit.GetLength(0));
+            try { return LadderToI(lpFileName, p, Rows, out ErrCode, out ErrRow, out ErrCol); }
+            finally { NodesFromNative(p, PrgNodesEdit); }
+        }
 
         [DllImport("trans")]
-        public static extern int translist(string lpFileName, LadNode[,] PrgNodesEdit, int Rows, out int ErrCode, out int ErrRow, out int ErrCol);
-
+        private static extern int translad(string lpFileName, IntPtr PrgNodesEdit, ref int Rows, out int ErrAdr, out int ErrType);
         [DllImport("trans")]
-        public static extern int LadderToI(string lpFileName, [In, Out]LadNode[,] PrgNodesEdit, int Rows, out int ErrCode, out int ErrRow, out int ErrCol);
+        private static extern int translist(string lpFileName, IntPtr PrgNodesEdit, int Rows, out int ErrCode, out int ErrRow, out int ErrCol);
+        [DllImport("trans")]
+        private static extern int LadderToI(string lpFileName, IntPtr PrgNodesEdit, int Rows, out int ErrCode, out int ErrRow, out int ErrCol);
+
+        /// <summary>
+        /// Mono copies a LadNode[,] argument onto its own stack (too small for thousands of nodes)
+        /// and never copies it back, and it marshals the Operand chars as one string, so only the
+        /// first operand would pass. Nodes therefore go to native code through memory of their
+        /// own, Operand byte by byte: the first Rows rows of a grid, row by row.
+        /// </summary>
+        private static IntPtr NodesToNative(LadNode[,] Nodes, int Rows)
+        {
+            int Size = Marshal.SizeOf(typeof(LadNode)), Cols = Nodes.GetLength(1);
+            IntPtr p = Marshal.AllocHGlobal(Size * Cols * Math.Max(Rows, 1));
+            byte[] Operand = new byte[LadNode.MaxOperandCount * LadNode.PerOperandStrLen];
+            for (int i = 0; i < Rows * Cols; i++)
+            {
+                LadNode Node = Nodes[i / Cols, i % Cols];
+                Marshal.StructureToPtr(Node, p + i * Size, false);
+                for (int k = 0; k < Operand.Length; k++)
+                {
+                    Operand[k] = k < Node.Operand.Length ? (byte)Node.Operand[k] : (byte)0;
+                }
+                Marshal.Copy(Operand, 0, p + i * Size + (int)Marshal.OffsetOf(typeof(LadNode), "Operand"), Operand.Length);
+            }
+            return p;
+        }
+
+        private static LadNode NodeFromNative(IntPtr p)
+        {
+            LadNode Node = (LadNode)Marshal.PtrToStructure(p, typeof(LadNode));
+            byte[] Operand = new byte[LadNode.MaxOperandCount * LadNode.PerOperandStrLen];
+            Marshal.Copy(p + (int)Marshal.OffsetOf(typeof(LadNode), "Operand"), Operand, 0, Operand.Length);
+            Node.Operand = Array.ConvertAll(Operand, b => (char)b);
+            return Node;
+        }
+
+        private static void NodesFromNative(IntPtr p, LadNode[,] Nodes)
+        {
+            int Size = Marshal.SizeOf(typeof(LadNode)), Cols = Nodes.GetLength(1);
+            for (int i = 0; i < Nodes.Length; i++)
+            {
+                Nodes[i / Cols, i % Cols] = NodeFromNative(p + i * Size);
+            }
+            Marshal.FreeHGlobal(p);
+        }
 
         [DllImport("trans")]
         public static extern int ListToI(string lpFileName, out int ErrAdr, out int ErrType);
@@ -369,11 +443,11 @@ namespace PeltaRo.XCPApp.XCPLC
             OperandInfo = new OperandCodeType();
             // Uppercased once here so that both the native check and the first-letter tests in
             // GetDetailOperandType see uppercase letters. Encoding.Default turns the text into
-            // bytes in the system ANSI code page.
+            // bytes in the system ANSI code page, ended by a 0 for the native side.
             OperandBuf = OperandBuf.ToUpper();
             byte OperType;
             byte RegType;
-            if (MonOpChk(Encoding.Default.GetBytes(OperandBuf),
+            if (MonOpChk(Encoding.Default.GetBytes(OperandBuf + "\0"),
               out OperType, out RegType, out OperandInfo.Code.RegNo, out OperandInfo.Code.OffsetNo, out OperandInfo.Code.BitOffset) == 0)
             {
                 bool bValid;
