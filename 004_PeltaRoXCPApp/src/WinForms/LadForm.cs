@@ -971,7 +971,7 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 ShowListInst(";");
             }
-            else if (e.KeyCode == Keys.Delete)
+            else if (!e.Shift && e.KeyCode == Keys.Delete)
             {
                 EditLad_Inst(EditOptEnum.Del);
             }
@@ -999,7 +999,7 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 EditLad_Inst(EditOptEnum.Redo);
             }
-            else if(e.KeyCode == Keys.Insert)
+            else if(!e.Shift && e.KeyCode == Keys.Insert)
             {
                 InsertOneNode();
             }
@@ -1007,7 +1007,7 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 EditLad_Inst(EditOptEnum.InsertOneRow);
             }
-            else if(e.KeyCode == Keys.Delete)
+            else if(!e.Shift && e.KeyCode == Keys.Delete)
             {
                 EditLad_Inst(EditOptEnum.Del);  
             }
@@ -1015,11 +1015,11 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 EditLad_Inst(EditOptEnum.DelOneRow);
             }
-            else if(e.KeyCode == Keys.F5)
+            else if(!e.Shift && e.KeyCode == Keys.F5)
             {
                 ChangeInst("LD");
             }
-            else if(e.KeyCode == Keys.F6)
+            else if(!e.Shift && e.KeyCode == Keys.F6)
             {
                 ChangeInst("LDI");
             }
@@ -1031,7 +1031,7 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 ChangeInst("LDF");
             }
-            else if(e.KeyCode == Keys.F7)
+            else if(!e.Shift && e.KeyCode == Keys.F7)
             {
                 ChangeInst("OUT");
             }
@@ -1043,7 +1043,7 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 ChangeInst("RST");
             }
-            else if(e.KeyCode == Keys.F11)
+            else if(!e.Shift && e.KeyCode == Keys.F11)
             {
                 EditMultiConnectLines(true, true);
             }
@@ -1051,7 +1051,7 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 EditMultiConnectLines(true, false);
             }
-            else if(e.KeyCode == Keys.F12)
+            else if(!e.Shift && e.KeyCode == Keys.F12)
             {
                 EditMultiConnectLines(false, true);
             }
