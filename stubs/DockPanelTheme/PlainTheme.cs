@@ -49,9 +49,55 @@ namespace DockPanelTheme
             public DockPanel.IPanelIndicator CreatePanelIndicator(DockStyle style, ThemeBase theme) { return new Indicator(); }
         }
 
+        /// <summary>
+        /// DockingMdi documents are MDI children that show through a hole in the dock panel's
+        /// window region; Mono ignores that region, so the MDI client is laid over the documents'
+        /// area below their tabs instead.
+        /// </summary>
         private class Window : DockWindow
         {
             public Window(DockPanel dockPanel, DockState dockState) : base(dockPanel, dockState) { }
+
+            protected override void OnLayout(LayoutEventArgs e)
+            {
+                MdiClient client = PlaceMdiClient();
+                base.OnLayout(e);
+                // The documents fill it (their places come from the same screen coordinates).
+                if (client != null)
+                {
+                    foreach (Form f in client.MdiChildren) { f.Bounds = client.ClientRectangle; }
+                }
+            }
+
+            protected override void OnVisibleChanged(EventArgs e)
+            {
+                base.OnVisibleChanged(e);
+                PlaceMdiClient();
+            }
+
+            private MdiClient PlaceMdiClient()
+            {
+                if (DockState != DockState.Document || DockPanel.Parent == null) { return null; }
+                foreach (Control c in DockPanel.Parent.Controls)
+                {
+                    if (!(c is MdiClient)) { continue; }
+                    if (Visible && DockPanel.DocumentStyle == DocumentStyle.DockingMdi)
+                    {
+                        Rectangle r = DisplayingRectangle;
+                        int tabs = Font.Height + 8;
+                        r = new Rectangle(r.X, r.Y + tabs, r.Width, r.Height - tabs);
+                        // Mono's screen coordinates are off under some window managers: add up the
+                        // locations instead.
+                        for (Control k = this; k != DockPanel.Parent; k = k.Parent) { r.Offset(k.Location); }
+                        c.Dock = DockStyle.None;
+                        c.Bounds = r;
+                        c.BringToFront();
+                        return (MdiClient)c;
+                    }
+                    c.SendToBack();
+                }
+                return null;
+            }
         }
 
         private class Splitter : SplitterBase
