@@ -75,6 +75,23 @@ namespace DockPanelTheme
                 PlaceMdiClient();
             }
 
+            // Mono's MDI child runs a Closed handler that takes it out of the MDI client and then
+            // reads its MdiParent, which the docking library has cleared by then: the handler's
+            // NullReferenceException, after its work is done, is not let through.
+            private static readonly System.Collections.Generic.HashSet<object> wrapped = new System.Collections.Generic.HashSet<object>();
+            private static readonly System.Reflection.FieldInfo managerField = typeof(Form).GetField("window_manager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+            private static void WrapClosedHandler(Control child)
+            {
+                object wm = managerField == null ? null : managerField.GetValue(child);
+                System.Reflection.MethodInfo closed = wm == null ? null : wm.GetType().GetMethod("FormClosed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                if (closed == null || !wrapped.Add(wm)) { return; }
+                EventHandler handler = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), wm, closed);
+                Form form = (Form)child;
+                form.Closed -= handler;
+                form.Closed += (s, e) => { try { handler(s, e); } catch (NullReferenceException) { } };
+            }
+
             private MdiClient PlaceMdiClient()
             {
                 if (DockState != DockState.Document || DockPanel.Parent == null) { return null; }
@@ -92,6 +109,8 @@ namespace DockPanelTheme
                         c.Dock = DockStyle.None;
                         c.Bounds = r;
                         c.BringToFront();
+                        if (wrapped.Add(c)) { c.ControlAdded += (s, e) => WrapClosedHandler(e.Control); }
+                        foreach (Control child in c.Controls) { WrapClosedHandler(child); }
                         return (MdiClient)c;
                     }
                     c.SendToBack();

@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using PeltaRo.XCPApp;
+using PeltaRo.XCPApp.Common;
+using PeltaRo.XCPApp.WinForms;
+using Xunit;
+
+namespace PeltaRo.Tests
+{
+    /// <summary>
+    /// The program, started once for every test class that needs it, as Program.Main starts it:
+    /// settings, language and arguments, the start form, then the main window, whose Load builds
+    /// the default PLC. It runs on the test thread; Ui.Pump lets it work.
+    /// Use: put [Collection("Program")] on the test class and take a ProgramFixture in its
+    /// constructor; reach the program through its own classes (MainForm.GetInstance(),
+    /// XCPProject, XCPProject.ActivePLC...). Answer(...) runs a call that shows a message box
+    /// and returns the box's text. Leave the program as you found it (one default PLC).
+    /// </summary>
+    public class ProgramFixture : IDisposable
+    {
+        public MainForm Main { get { return MainForm.GetInstance(); } }
+
+        public ProgramFixture()
+        {
+            // A clean machine: no backup of an earlier session asks to be restored.
+            Utility.File.DeleteDirecory(Utility.Path_BackupFolder);
+            Program.MainThreadID = System.Threading.Thread.CurrentThread.ManagedThreadId;
+            AppConfig.Init();
+            XCPProject.Config.InitConfigStruct();
+            MultiLanguage.SetNationFromRegedit();
+            StartFile();
+            StartupForm.GetInstance().Show();
+            StartupForm.GetInstance().SetProgressVal(0);
+            Main.Show();
+            Ui.Pump(500);
+        }
+
+        /// <summary>Program.StartFile: reads the command line arguments.</summary>
+        public static void StartFile(params string[] args)
+        {
+            typeof(Program).GetMethod("StartFile", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+        }
+
+        /// <summary>Runs the call, answers the first message box it shows and returns its text.</summary>
+        public static string Answer(Action call, DialogResult answer)
+        {
+            string text = null;
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    FieldInfo msg = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (msg != null && text == null)
+                    {
+                        text = (string)msg.GetValue(f);
+                        f.DialogResult = answer;
+                        t.Stop();
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            call();
+            t.Stop();
+            return text;
+        }
+
+        public void Dispose()
+        {
+            // Closed as a user closes it, saving nothing.
+            Answer(() => Main.Close(), DialogResult.No);
+            Ui.Pump(200);
+        }
+    }
+
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<ProgramFixture> { }
+}
