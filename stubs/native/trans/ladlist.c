@@ -549,7 +549,7 @@ int translad(const char *lpFileName, LadNode *PrgNodesEdit, int *Rows, int *ErrA
     int row = 0, rc = 0;
     out_grid = PrgNodesEdit; used_rows = 0;
     err_code = err_row = err_col = 0;
-    char *line = text;
+    char *line = strncmp(text, "\xEF\xBB\xBF", 3) == 0 ? text + 3 : text;    /* the program writes it UTF-8 with a BOM */
     while (line && rc == 0) {
         char *next = strchr(line, '\n');
         if (next) *next++ = 0;
