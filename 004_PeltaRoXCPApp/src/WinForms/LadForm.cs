@@ -531,9 +531,11 @@ namespace PeltaRo.XCPApp.WinForms
         }
 
         /// <summary>
-        /// In Fill mode the width is split into ColumnCount + 3 units: one for each column and four
-        /// for the last. A grid 1500 wide with 12 columns gives 100 per column and 400 for the
-        /// last, 1500 in all.
+        /// In Fill mode the width beside the row headers and a vertical scroll bar is split into
+        /// ColumnCount + 3 units: one for each column and four for the last. A grid with 1500 of
+        /// room and 12 columns gives 100 per column and 400 for the last. The columns keep these
+        /// widths themselves: Mono's Fill would override them and overflow the grid by its
+        /// rounding, which scrolls the first column out of sight.
         /// </summary>
         void ResizeDGWidth()
         {
@@ -545,12 +547,13 @@ namespace PeltaRo.XCPApp.WinForms
             if (DG.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill)
             {
                 // Outside Fill mode DGColWidth keeps whatever ZoomIn_Out last set.
-                DGColWidth = DG.Width / (DG.ColumnCount + 3);
+                DGColWidth = (DG.ClientSize.Width - DG.RowHeadersWidth - SystemInformation.VerticalScrollBarWidth) / (DG.ColumnCount + 3);
             }
 
             //设置列宽
-            for (int i = 0; i < DG.ColumnCount - 1; i++)
+            for (int i = 0; i < DG.ColumnCount; i++)
             {
+                DG.Columns[i].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 DG.Columns[i].Width = DGColWidth;
             }
 
@@ -565,6 +568,7 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 DG.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                 DG.AllowUserToResizeColumns = false;
+                ResizeDGWidth();
                 if (!Draw.IsShowComment)
                 {
                     thisLad.DGRowHeight = 50;
@@ -629,11 +633,13 @@ namespace PeltaRo.XCPApp.WinForms
             if (e.KeyCode == Keys.Return)
             {
                 txtInst.Visible = false;
+                DG.Focus();
             }
             else if (e.KeyCode == Keys.Escape)
             {
                 txtInst.Text = "";
                 txtInst.Visible = false;
+                DG.Focus();
             }
             else if (e.KeyCode == Keys.Tab)
             {
