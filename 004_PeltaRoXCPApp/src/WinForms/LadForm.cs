@@ -429,12 +429,12 @@ namespace PeltaRo.XCPApp.WinForms
                 Rectangle MyCellRect2 = MyCellRect;
                 if (IsPrint)
                 {
-                    Rectangle r = DG.GetCellDisplayRectangle(0, DG.FirstDisplayedCell.RowIndex, false);
+                    Rectangle r = DG.GetCellDisplayRectangle(0, DG.FirstDisplayedScrollingRowIndex, false);
                     MyCellRect2.X = r.X;
                 }
                 else
                 {
-                    MyCellRect2.X = DG.GetCellDisplayRectangle(0, DG.FirstDisplayedCell.RowIndex, false).X - CellRect.X;
+                    MyCellRect2.X = DG.GetCellDisplayRectangle(0, DG.FirstDisplayedScrollingRowIndex, false).X - CellRect.X;
                 }
                 Draw.DrawNode(RowIndex, 0, MyCellRect2);
             }
@@ -1105,7 +1105,7 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 int RowIndex = dCells[0].RowIndex;
                 int ColIndex = dCells[0].ColumnIndex;
-                int FirstRowIndex = DG.FirstDisplayedCell.RowIndex;
+                int FirstRowIndex = DG.FirstDisplayedScrollingRowIndex;
                 // The visible range is the first displayed row plus DisplayedRowCount(true), so
                 // partly shown rows count as visible.
                 if ((RowIndex < FirstRowIndex) || (RowIndex >= FirstRowIndex + DG.DisplayedRowCount(true)))

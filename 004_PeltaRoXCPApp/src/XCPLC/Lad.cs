@@ -1142,7 +1142,9 @@ namespace PeltaRo.XCPApp.XCPLC
             }
             if (Err_Num == ErrCodeEnum.OK)
             {//复制剪切板(构造单次复制粘贴的所有内容)
-                Clipboard.SetData("CopyLadNode", CopyArr);//此步骤是为了处理多个复制
+                // A copy goes to the clipboard: Mono keeps the list itself there, not a serialized
+                // image, and the list is cleared next.
+                Clipboard.SetData("CopyLadNode", new List<CopyLadNode>(CopyArr));//此步骤是为了处理多个复制
                 CopyArr.Clear();
             }
             return Err_Num;
@@ -1165,6 +1167,8 @@ namespace PeltaRo.XCPApp.XCPLC
                     Utility.AddMsg(LangLad.PasteErr);
                     return ErrCodeEnum.OK;
                 }
+                // Mono hands back the clipboard's own list, which is sorted and cleared below.
+                CopyArr = new List<CopyLadNode>(CopyArr);
             }
             else
             {
