@@ -985,36 +985,40 @@ namespace PeltaRo.XCPApp
             Printer.Priveiw();
         }
 
+        /// <summary>
+        /// The window to print is the one holding the focus: DockPanelSuite sets IsActivated from
+        /// Windows focus hooks, which it does not install under Mono.
+        /// </summary>
         public static bool PrintInit(out string PrintName)
         {
             PrintName = "";
 
             if (ActivePLC != null)
             {
-                if (ActivePLC.MoniFrm.IsActivated)
+                if (ActivePLC.MoniFrm.ContainsFocus)
                 {
                     return true;
                 }
                 if (ActivePLC.FuncBlocks.ActiveFuncBlock != null
-                    && ActivePLC.FuncBlocks.ActiveFuncBlock.FuncBlockFrm.IsActivated)
+                    && ActivePLC.FuncBlocks.ActiveFuncBlock.FuncBlockFrm.ContainsFocus)
                 {
                     Printer.Init(ActivePLC.FuncBlocks.ActiveFuncBlock.FuncBlockFrm.GetPrintControl(), true);
                     PrintName = ActivePLC.FuncBlocks.ActiveFuncBlock.FuncBlockFrm.Text;
                     return true;
                 }
-                if (ActivePLC.RegShowCommentFrm.IsActivated)
+                if (ActivePLC.RegShowCommentFrm.ContainsFocus)
                 {
                     Printer.Init(ActivePLC.RegShowCommentFrm.GetPrintControl());
                     PrintName = ActivePLC.RegShowCommentFrm.Text;
                     return true;
                 }
-                if (ActivePLC.SetPLCCommentFrm.IsActivated)
+                if (ActivePLC.SetPLCCommentFrm.ContainsFocus)
                 {
                     Printer.Init(ActivePLC.SetPLCCommentFrm.GetPrintControl(), false);
                     PrintName = ActivePLC.SetPLCCommentFrm.Text;
                     return true;
                 }
-                if (ActivePLC.thisLadFrm.IsActivated)
+                if (ActivePLC.thisLadFrm.ContainsFocus)
                 {
                     if (ActivePLC.thisLadFrm.CurDGVisible)
                     {
