@@ -867,14 +867,12 @@ namespace PeltaRo.XCPApp
         /// </summary>
         public static void DeletePLC(PLC mPLC)
         {
-            // When the active PLC is deleted, the entry at Count - 2 becomes active before
-            // removal. That is the last entry once the deleted one is gone, but only if the
-            // deleted PLC was the last in the list.
+            // When the active PLC is deleted, the last of the others becomes active before removal.
             if (mPLC == ActivePLC)
             {
                 if (MultiPLC.Count > 1)
                 {
-                    ActivePLC = MultiPLC[MultiPLC.Count - 2];
+                    ActivePLC = MultiPLC[MultiPLC.Count - (MultiPLC[MultiPLC.Count - 1] == mPLC ? 2 : 1)];
                 }
                 else
                 {
@@ -1218,8 +1216,7 @@ namespace PeltaRo.XCPApp
             {
                 bool IsOpen;
                 Object o = this;
-                // This path adds a backslash that WriteToFile does not.
-                IsOpen = Utility.ReadObjectFromXMLFile(ref o, Utility.Path_SaveZipFolder + "\\PrjInfo.XMD", IsBinXML);
+                IsOpen = Utility.ReadObjectFromXMLFile(ref o, Utility.Path_SaveZipFolder + "PrjInfo.XMD", IsBinXML);
                 if (IsOpen)
                 {
                     this = (SeriableXCPProject)o;

@@ -53,6 +53,7 @@ namespace PeltaRo.XCPApp.Common
                     ZipStream.Write(buffer, 0, sizeRead);
                     size += sizeRead;
                 }
+                result = true;
             }
             catch (System.Exception)
             {
@@ -64,9 +65,6 @@ namespace PeltaRo.XCPApp.Common
                 ZipStream.Finish();
                 ZipStream.Close();
                 ZipFile.Close();
-                // This runs after any exception too, so the result is true even when the catch set
-                // it to false.
-                result = true;
             }
 
             return result;

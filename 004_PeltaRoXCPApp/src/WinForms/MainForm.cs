@@ -634,7 +634,7 @@ namespace PeltaRo.XCPApp.WinForms
                 // Called whether or not Open succeeded.
                 GetInstance().ShowProcessBar(100);
             }
-            savePrjDlg.FileName = "";
+            openPrjDlg.FileName = "";
         }
 
         /// <summary>

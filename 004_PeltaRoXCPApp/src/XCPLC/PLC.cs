@@ -2281,7 +2281,7 @@ namespace PeltaRo.XCPApp.XCPLC
                     mPLC.Data.FlowCodeBuf = new byte[0];
                     mPLC.Data.ConfigTblBuf = new byte[0];
                     mPLC.Data.SysFuncListBuf = new byte[0];
-                    CFuncName_InstCodeTbl = new List<CFuncName_InstCode>();
+                    mPLC.Data.CFuncName_InstCodeTbl = new List<CFuncName_InstCode>();
                 }
                 else if (SaveMode == SaveModeEnum.OnlyDownload)
                 {
