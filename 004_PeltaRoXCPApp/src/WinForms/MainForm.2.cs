@@ -39,6 +39,8 @@ namespace PeltaRo.XCPApp.WinForms
             if (SerialSelForm.GetInstance(XCPProject.ActivePLC).ShowDialog() == DialogResult.OK)
             {
                 XCPProject.ActivePLC.DllIniFile();
+                XCPProject.SetNeedSave_Backup(PrjChangeEnum.SerialInfo, true);
+                GetInstance().ShowSBarSerialInfo();
             }
         }
         private void toolMnuChangePLCSerial_Click(object sender, EventArgs e)

@@ -1002,6 +1002,7 @@ namespace PeltaRo.XCPApp.WinForms
                         tmpNode.Text = NewName;
                     }
                     mPlc.ChangeAllFormName();
+                    XCPProject.SetNeedSave_Backup(PrjChangeEnum.XCPProject, true);
                 }
                 return true;
             }
