@@ -106,7 +106,10 @@ namespace PeltaRo.XCPApp.Common
             {
                 try
                 {
-                    Process.Start(Path);
+                    // Mono opens no document itself: on Unix the desktop's opener is asked, with a
+                    // Unix path.
+                    if (Environment.OSVersion.Platform == PlatformID.Unix) { Process.Start("xdg-open", "\"" + Path.Replace('\\', '/') + "\""); }
+                    else { Process.Start(Path); }
                 }
                 catch (Exception ex)
                 {
