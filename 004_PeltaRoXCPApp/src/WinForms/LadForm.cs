@@ -547,7 +547,9 @@ namespace PeltaRo.XCPApp.WinForms
             if (DG.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill)
             {
                 // Outside Fill mode DGColWidth keeps whatever ZoomIn_Out last set.
-                DGColWidth = (DG.ClientSize.Width - DG.RowHeadersWidth - SystemInformation.VerticalScrollBarWidth) / (DG.ColumnCount + 3);
+                // A grid still too small for its columns (while it is being laid out) gives them
+                // their least width.
+                DGColWidth = Math.Max(DG.Columns[0].MinimumWidth, (DG.ClientSize.Width - DG.RowHeadersWidth - SystemInformation.VerticalScrollBarWidth) / (DG.ColumnCount + 3));
             }
 
             //设置列宽
