@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using PLCSim;
+
+namespace PeltaRo.Tests
+{
+    /// <summary>
+    /// Starts the PLC stand-in (stubs/PLCSim) in this process and stops it at the end: its serial
+    /// side on the pseudo terminal Pty (the port name the program opens; made with socat) and its
+    /// UDP side on port 502 of Ip, 127.0.0.1 or, when another run holds that, the next free
+    /// 127.0.0.N. Device is its memory. Take it as a class fixture: IClassFixture&lt;PLCSimFixture&gt;.
+    /// </summary>
+    public class PLCSimFixture : IDisposable
+    {
+        public readonly string Pty = Path.Combine(Path.GetTempPath(), "plcsim-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+        public readonly IPAddress Ip;
+        public readonly Device Device;
+
+        public PLCSimFixture()
+        {
+            for (int n = 1; Device == null; n++)
+            {
+                try
+                {
+                    Ip = IPAddress.Parse("127.0.0." + n);
+                    Device = Device.Start(Pty, Ip);
+                }
+                catch (SocketException) when (n < 250)
+                {
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Device.Stop();
+        }
+    }
+}
