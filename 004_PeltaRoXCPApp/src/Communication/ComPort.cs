@@ -61,7 +61,11 @@ namespace PeltaRo.XCPApp.Communication
         /// </summary>
         public static void SetAutoTimeout()
         {
-            if (_comPort == null || _comPort.BaudRate == 0)
+            if (_comPort == null)
+            {
+                return;
+            }
+            if (_comPort.BaudRate == 0)
             {
                 _comPort.ReadTimeout = 1000;
                 _comPort.WriteTimeout = 1000;

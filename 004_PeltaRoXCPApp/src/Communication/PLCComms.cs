@@ -158,8 +158,8 @@ namespace PeltaRo.XCPApp.Communication
 			}
 			if (E == ErrCodeEnum.OK)
 			{
-				// Status values at or above DownloadOnline are reported as Offline.
-				if (Val < (short)PLCStatusEnum.DownloadOnline)
+				// Status values above DownloadOnline are reported as Offline.
+				if (Val <= (short)PLCStatusEnum.DownloadOnline)
 					PLCStatus = (PLCStatusEnum)Val;
 			}
 			else

@@ -921,7 +921,6 @@ namespace PeltaRo.XCPApp.WinForms
         private void DelBOX(object sender, EventArgs e)
         {
             TCP_IPForm.GetInstance().DelIPDevFromIPDevs((IPDeviceBase)((ToolStripItem)sender).Tag);
-            XCPProject.IPDevices.Add((IPDeviceBase)((ToolStripItem)sender).Tag);
         }
         private void EditPLCCommMode(object sender, EventArgs e)
         {
