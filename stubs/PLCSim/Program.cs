@@ -293,14 +293,12 @@ namespace PLCSim
                             for (int i = 0; i < n; i++)
                                 Coils[a + i] = (q[6 + i / 8] >> (i % 8) & 1) != 0;
                             CoilsWritten();
-                            r = new byte[5];
-                            break;
+                            return new byte[] { q[0], q[1], q[2], q[3], q[4] };
                         case 0x10:
                             for (int i = 0; i < n; i++)
                                 Regs[a + i] = (ushort)Word(q, 6 + i * 2);
                             RegsWritten(a, n);
-                            r = new byte[5];
-                            break;
+                            return new byte[] { q[0], q[1], q[2], q[3], q[4] };
                         case 0x11:
                             return new byte[] { 0x11, 2, 0x10, (byte)(Regs[0x4400] == 2 ? 0xFF : 0) };
                         case 0x14:
@@ -311,8 +309,6 @@ namespace PLCSim
                         default:
                             return new byte[] { (byte)(q[0] | 0x80), 1 };
                     }
-                    if (r.Length == 5)
-                        Array.Copy(q, r, 5);
                     r[0] = q[0];
                     return r;
                 }
