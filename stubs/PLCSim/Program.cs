@@ -61,7 +61,7 @@ namespace PLCSim
             Regs[0x4016] = SysFWVerNoMin | SysFWVerNo << 8;
             Regs[0x4017] = SerialFWVerNoMin | SerialFWVerNo << 8;
             // firmware text (bytes 6..10) and date text (bytes 12..16), low byte of a register first
-            PutText(0x4018, "V4.0");
+            PutText(0x4018, "V1.0");
             PutText(0x401B, "SIM");
             Regs[0x4403] = 1;
             Regs[0x4406] = 128;
