@@ -43,6 +43,8 @@ namespace PeltaRo.Tests
             {
                 using (FileStream dev = new FileStream(pty + ".dev", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
                 {
+                    // as an earlier run of the program did (Mono then refuses the pty otherwise)
+                    Assert.Throws<IOException>(() => new SerialPort(pty, 19200, Parity.Even).Open());
                     ComPort.InitComPort(pty, 19200, Parity.Even);
                     short v;
                     Assert.Equal(ErrCodeEnum.ComPort_Timeout, PLC.Modbus.ReadPLCReg(0, out v));

@@ -181,9 +181,9 @@ namespace PeltaRo.XCPApp.Common
             if (Thd.IsAlive) return;
             StopTag = false;
             Sleep = false;
-            // A Thread object cannot be started twice, so a finished thread is replaced by a new
-            // one with the same name and entry point.
-            if (Thd.ThreadState == ThreadState.Stopped)
+            // A Thread object cannot be started twice, so a finished (or aborted) thread is
+            // replaced by a new one with the same name and entry point.
+            if (Thd.ThreadState != ThreadState.Unstarted)
             {
                 Thd = new Thread(thisThreadStart);
                 Thd.Name = _thdName;

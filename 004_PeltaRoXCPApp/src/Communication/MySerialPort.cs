@@ -37,6 +37,21 @@ namespace PeltaRo.XCPApp.Communication
         [DllImport("libc", SetLastError = true)]
         private static extern int ioctl(IntPtr fd, uint request, out int arg);
         private const uint FIONREAD = 0x541B;
+        [DllImport("libc")]
+        private static extern IntPtr realpath(string path, IntPtr resolved);
+        [DllImport("libc")]
+        private static extern void free(IntPtr ptr);
+
+        /// <summary>
+        /// Whether the port's device file, followed through links, is a pseudo terminal.
+        /// </summary>
+        private static bool IsPty(string Name)
+        {
+            IntPtr Path = realpath(Name, IntPtr.Zero);
+            bool Pty = Path != IntPtr.Zero && Marshal.PtrToStringAnsi(Path).StartsWith("/dev/pts/");
+            free(Path);
+            return Pty;
+        }
 
         public string PortName { get { return Port.PortName; } set { Port.PortName = value; } }
         public int BaudRate { get { return Port.BaudRate; } set { Port.BaudRate = value; } }
@@ -75,9 +90,9 @@ namespace PeltaRo.XCPApp.Communication
                         Port.Open();
                         return;
                     }
-                    catch (IOException ex) when (ex.Message.Contains("ioctl"))
+                    catch (IOException) when (IsPty(PortName))
                     {
-                        // 伪终端不支持串口的ioctl：改用设备文件
+                        // 伪终端不支持串口的ioctl和设置：改用设备文件
                         PtyNames.Add(PortName);
                     }
                 }
