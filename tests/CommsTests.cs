@@ -1,32 +1,235 @@
+using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
+using System.Windows.Forms;
+using PeltaRo.XCPApp;
 using PeltaRo.XCPApp.Common;
 using PeltaRo.XCPApp.Communication;
+using PeltaRo.XCPApp.WinForms;
 using PeltaRo.XCPApp.XCPLC;
 using Xunit;
 
 namespace PeltaRo.Tests
 {
+    /// <summary>
+    /// The PLC link from the program's start: serial port, IP device table, communication mode,
+    /// status polling, against the PLC stand-in.
+    /// </summary>
     public class CommsTests : IClassFixture<PLCSimFixture>
     {
         readonly PLCSimFixture Sim;
+        readonly MainForm Main;
 
         public CommsTests(PLCSimFixture sim)
         {
             Sim = sim;
+            Main = Start();
+        }
+
+        static MainForm Start()
+        {
+            if (XCPProject.ActivePLC == null)
+            {
+                AppConfig.Init();
+                XCPProject.Config.InitConfigStruct();
+                MultiLanguage.SetNationFromRegedit();
+                MainForm.GetInstance().Show();
+                Ui.Pump(500);
+            }
+            return MainForm.GetInstance();
+        }
+
+        static T F<T>(object o, string Name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                    return (T)f.GetValue(o);
+            }
+        }
+
+        /// <summary>Acts on the next window of type T (by type name) once it shows, as a user would.</summary>
+        static void WhenShown<T>(Action<T> Act, string TypeName = null) where T : Form
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (TypeName == null || x.GetType().Name == TypeName));
+                if (f != null)
+                {
+                    t.Dispose();
+                    Act(f);
+                }
+            };
+            t.Start();
+        }
+
+        static short Reg(int Addr)
+        {
+            short v;
+            Assert.Equal(ErrCodeEnum.OK, XCPProject.ActivePLC.Comms.ReadPLCReg(Addr, out v));
+            return v;
         }
 
         [Fact]
-        public void RegisterWrittenIsReadBackOverThePty()
+        public void SerialPortSetAndTestedInItsFormCarriesRegisters()
         {
-            ComPort.InitComPort(Sim.Pty, 19200, Parity.Even);
-            Assert.Equal(ErrCodeEnum.OK, PLC.Modbus.WritePLCReg(100, (short)-1234));
-            short v;
-            Assert.Equal(ErrCodeEnum.OK, PLC.Modbus.ReadPLCReg(100, out v));
-            Assert.Equal(-1234, v);
+            XCPProject.ActivePLC.CommMode.InitComMode();
+            string Info = null;
+            WhenShown<SetComPortForm>(d =>
+            {
+                F<ComboBox>(d, "cboPort").Text = Sim.Pty;
+                F<Button>(d, "btnTest").PerformClick();
+                Info = F<Label>(d, "lblInfo").Text;
+                F<Button>(d, "btnOK").PerformClick();
+            });
+            F<ToolStripMenuItem>(Main, "toolMnuSoftSetComPort").PerformClick();
+            Assert.Equal(MultiLanguage.LangSetComPortForm.ConnectSucc, Info);
+            Assert.Equal(Sim.Pty, XCPProject.Config.PortName);
+
+            Assert.Equal(ErrCodeEnum.OK, XCPProject.ActivePLC.Comms.WritePLCReg(100, (short)-1234));
             Assert.Equal(-1234, (short)Sim.Device.Regs[100]);
+            Sim.Device.Regs[101] = 4321;
+            Assert.Equal(4321, Reg(101));
+        }
+
+        [Fact]
+        public void TBOXAddedToTheTableAndChosenAsCommModeCarriesRegistersOverUDP()
+        {
+            TCP_IPForm t = TCP_IPForm.GetInstance();
+            t.Show();
+            WhenShown<EditTBOXForm>(d =>
+            {
+                F<TextBox>(d, "txtName").Text = "SIM";
+                F<TextBox>(d, "txtIP").Text = Sim.Ip.ToString();
+                F<TextBox>(d, "txtStations").Text = "1";
+                F<Button>(d, "btnOK").PerformClick();
+            });
+            F<ToolStripButton>(t, "toolBtnAddTBOX").PerformClick();
+            IPDeviceBase Dev = XCPProject.IPDevices.Last();
+            DataGridView DG = F<DataGridView>(t, "DG");
+            // green: the box answered the read of its parameters
+            Assert.Equal(Color.Green, DG[0, DG.RowCount - 1].Style.ForeColor);
+            t.Close();
+
+            WhenShown<SelCommModeForm>(d =>
+            {
+                F<RadioButton>(d, "rdoUDP").Checked = true;
+                F<RadioButton>(d, "rdoLAN").Checked = true;
+                TreeView Tree = F<TreeView>(d, "treeVIPDevices");
+                Tree.SelectedNode = Tree.Nodes.Cast<TreeNode>().Single(n => n.Tag == Dev).Nodes[0];
+                F<Button>(d, "BtnOK").PerformClick();
+            });
+            F<ToolStripMenuItem>(Main, "toolStripMenuItem6").PerformClick();
+            Assert.Equal(CommModeEnum.UDP, XCPProject.ActivePLC.CommMode.Mode);
+            Assert.Same(Dev, XCPProject.ActivePLC.CommMode.Device);
+
+            Assert.Equal(ErrCodeEnum.OK, XCPProject.ActivePLC.Comms.WritePLCReg(300, (short)777));
+            Assert.Equal(777, Sim.Device.Regs[300]);
+            Sim.Device.Regs[301] = 888;
+            Assert.Equal(888, Reg(301));
+            XCPProject.ActivePLC.CommMode.InitComMode();
+        }
+
+        [Fact]
+        public void StatusBarFollowsThePLCAndDoubleClickStopsPollingAndClosesThePort()
+        {
+            Sim.Serial();
+            ToolStripStatusLabel Status = F<ToolStripStatusLabel>(Main, "SBarPLCStatus");
+            MultiLanguage.LangMainFormStruct L = MultiLanguage.LangMainForm;
+            Sim.Device.Regs[0x4400] = 1;
+            Assert.True(Main.IsActivePLCOnline(""));
+            Assert.Equal(L.Stop, Status.Text);
+
+            // the polling thread shows it
+            Sim.Device.Regs[0x4400] = 2;
+            Sim.Device.Regs[0x400A] = 7;
+            for (int i = 0; i < 30 && Status.Text == L.Stop; i++)
+                Ui.Pump(100);
+            Assert.Equal(L.Run + " ," + L.ScanCyc + ":7ms", Status.Text);
+            // status 3 is online too
+            Assert.Equal(ErrCodeEnum.OK, XCPProject.ActivePLC.Comms.SwitchOnlineMode());
+            Assert.True(Main.IsActivePLCOnline(""));
+            Assert.Equal(L.DownloadOnline, Status.Text);
+
+            typeof(MainForm).GetMethod("SBarPLCStatus_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Main, new object[] { Status, EventArgs.Empty });
+            Assert.False(F<MyThread>(Main, "MyThd").Thd.IsAlive);
+            Assert.False(ComPort.IsOpening());
+            Assert.Equal("", Status.Text);
+            Sim.Device.Regs[0x4400] = 1;
+        }
+
+        [DllImport("libc")]
+        static extern int setns(int fd, int nstype);
+        [DllImport("libc")]
+        static extern int open(string path, int flags);
+        [DllImport("libc")]
+        static extern int close(int fd);
+
+        static void Ip(string Args)
+        {
+            Process.Start("ip", Args).WaitForExit();
+        }
+
+        /// <summary>
+        /// The scan broadcasts, so it runs with this thread in a network namespace of its own
+        /// (only a loopback), where a second stand-in box listens on any address.
+        /// </summary>
+        [Fact]
+        public void LANScanFindsTheTBOXInANetworkNamespace()
+        {
+            string Ns = "plcsim-" + Process.GetCurrentProcess().Id;
+            Ip("netns add " + Ns);
+            Ip("-n " + Ns + " link set lo up");
+            Ip("-n " + Ns + " route add default dev lo");
+            int Home = open("/proc/self/ns/net", 0), There = open("/var/run/netns/" + Ns, 0);
+            PLCSim.Device Box = null;
+            try
+            {
+                Assert.Equal(0, setns(There, 0x40000000));
+                Box = PLCSim.Device.Start(null, IPAddress.Any);
+                // its own address as its parameters hold it
+                Box.TBOXParam[3] = 77;
+                TCP_IPForm t = TCP_IPForm.GetInstance();
+                t.Show();
+                F<ToolStripButton>(t, "toolStripButton3").PerformClick();
+                t.Close();
+            }
+            finally
+            {
+                setns(Home, 0x40000000);
+                close(Home);
+                close(There);
+                if (Box != null)
+                    Box.Stop();
+                Ip("netns del " + Ns);
+            }
+            TBOXDev Found = (TBOXDev)XCPProject.IPDevices.Single(d => d.ParamTbl.GetIP() == "127.0.0.77");
+            Assert.Equal(new[] { 1 }, Found.TBOXParamTbl.GetSlaveStationNum_MasterMaskTbl());
+            XCPProject.IPDevices.Remove(Found);
+        }
+
+        [Fact]
+        public void IPDeviceDeletedFromTheProjectTreeStaysDeleted()
+        {
+            TBOXDev Box = new TBOXDev();
+            XCPProject.IPDevices.Add(Box);
+            XCPProject.ActivePLC.CommMode.Device = Box;
+            XCPProject.ActivePLC.CommMode.Mode = CommModeEnum.UDP;
+            // the user confirms that the PLC loses its device
+            WhenShown<Form>(d => d.DialogResult = DialogResult.OK, "MessageBoxForm");
+            typeof(PrjTreeForm).GetMethod("DelBOX", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(PrjTreeForm.GetInstance(false), new object[] { new ToolStripMenuItem { Tag = Box }, EventArgs.Empty });
+            Assert.DoesNotContain(Box, XCPProject.IPDevices);
+            Assert.Equal(CommModeEnum.Com, XCPProject.ActivePLC.CommMode.Mode);
         }
 
         /// <summary>
@@ -35,6 +238,7 @@ namespace PeltaRo.Tests
         [Fact]
         public void SilentDeviceTimesOutAndDamagedReplyIsACRCError()
         {
+            XCPProject.ActivePLC.CommMode.InitComMode();
             string pty = Sim.Pty + "b";
             Process socat = Process.Start("socat", "pty,raw,echo=0,link=" + pty + " pty,raw,echo=0,link=" + pty + ".dev");
             for (int i = 0; i < 100 && !File.Exists(pty + ".dev"); i++)
@@ -47,14 +251,14 @@ namespace PeltaRo.Tests
                     Assert.Throws<IOException>(() => new SerialPort(pty, 19200, Parity.Even).Open());
                     ComPort.InitComPort(pty, 19200, Parity.Even);
                     short v;
-                    Assert.Equal(ErrCodeEnum.ComPort_Timeout, PLC.Modbus.ReadPLCReg(0, out v));
+                    Assert.Equal(ErrCodeEnum.ComPort_Timeout, XCPProject.ActivePLC.Comms.ReadPLCReg(0, out v));
                     new Thread(() =>
                     {
                         byte[] buf = new byte[8];
                         while (dev.Read(buf, 0, 8) > 0)
                             dev.Write(new byte[] { 1, 3, 2, 0, 5, 0, 0 }, 0, 7);
                     }) { IsBackground = true }.Start();
-                    Assert.Equal(ErrCodeEnum.ModBus_CRC, PLC.Modbus.ReadPLCReg(0, out v));
+                    Assert.Equal(ErrCodeEnum.ModBus_CRC, XCPProject.ActivePLC.Comms.ReadPLCReg(0, out v));
                     ComPort.Close();
                 }
             }

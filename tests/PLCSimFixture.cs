@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.IO.Ports;
+using PeltaRo.XCPApp;
+using PeltaRo.XCPApp.Communication;
 using PLCSim;
 
 namespace PeltaRo.Tests
@@ -10,7 +13,9 @@ namespace PeltaRo.Tests
     /// Starts the PLC stand-in (stubs/PLCSim) in this process and stops it at the end: its serial
     /// side on the pseudo terminal Pty (the port name the program opens; made with socat) and its
     /// UDP side on port 502 of Ip, 127.0.0.1 or, when another run holds that, the next free
-    /// 127.0.0.N. Device is its memory. Take it as a class fixture: IClassFixture&lt;PLCSimFixture&gt;.
+    /// 127.0.0.N. Device is its memory (registers, coils, files) for a test to set or check. Take it
+    /// as a class fixture, IClassFixture&lt;PLCSimFixture&gt;; Serial() points the
+    /// program's active PLC at it.
     /// </summary>
     public class PLCSimFixture : IDisposable
     {
@@ -31,6 +36,16 @@ namespace PeltaRo.Tests
                 {
                 }
             }
+        }
+
+        /// <summary>
+        /// Points the active PLC at the stand-in's serial side (station 1), as the serial port
+        /// settings and the communication mode do.
+        /// </summary>
+        public void Serial()
+        {
+            XCPProject.ActivePLC.CommMode.InitComMode();
+            ComPort.InitComPort(Pty, 19200, Parity.Even);
         }
 
         public void Dispose()
