@@ -167,6 +167,28 @@ namespace PeltaRo.Tests
             Sim.Device.Regs[0x4400] = 1;
         }
 
+        [Fact]
+        public void IPDeviceTableExportedAndImportedComesBack()
+        {
+            XCPProject.ActivePLC.CommMode.InitComMode();
+            TBOXDev Box = new TBOXDev { DeviceName = "EXPORTED" };
+            Box.ParamTbl.SetIP("127.0.0.9");
+            XCPProject.IPDevices.Add(Box);
+            string File = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xmd");
+            TCP_IPForm t = TCP_IPForm.GetInstance();
+            t.Show();
+            F<SaveFileDialog>(t, "saveDlg").FileName = File;
+            WhenShown<Form>(d => d.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick(), "DialogForm");
+            F<ToolStripButton>(t, "toolBtnExport").PerformClick();
+            XCPProject.IPDevices.Remove(Box);
+            F<OpenFileDialog>(t, "openDlg").FileName = File;
+            WhenShown<Form>(d => d.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick(), "DialogForm");
+            F<ToolStripButton>(t, "toolBtnImport").PerformClick();
+            t.Close();
+            System.IO.File.Delete(File);
+            Assert.Equal("127.0.0.9", XCPProject.IPDevices.Single(d => d.DeviceName == "EXPORTED").ParamTbl.GetIP());
+        }
+
         [DllImport("libc")]
         static extern int setns(int fd, int nstype);
         [DllImport("libc")]
