@@ -160,6 +160,15 @@ namespace PeltaRo.Tests
             Assert.True(Main.IsActivePLCOnline(""));
             Assert.Equal(L.DownloadOnline, Status.Text);
 
+            // polling ends by itself after MoniCount polls without monitoring and starts again
+            int Count = AppConfig.MoniCount;
+            AppConfig.MoniCount = 1;
+            for (int i = 0; i < 50 && F<MyThread>(Main, "MyThd").Thd.IsAlive; i++)
+                Ui.Pump(100);
+            AppConfig.MoniCount = Count;
+            Assert.Equal("", Status.Text);
+            Assert.True(Main.IsActivePLCOnline(""));
+
             typeof(MainForm).GetMethod("SBarPLCStatus_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Main, new object[] { Status, EventArgs.Empty });
             Assert.False(F<MyThread>(Main, "MyThd").Thd.IsAlive);
             Assert.False(ComPort.IsOpening());
