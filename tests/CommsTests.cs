@@ -22,28 +22,16 @@ namespace PeltaRo.Tests
     /// The PLC link from the program's start: serial port, IP device table, communication mode,
     /// status polling, against the PLC stand-in.
     /// </summary>
+    [Collection("Program")]
     public class CommsTests : IClassFixture<PLCSimFixture>
     {
         readonly PLCSimFixture Sim;
         readonly MainForm Main;
 
-        public CommsTests(PLCSimFixture sim)
+        public CommsTests(ProgramFixture Program, PLCSimFixture sim)
         {
             Sim = sim;
-            Main = Start();
-        }
-
-        static MainForm Start()
-        {
-            if (XCPProject.ActivePLC == null)
-            {
-                AppConfig.Init();
-                XCPProject.Config.InitConfigStruct();
-                MultiLanguage.SetNationFromRegedit();
-                MainForm.GetInstance().Show();
-                Ui.Pump(500);
-            }
-            return MainForm.GetInstance();
+            Main = Program.Main;
         }
 
         static T F<T>(object o, string Name)
@@ -56,7 +44,7 @@ namespace PeltaRo.Tests
             }
         }
 
-        /// <summary>Acts on the next window of type T (by type name) once it shows, as a user would.</summary>
+        /// <summary>Acts on the next window of type T (of that type name) once it shows, as a user would.</summary>
         static void WhenShown<T>(Action<T> Act, string TypeName = null) where T : Form
         {
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
@@ -83,7 +71,7 @@ namespace PeltaRo.Tests
         public void SerialPortSetAndTestedInItsFormCarriesRegisters()
         {
             XCPProject.ActivePLC.CommMode.InitComMode();
-            string Info = null;
+            string Info = null, Port = XCPProject.Config.PortName;
             WhenShown<SetComPortForm>(d =>
             {
                 F<ComboBox>(d, "cboPort").Text = Sim.Pty;
@@ -99,6 +87,7 @@ namespace PeltaRo.Tests
             Assert.Equal(-1234, (short)Sim.Device.Regs[100]);
             Sim.Device.Regs[101] = 4321;
             Assert.Equal(4321, Reg(101));
+            XCPProject.Config.PortName = Port;
         }
 
         [Fact]
@@ -137,6 +126,7 @@ namespace PeltaRo.Tests
             Sim.Device.Regs[301] = 888;
             Assert.Equal(888, Reg(301));
             XCPProject.ActivePLC.CommMode.InitComMode();
+            XCPProject.IPDevices.Remove(Dev);
         }
 
         [Fact]
@@ -195,7 +185,9 @@ namespace PeltaRo.Tests
             F<ToolStripButton>(t, "toolBtnImport").PerformClick();
             t.Close();
             System.IO.File.Delete(File);
-            Assert.Equal("127.0.0.9", XCPProject.IPDevices.Single(d => d.DeviceName == "EXPORTED").ParamTbl.GetIP());
+            IPDeviceBase Back = XCPProject.IPDevices.Single(d => d.DeviceName == "EXPORTED");
+            Assert.Equal("127.0.0.9", Back.ParamTbl.GetIP());
+            XCPProject.IPDevices.Remove(Back);
         }
 
         [DllImport("libc")]
@@ -256,9 +248,8 @@ namespace PeltaRo.Tests
             XCPProject.ActivePLC.CommMode.Device = Box;
             XCPProject.ActivePLC.CommMode.Mode = CommModeEnum.UDP;
             // the user confirms that the PLC loses its device
-            WhenShown<Form>(d => d.DialogResult = DialogResult.OK, "MessageBoxForm");
-            typeof(PrjTreeForm).GetMethod("DelBOX", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(PrjTreeForm.GetInstance(false), new object[] { new ToolStripMenuItem { Tag = Box }, EventArgs.Empty });
+            ProgramFixture.Answer(() => typeof(PrjTreeForm).GetMethod("DelBOX", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(PrjTreeForm.GetInstance(false), new object[] { new ToolStripMenuItem { Tag = Box }, EventArgs.Empty }), DialogResult.OK);
             Assert.DoesNotContain(Box, XCPProject.IPDevices);
             Assert.Equal(CommModeEnum.Com, XCPProject.ActivePLC.CommMode.Mode);
         }
