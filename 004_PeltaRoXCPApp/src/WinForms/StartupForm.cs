@@ -36,6 +36,8 @@ namespace PeltaRo.XCPApp.WinForms
         {
             progressBar.Value = Math.Max(progressBar.Minimum, Math.Min(progressBar.Maximum, Val));
             Refresh();
+            // Mono paints the child controls only from the message queue.
+            Application.DoEvents();
         }
 
         private void InitializeComponent()
