@@ -67,7 +67,7 @@ namespace PeltaRo.XCPApp.WinForms
                     txtOutPut.ScrollToCaret();
                     // Page 1 is the message page and page 0 is the error list, in the order the
                     // designer adds them.
-                    tabCtlOutPut.SelectedTab = tabCtlOutPut.TabPages[1];
+                    SelectPage(1);
                     TabText = FormText + "(" + (index).ToString() + ")";
                     if (IsShow && !this.Visible)
                     {
@@ -82,6 +82,23 @@ namespace PeltaRo.XCPApp.WinForms
             }
             catch (System.Exception)
             {
+            }
+        }
+        /// <summary>
+        /// Mono hands the focus to a tab control whose page changes; it goes back to the control
+        /// that had it, so typing in the program goes on.
+        /// </summary>
+        private void SelectPage(int Index)
+        {
+            Control Focused = Form.ActiveForm;
+            while (Focused is ContainerControl && ((ContainerControl)Focused).ActiveControl != null)
+            {
+                Focused = ((ContainerControl)Focused).ActiveControl;
+            }
+            tabCtlOutPut.SelectedTab = tabCtlOutPut.TabPages[Index];
+            if (Focused != null)
+            {
+                Focused.Focus();
             }
         }
         public void ClearMsg()
@@ -124,7 +141,7 @@ namespace PeltaRo.XCPApp.WinForms
                 timerChkError.Enabled = true;
             }
             //激活活新加错误
-            tabCtlOutPut.SelectedTab = tabCtlOutPut.TabPages[0];
+            SelectPage(0);
             if (!this.Visible)
                 this.Show();
 
