@@ -295,8 +295,10 @@ namespace PeltaRo.Tests
             At(0, 0);
             Frm.HelpEnable = true;
             InstClassForm tree = InstClassForm.GetInstance();
-            tree.Activate();
+            tree.Show();
+            Ui.Pump(200);
             Field<TextBox>(tree, "txtFind").Focus();
+            Ui.Pump(100);
             Ui.Type("MOV");
             Ui.Key("Return");
             Assert.True(Frm.txtInst.Visible);
