@@ -231,7 +231,9 @@ ParseResult trans_parse(const char *text, LadNode *node)
             r.index = (int)(label - trans_inst);
             return r;
         }
-        if (trans_is_block_name(tok[0], &block_ops)) {
+        const char *block = trans_block_name(tok[0], &block_ops);
+        if (block) {
+            snprintf(node->Operator, sizeof node->Operator, "%s", block);
             if (nops != block_ops) { r.err = nops < block_ops ? E_LackOp : E_UnwantedOp; return r; }
             for (int j = 0; j < nops; j++) {
                 if (ops[j].err) { r.err = ops[j].err; return r; }

@@ -56,12 +56,12 @@ int trans_reg_in_range(int regtype, int user_no, int *real_no)
 }
 
 /* A block name parses as a box with its operands: a configuration block takes one (its number), a
-   C function block two (the word and bit areas it works on). */
-int trans_is_block_name(const char *name, int *operands)
+   C function block two (the word and bit areas it works on). The name as the block has it, or NULL. */
+const char *trans_block_name(const char *name, int *operands)
 {
-    for (int i = 0; i < cfg_count; i++) if (strcmp(cfg_names[i], name) == 0) { *operands = 1; return 1; }
-    for (int i = 0; i < func_count; i++) if (strcmp(func_names[i], name) == 0) { *operands = 2; return 1; }
-    return 0;
+    for (int i = 0; i < cfg_count; i++) if (strcasecmp(cfg_names[i], name) == 0) { *operands = 1; return cfg_names[i]; }
+    for (int i = 0; i < func_count; i++) if (strcasecmp(func_names[i], name) == 0) { *operands = 2; return func_names[i]; }
+    return NULL;
 }
 
 static int ini_int(char **lines, int n, const char *section, const char *key, int def)
@@ -152,7 +152,6 @@ static void take_names(char names[64][256], int *count, const char *rows, int Co
         if (r[0] == 0) continue;
         memcpy(names[*count], r, 255);
         names[*count][255] = 0;
-        for (char *p = names[*count]; *p; p++) *p = toupper((unsigned char)*p);
         (*count)++;
     }
 }

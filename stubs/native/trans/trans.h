@@ -73,7 +73,7 @@ enum { E_OK = 0, E_NoInst = 100, E_InstPosErr = 101, E_LackOp = 104, E_UnwantedO
 extern DllInstInfo *trans_inst;
 extern int trans_inst_count;
 int trans_reg_in_range(int regtype, int user_no, int *real_no);
-int trans_is_block_name(const char *name, int *operands);
+const char *trans_block_name(const char *name, int *operands);
 
 /* inst.c: one instruction line parsed into a node */
 typedef struct { int err, steps, index; } ParseResult;
