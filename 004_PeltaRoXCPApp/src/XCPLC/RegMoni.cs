@@ -583,7 +583,7 @@ namespace PeltaRo.XCPApp.XCPLC
         {
             try
             {
-                if (DG.GetCellCount(DataGridViewElementStates.Displayed) == 0)
+                if (DG.DisplayedRowCount(true) == 0)
                     return;
                 int MoniCount, ColumnStartIndex, RowStartIndex, ColumnEndIndex, DisRowCount;
                 int RowCount = 0;
@@ -673,11 +673,11 @@ namespace PeltaRo.XCPApp.XCPLC
             {
                 RegGridShow = thisPLC.MoniFrm.GridShow[(int)thisPLC.MoniFrm.ActiveReg];
                 IsRegMoni = (thisPLC.MoniFrm.ActiveReg == ShowRegEnum.T || thisPLC.MoniFrm.ActiveReg == ShowRegEnum.C);
-                if (RegGridShow.DG.GetCellCount(DataGridViewElementStates.Displayed) == 0)
+                if (RegGridShow.DG.DisplayedRowCount(true) == 0)
                     return true;
-                if (RegGridShow.DG.FirstDisplayedCell == null)
+                if (RegGridShow.DG.FirstDisplayedScrollingRowIndex < 0)
                     return true;
-                StartRowIndex = RegGridShow.DG.FirstDisplayedCell.RowIndex;
+                StartRowIndex = RegGridShow.DG.FirstDisplayedScrollingRowIndex;
                 // In T and C views each register uses two grid rows, so the start is moved back to
                 // an even row to line up with a register.
                 if (StartRowIndex % 2 != 0)
@@ -821,12 +821,12 @@ namespace PeltaRo.XCPApp.XCPLC
             int StartRowIndex, EndRowIndex;
             try
             {
-                if (thisPLC.FreeMoniFrm.DG.GetCellCount(DataGridViewElementStates.Displayed) == 0)
+                if (thisPLC.FreeMoniFrm.DG.DisplayedRowCount(true) == 0)
                     return true;
-                if (thisPLC.FreeMoniFrm.DG.FirstDisplayedCell == null)
+                if (thisPLC.FreeMoniFrm.DG.FirstDisplayedScrollingRowIndex < 0)
                     return true;
 
-                StartRowIndex = thisPLC.FreeMoniFrm.DG.FirstDisplayedCell.RowIndex;
+                StartRowIndex = thisPLC.FreeMoniFrm.DG.FirstDisplayedScrollingRowIndex;
 
                 EndRowIndex = StartRowIndex + thisPLC.FreeMoniFrm.DG.DisplayedRowCount(true);
             }
@@ -1007,7 +1007,7 @@ namespace PeltaRo.XCPApp.XCPLC
         public void TimerStop()
         {
             // The thread is stopped only when none of the three monitor views is still monitoring.
-            if (!thisPLC.XCLad.IsMonitor && thisPLC.MoniFrm != null && !thisPLC.MoniFrm.IsMonitor && thisPLC.FreeMoniFrm != null && !thisPLC.FreeMoniFrm.IsMonitor)
+            if (!thisPLC.XCLad.IsMonitor && (thisPLC.MoniFrm == null || !thisPLC.MoniFrm.IsMonitor) && (thisPLC.FreeMoniFrm == null || !thisPLC.FreeMoniFrm.IsMonitor))
             {
                 IsCheckFWVer = false;
                 if (MoniThd != null)
@@ -1042,7 +1042,7 @@ namespace PeltaRo.XCPApp.XCPLC
             {
                 GatherLadMoni(thisPLC.XCLad.DG);
             }
-            if (thisPLC.MoniFrm.IsMonitor)
+            if (thisPLC.MoniFrm != null && thisPLC.MoniFrm.IsMonitor)
             {
                 GatherDataMoni();
             }
