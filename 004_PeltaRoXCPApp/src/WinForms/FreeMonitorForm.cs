@@ -425,11 +425,12 @@ namespace PeltaRo.XCPApp.WinForms
 
         private void FillFreeMoni(Color C)
         {
-            if (thisPLC.FreeMoniFrm.DG.FirstDisplayedCell == null)
+            // Mono scrolls the grid while it is docked, before Load has taken the list.
+            if (FreeMoniList == null || thisPLC.FreeMoniFrm.DG.FirstDisplayedScrollingRowIndex < 0)
             {
                 return;
             }
-            int FirstRowIndex = thisPLC.FreeMoniFrm.DG.FirstDisplayedCell.RowIndex;
+            int FirstRowIndex = thisPLC.FreeMoniFrm.DG.FirstDisplayedScrollingRowIndex;
             // DisplayedRowCount(true) counts a partly visible last row as well. Rows past the list
             // end are blank and are not filled.
             int LastRowIndex = FirstRowIndex + thisPLC.FreeMoniFrm.DG.DisplayedRowCount(true); ;

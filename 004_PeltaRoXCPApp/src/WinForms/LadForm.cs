@@ -1501,7 +1501,7 @@ namespace PeltaRo.XCPApp.WinForms
                 try
                 {
                     //梯形图表格在初始化完成前进行监控值的刷新会出错 这里先在出错时不用输出错误信息
-                    if (DG.FirstDisplayedCell == null)
+                    if (DG.FirstDisplayedScrollingRowIndex < 0)
 			        {
 				        return;
 			        }

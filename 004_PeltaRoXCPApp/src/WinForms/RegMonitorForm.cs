@@ -282,7 +282,7 @@ namespace PeltaRo.XCPApp.WinForms
         private void FillGrid(Color C)
         {
             DataGridView DG = GridShow[(int)ActiveReg].DG;
-            if (DG.FirstDisplayedCell == null)
+            if (DG.FirstDisplayedScrollingRowIndex < 0)
             {
                 return;
             }
@@ -290,7 +290,7 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 DG.DefaultCellStyle.ForeColor = C;
             }
-            int FirstRowIndex = DG.FirstDisplayedCell.RowIndex;
+            int FirstRowIndex = DG.FirstDisplayedScrollingRowIndex;
             int LastRowIndex = Math.Min(DG.RowCount, FirstRowIndex + DG.DisplayedRowCount(true));
             MonitorCommStruct Moni;
             for (int r = FirstRowIndex; r < LastRowIndex; r++)
