@@ -88,6 +88,7 @@ namespace PeltaRo.XCPApp.WinForms
             txtReg.Text = FreeMoni.Val;
             txtComment.Text = FreeMoni.Comment;
             numCount.Value = 1;
+            ActiveControl = txtReg;
             if (FreeMoni.Val == null || FreeMoni.Val == "")
             {
                 cmbWordLen.SelectedIndex = (int)WordLenEnum.SWord;

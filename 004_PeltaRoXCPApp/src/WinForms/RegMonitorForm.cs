@@ -289,6 +289,8 @@ namespace PeltaRo.XCPApp.WinForms
             if (DG.DefaultCellStyle.ForeColor != C)
             {
                 DG.DefaultCellStyle.ForeColor = C;
+                // Mono repaints only the cells whose value changes.
+                DG.Invalidate();
             }
             int FirstRowIndex = DG.FirstDisplayedScrollingRowIndex;
             int LastRowIndex = Math.Min(DG.RowCount, FirstRowIndex + DG.DisplayedRowCount(true));
