@@ -67,6 +67,9 @@ namespace PLCSim
             Regs[0x4406] = 128;
             Regs[0x4407] = 256;
             Regs[0x4409] = 4096;
+            // the password is blank (six spaces) until one is written
+            for (int i = 0; i < 3; i++)
+                Regs[0x4429 + i] = Regs[0x440A + i] = 0x2020;
         }
 
         void PutText(int Reg, string Text)
