@@ -282,15 +282,17 @@ namespace PeltaRo.XCPApp.WinForms
         private void FillGrid(Color C)
         {
             DataGridView DG = GridShow[(int)ActiveReg].DG;
-            if (DG.FirstDisplayedCell == null)
+            if (DG.FirstDisplayedScrollingRowIndex < 0)
             {
                 return;
             }
             if (DG.DefaultCellStyle.ForeColor != C)
             {
                 DG.DefaultCellStyle.ForeColor = C;
+                // Mono repaints only the cells whose value changes.
+                DG.Invalidate();
             }
-            int FirstRowIndex = DG.FirstDisplayedCell.RowIndex;
+            int FirstRowIndex = DG.FirstDisplayedScrollingRowIndex;
             int LastRowIndex = Math.Min(DG.RowCount, FirstRowIndex + DG.DisplayedRowCount(true));
             MonitorCommStruct Moni;
             for (int r = FirstRowIndex; r < LastRowIndex; r++)
