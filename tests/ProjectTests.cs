@@ -336,9 +336,9 @@ namespace PeltaRo.Tests
                 Ui.Pump(200);
                 Point p = view.PointToScreen(new Point(node.Bounds.X + 5, node.Bounds.Y + node.Bounds.Height / 2));
                 Process.Start("xdotool", "mousemove " + p.X + " " + p.Y + " click 3").WaitForExit();
-                Ui.Pump(500);
+                for (int i = 0; i < 30 && !strip.Visible; i++) Ui.Pump(100);
                 Ui.Click(strip, strip.Items.Cast<ToolStripItem>().First(i => i.Text == lang.EditPLCName).Bounds.Location + new Size(10, 5));
-                Ui.Pump(300);
+                for (int i = 0; i < 30 && !view.Controls.OfType<TextBox>().Any(t => t.Visible); i++) Ui.Pump(100);
             };
             rename(second);
             Ui.Type("Pump");
