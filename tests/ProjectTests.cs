@@ -333,12 +333,13 @@ namespace PeltaRo.Tests
                 ContextMenuStrip strip = Field<ContextMenuStrip>(tree, "MnuTreeV");
                 TreeNode node = view.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).First(n => n.Text == plc.Info.Name);
                 node.EnsureVisible();
-                Ui.Pump(200);
+                program.Main.Activate();
+                Ui.Pump(300);
                 Point p = view.PointToScreen(new Point(node.Bounds.X + 5, node.Bounds.Y + node.Bounds.Height / 2));
                 Process.Start("xdotool", "mousemove " + p.X + " " + p.Y + " click 3").WaitForExit();
-                for (int i = 0; i < 30 && !strip.Visible; i++) Ui.Pump(100);
+                for (int i = 0; i < 50 && !strip.Visible; i++) Ui.Pump(100);
                 Ui.Click(strip, strip.Items.Cast<ToolStripItem>().First(i => i.Text == lang.EditPLCName).Bounds.Location + new Size(10, 5));
-                for (int i = 0; i < 30 && !view.Controls.OfType<TextBox>().Any(t => t.Visible); i++) Ui.Pump(100);
+                for (int i = 0; i < 50 && !view.Controls.OfType<TextBox>().Any(t => t.Visible); i++) Ui.Pump(100);
             };
             rename(second);
             Ui.Type("Pump");
@@ -375,10 +376,13 @@ namespace PeltaRo.Tests
             AppConfig.Backup_LadTime = 1;
             try
             {
+                Timer timer = Field<Timer>(program.Main, "timerBackup");
+                timer.Enabled = false;
                 Write(XCPProject.ActivePLC, "LD X4\r\nOUT Y4");
                 string nodes = Nodes(XCPProject.ActivePLC);
                 int count = XCPProject.BackupInfo.FileList.Count;
-                Ui.Pump(2500);
+                timer.Enabled = true;
+                for (int i = 0; i < 100 && XCPProject.BackupInfo.FileList.Count == count; i++) Ui.Pump(100);
                 string backup = XCPProject.BackupInfo.FileList.Last();
                 Assert.Equal(count + 1, XCPProject.BackupInfo.FileList.Count);
                 XCPProject.SeriableBackupInfo info = new XCPProject.SeriableBackupInfo(null);
