@@ -138,7 +138,9 @@ namespace PeltaRo.XCPApp.WinForms
 			this.MinimizeBox = false;
 			this.Name = "ProgressForm";
 			this.ShowInTaskbar = false;
-			this.Shown += new System.EventHandler(this.ProgressForm_Shown);
+			// Mono raises Shown only the first time a form shows; the transfer starts after each Load, as
+			// Windows raises Shown after each Load of the dialog.
+			this.Load += (s, e) => BeginInvoke(new System.EventHandler(this.ProgressForm_Shown), s, e);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
@@ -203,7 +205,7 @@ namespace PeltaRo.XCPApp.WinForms
 			}
 
 			//如果管理安全软件修改了Form的Text属性，进行重新赋值
-			if(_ProgressForm.Text.Trim()=="")
+			if(_ProgressForm.Text.Trim()=="" || mDown_Up != Down_Up || mNeedSecret != NeedSecret)
 			{
 				switch(mDown_Up)
 				{
@@ -233,8 +235,9 @@ namespace PeltaRo.XCPApp.WinForms
 						break;
 				}
 
-				// The mode and secret flag are stored only when the title is blank. Otherwise the
-				// values from an earlier call stay in effect and these arguments are ignored.
+				// The mode and secret flag are stored with the title when the title is blank or the
+				// caller asks for another mode (a GetInstance() between transfers titles it with the
+				// last mode).
 				NeedSecret = mNeedSecret;
 				Down_Up = mDown_Up;
 			}
