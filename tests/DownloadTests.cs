@@ -1,0 +1,329 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using PeltaRo.XCPApp;
+using PeltaRo.XCPApp.Common;
+using PeltaRo.XCPApp.WinForms;
+using PeltaRo.XCPApp.XCPLC;
+using Xunit;
+
+namespace PeltaRo.Tests
+{
+    /// <summary>
+    /// Download, upload, program size and export from the PLC menu and the File menu, and the
+    /// command-line modes, against the PLC stand-in.
+    /// </summary>
+    [Collection("Program")]
+    public class DownloadTests : IClassFixture<PLCSimFixture>
+    {
+        readonly PLCSimFixture Sim;
+        readonly MainForm Main;
+
+        public DownloadTests(ProgramFixture Program, PLCSimFixture sim)
+        {
+            Sim = sim;
+            Main = Program.Main;
+            Sim.Serial();
+            Sim.Device.Regs[0x4400] = 1;
+        }
+
+        static PLC P { get { return XCPProject.ActivePLC; } }
+
+        static T F<T>(object o, string Name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                    return (T)f.GetValue(o);
+            }
+        }
+
+        void Click(string Menu)
+        {
+            F<ToolStripItem>(Main, Menu).PerformClick();
+            Ui.Pump(200);
+        }
+
+        /// <summary>Runs the call, answering every message box it shows; returns their texts.</summary>
+        static List<string> Boxes(Action Call, DialogResult Answer)
+        {
+            List<string> Texts = new List<string>();
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.DialogResult == DialogResult.None).ToList())
+                {
+                    FieldInfo Msg = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (Msg != null)
+                    {
+                        Texts.Add((string)Msg.GetValue(f));
+                        f.DialogResult = Answer;
+                    }
+                }
+            };
+            t.Start();
+            Call();
+            t.Dispose();
+            return Texts;
+        }
+
+        /// <summary>Acts on the next window of type T (of that type name) once it shows, as a user would.</summary>
+        static void WhenShown<T>(Action<T> Act, string TypeName = null) where T : Form
+        {
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (TypeName == null || x.GetType().Name == TypeName));
+                if (f != null)
+                {
+                    t.Dispose();
+                    Act(f);
+                }
+            };
+            t.Start();
+        }
+
+        /// <summary>Gives the next file dialog the file name and presses its Save or Open.</summary>
+        static void WhenFileDialog(FileDialog Dlg, string File)
+        {
+            WhenShown<Form>(d =>
+            {
+                F<ComboBox>(Dlg, "fileNameComboBox").Text = File;
+                F<Button>(Dlg, "openSaveButton").PerformClick();
+            }, "DialogForm");
+        }
+
+        /// <summary>Chooses the user data to download in DownloadUserDataForm.</summary>
+        static void WhenUserData(params PLC.DownloadUserDataEnum[] Data)
+        {
+            WhenShown<DownloadUserDataForm>(d =>
+            {
+                CheckedListBox Box = F<CheckedListBox>(d, "chkLstBox");
+                for (int i = 0; i < Box.Items.Count; i++)
+                    Box.SetItemChecked(i, Data.Contains((PLC.DownloadUserDataEnum)Box.Items[i]));
+                F<Button>(d, "btnOK").PerformClick();
+            });
+        }
+
+        /// <summary>The program as a ladder, from its instruction list.</summary>
+        static void Ladder(params string[] Lines)
+        {
+            P.XCList.txtInstList.Text = string.Join("\n", Lines);
+            P.XCList.ArrInst.Clear();
+            P.XCList.EditInstList(P.XCList.txtInstList.Lines.Length - 1);
+            Assert.True(P.thisLadFrm.InstListToLad(false));
+        }
+
+        /// <summary>The instruction list of the ladder.</summary>
+        static string LadderList()
+        {
+            Assert.True(P.thisLadFrm.CurDGVisible);
+            Assert.True(P.thisLadFrm.LadToInstList());
+            string List = P.XCList.txtInstList.Text;
+            Assert.True(P.thisLadFrm.InstListToLad(false));
+            return List;
+        }
+
+        /// <summary>File > New project, without saving the old one, with the model the PLC had.</summary>
+        void NewProject()
+        {
+            WhenShown<SerialSelForm>(d =>
+            {
+                TreeView Tree = F<TreeView>(d, "treeModel");
+                Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+                F<Button>(d, "btnOK").PerformClick();
+            });
+            Boxes(() => Click("toolMnuCreateNewPrj"), DialogResult.No);
+            Sim.Serial();
+        }
+
+        string Internal()
+        {
+            return Encoding.UTF8.GetString(Sim.Device.Files[3]);
+        }
+
+        [Fact]
+        public void TwoRungsDownloadedComeBackAsTheLadderOfANewProject()
+        {
+            Ladder("LD X0", "OUT Y0", "LDI X1", "OUT Y1");
+            string List = LadderList();
+            Assert.Empty(Boxes(() => Click("toolMnuDCode"), DialogResult.OK));
+            NewProject();
+            Assert.NotEqual(List, LadderList());
+            Assert.Empty(Boxes(() => Click("toolMnuUploadCode"), DialogResult.OK));
+            Assert.Equal(List, LadderList());
+        }
+
+        [Fact]
+        public void SecretDownloadOfProgramAndDataLeavesNoProgramToUpload()
+        {
+            Ladder("LD X2", "OUT Y2");
+            WhenUserData(PLC.DownloadUserDataEnum.All);
+            Assert.Empty(Boxes(() => Click("toolMnuSerectDCode_Data"), DialogResult.OK));
+            Assert.Equal(new[] { MultiLanguage.ErrString(ErrCodeEnum.InternalCodeNull) }, Boxes(() => Click("toolMnuUploadCode"), DialogResult.OK));
+            Assert.Contains("OUT Y2", LadderList());
+        }
+
+        [Fact]
+        public void ProgramSizeReportsThePLCsUserSpaceAndTheNextDownloadIsADownload()
+        {
+            Ladder("LD X3", "OUT Y3");
+            Sim.Device.Regs[0x4406] = 64;
+            // the progress dialog's last transfer was an upload
+            Boxes(() => Click("toolMnuUploadCode"), DialogResult.OK);
+            string Size = Boxes(() => Click("toolMnuCalcAppSize"), DialogResult.OK).Single();
+            string Secret = Boxes(() => Click("toolMnuCalcSerectAppSize"), DialogResult.OK).Single();
+            Sim.Device.Regs[0x4406] = 128;
+            string Plc = MultiLanguage.LangPLCComms.PLCProgramSize + ":65536 Bytes";
+            Assert.Contains(Plc, Size);
+            Assert.Contains(Plc, Secret);
+            Assert.StartsWith(MultiLanguage.LangMainForm.SecretDownloadCode, Secret);
+            Func<string, int> User = s => int.Parse(s.Split('\n').Single(l => l.StartsWith(MultiLanguage.LangPLCComms.UserProgramSize)).Split(':')[1].Split(' ')[0]);
+            Assert.True(User(Secret) < User(Size));
+
+            Assert.Empty(Boxes(() => Click("toolMnuSerectDCode"), DialogResult.OK));
+            Assert.Equal(new byte[4], Sim.Device.Files[1].Take(4));
+        }
+
+        [Fact]
+        public void OnlineDownloadWhileRunningLeavesThePLCRunningTheNewProgram()
+        {
+            Ladder("LD X4", "OUT Y4");
+            Sim.Device.Regs[0x4400] = 2;
+            Assert.Empty(Boxes(() => Click("toolMnuDCodeOnLine"), DialogResult.OK));
+            P.XCLad.IsMonitor = false;
+            Assert.Equal(2, Sim.Device.Regs[0x4400]);
+            Assert.Contains("OUT Y4", Internal());
+        }
+
+        [Fact]
+        public void UserDataGoAsDownloadUserDataFormChoosesAndComeBackWithTheProgram()
+        {
+            Ladder("LD X5", "OUT Y5");
+            string List = LadderList();
+            P.Data.PLCSerial1[0] = 3;
+            P.Data.CANBuf[0] = 9;
+            WhenUserData(PLC.DownloadUserDataEnum.PLCSerial);
+            Assert.Empty(Boxes(() => Click("toolMnuDCode_Data"), DialogResult.OK));
+            P.Data.CANBuf[0] = 0;
+            Assert.Equal(3, Sim.Device.Regs[0x68D2]);
+            Assert.Equal(0, Sim.Device.Regs[0x695F]);
+
+            Sim.Device.Regs[0x68D3] = 77;
+            Assert.Empty(Boxes(() => Click("toolMnuUploadData"), DialogResult.OK));
+            Assert.Equal(77, P.Data.PLCSerial1[1]);
+
+            NewProject();
+            Assert.Empty(Boxes(() => Click("toolMnuUploadCode_Data"), DialogResult.OK));
+            Assert.Equal(List, LadderList());
+            Assert.Equal(new short[] { 3, 77 }, P.Data.PLCSerial1.Take(2));
+            Sim.Device.Regs[0x68D2] = Sim.Device.Regs[0x68D3] = 0;
+            P.Data.PLCSerial1[0] = P.Data.PLCSerial1[1] = 0;
+        }
+
+        void Export(bool ForPC, string File)
+        {
+            WhenShown<SelExportModeForm>(d =>
+            {
+                F<RadioButton>(d, ForPC ? "rbForPC" : "rbForFix").Checked = true;
+                F<Button>(d, "btnOK").PerformClick();
+            });
+            WhenFileDialog(F<SaveFileDialog>(Main, "saveOnlyDownDlg"), File);
+            Assert.Empty(Boxes(() => Click("toolMnuSaveOnlyDownload"), DialogResult.OK));
+        }
+
+        [Fact]
+        public void ExportedDownloadFileOpensAgainAndDownloadsTheFixedDownloadFilesCode()
+        {
+            Ladder("LD X6", "OUT Y6");
+            string Xcd = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xcd"), Xcm = Path.ChangeExtension(Xcd, ".xcm");
+            Export(true, Xcd);
+            Export(false, Xcm);
+            object Fix = new FixDownloadStruct();
+            Assert.True(Utility.ReadObjectFromXMLFile(ref Fix, Xcm, false));
+            byte[] Exe = ((FixDownloadStruct)Fix).ExeCodeBuf;
+
+            WhenFileDialog(F<OpenFileDialog>(Main, "openOnlyDownDlg"), Xcd);
+            Boxes(() => Click("toolMnuOpenOnlyDownload"), DialogResult.No);
+            Sim.Serial();
+            File.Delete(Xcd);
+            File.Delete(Xcm);
+            Assert.Equal(SaveModeEnum.OnlyDownload, P.Info.SaveMode);
+            Assert.Empty(Boxes(() => Click("toolMnuDCode"), DialogResult.OK));
+            Assert.Equal(Exe.Take(Exe.Length - 6), Sim.Device.Files[4].Take(Exe.Length - 6));
+            NewProject();
+        }
+
+        /// <summary>
+        /// TestMode reads its command from c:\test\status.txt. Mono maps no drive letter: with
+        /// MONO_IOMAP=all the path is c:/test/status.txt below the working directory.
+        /// </summary>
+        [Fact]
+        public void TestModeChecksThenDownloadsTheListInItsCommandFile()
+        {
+            Directory.CreateDirectory("c:/test");
+            File.WriteAllText("c:\\test\\download.plc", "LD X7\r\nOUT Y7\r\n");
+            Timer Tick = F<Timer>(Main, "timerTestMode");
+            try
+            {
+                foreach (string Command in new[] { "check", "download" })
+                {
+                    File.WriteAllText("c:\\test\\status.txt", Command);
+                    Tick.Enabled = true;
+                    for (int i = 0; i < 150 && File.ReadAllText("c:\\test\\status.txt") == Command; i++)
+                        Ui.Pump(100);
+                    Tick.Enabled = false;
+                    Assert.Equal("ok", File.ReadAllText("c:\\test\\status.txt"));
+                }
+            }
+            finally
+            {
+                Tick.Enabled = false;
+                Directory.Delete("c:", true);
+                P.XCLad.IsMonitor = false;
+            }
+            Assert.Equal(2, Sim.Device.Regs[0x4400]);
+            Assert.Contains("OUT Y7", Internal());
+            Assert.True(P.thisLadFrm.InstListToLad(false));
+        }
+
+        [Fact]
+        public void OnlyDownloadOffersDownloadsAndOnlyUploadUploadsAndSavesToC()
+        {
+            Ladder("LD X10", "OUT Y10");
+            string List = LadderList();
+            // c:\save.xcp under Mono: c:/save.xcp below the working directory (no drive letter)
+            Directory.CreateDirectory("c:");
+            try
+            {
+                Program.GUIEnable = MainForm.GUIEnableEnum.OnlyDownload;
+                Main.SetGUIEnable();
+                Assert.False(F<ToolStripItem>(Main, "toolMnuUploadCode").Enabled || F<ToolStripItem>(Main, "toolMnuCalcAppSize").Enabled);
+                Assert.Empty(Boxes(() => Click("toolMnuDCode"), DialogResult.OK));
+
+                Program.GUIEnable = MainForm.GUIEnableEnum.OnlyUpload;
+                Main.SetGUIEnable();
+                Assert.False(F<ToolStripItem>(Main, "toolMnuDCode").Enabled);
+                Ladder("LD X11", "OUT Y11");
+                Assert.Empty(Boxes(() => Click("toolMnuUploadCode"), DialogResult.OK));
+                Assert.True(File.Exists("c:/save.xcp"));
+            }
+            finally
+            {
+                Program.GUIEnable = MainForm.GUIEnableEnum.Full;
+                Main.SetMenu_ToolBarEnable(true, P.Info.SaveMode);
+                F<Control>(Main, "dockPanel1").Visible = true;
+                P.thisLadFrm.Visible = true;
+                if (Directory.Exists("c:"))
+                    Directory.Delete("c:", true);
+            }
+            Assert.Equal(List, LadderList());
+            NewProject();
+        }
+    }
+}
