@@ -170,6 +170,22 @@ namespace PeltaRo.Tests
         }
 
         [Fact]
+        public void InstructionListWithTheLineEndsOfMonosTextBoxDownloads()
+        {
+            Main.ToInst();
+            P.XCList.txtInstList.Focus();
+            Ui.Key("ctrl+a");
+            Ui.Type("LD X12");
+            Ui.Key("Return");
+            Ui.Type("OUT Y12");
+            Ui.Key("Return");
+            Assert.Contains("X12\nOUT", P.XCList.txtInstList.Text);
+            Assert.Empty(Boxes(() => Click("toolMnuDCode"), DialogResult.OK));
+            Assert.Contains("OUT Y12", Internal());
+            Assert.True(P.thisLadFrm.InstListToLad(false));
+        }
+
+        [Fact]
         public void ProgramSizeReportsThePLCsUserSpaceAndTheNextDownloadIsADownload()
         {
             Ladder("LD X3", "OUT Y3");

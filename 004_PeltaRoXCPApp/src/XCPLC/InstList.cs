@@ -385,9 +385,9 @@ namespace PeltaRo.XCPApp.XCPLC
         /// <returns></returns>
         public static string[] GetInstListArr(string inststr)
         {
-            // The text is split on CRLF only. Empty entries are removed before trimming, so
-            // whitespace-only lines survive as "".
-            string[] inststrArr = inststr.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            // The text is split on CRLF, or LF as Mono's text box ends its lines. Empty entries are
+            // removed before trimming, so whitespace-only lines survive as "".
+            string[] inststrArr = inststr.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < inststrArr.Length; i++)
             {
                 inststrArr[i] = inststrArr[i].Trim();
