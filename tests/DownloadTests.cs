@@ -129,13 +129,14 @@ namespace PeltaRo.Tests
             return List;
         }
 
-        /// <summary>File > New project, without saving the old one, with the model the PLC had.</summary>
+        /// <summary>File > New project, without saving the old one, for the model of the stand-in.</summary>
         void NewProject()
         {
             WhenShown<SerialSelForm>(d =>
             {
                 TreeView Tree = F<TreeView>(d, "treeModel");
-                Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+                Tree.SelectedNode = Tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n =>
+                    ((PLCSelStruct)n.Tag).SerialNo == PLCSim.Device.SerialNo && ((PLCSelStruct)n.Tag).ModelNo == PLCSim.Device.ModelNo);
                 F<Button>(d, "btnOK").PerformClick();
             });
             Boxes(() => Click("toolMnuCreateNewPrj"), DialogResult.No);
