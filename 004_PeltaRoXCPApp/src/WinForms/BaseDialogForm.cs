@@ -32,6 +32,14 @@ namespace PeltaRo.XCPApp.WinForms
             }
             this.BtnCancel.Left = this.ClientSize.Width - this.BtnCancel.Width - 10;
             this.BtnOK.Left = this.BtnCancel.Left - this.BtnOK.Width - 8;
+            // Mono 的 ShowDialog 禁用所有已打开的窗体，也包括放在本对话框中的页面窗体：重新启用它们
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f != this && f.TopLevelControl == this)
+                {
+                    f.Enabled = true;
+                }
+            }
             base.OnLoad(e);
         }
 
