@@ -1,0 +1,218 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PeltaRo.XCPApp;
+using PeltaRo.XCPApp.Common;
+using PeltaRo.XCPApp.WinForms;
+using PeltaRo.XCPApp.WinForms.Config.Module.BDModule;
+using PeltaRo.XCPApp.XCPLC;
+using Xunit;
+
+namespace PeltaRo.Tests
+{
+    /// <summary>
+    /// The configuration dialogs as the program opens them: PLC configuration, register initial
+    /// values, instruction parameters, ladder colours; Read/Write against the PLC stand-in.
+    /// </summary>
+    [Collection("Program")]
+    public class ConfigTests : IClassFixture<PLCSimFixture>
+    {
+        readonly PLCSimFixture Sim;
+        readonly MainForm Main;
+
+        public ConfigTests(ProgramFixture Program, PLCSimFixture sim)
+        {
+            Sim = sim;
+            Main = Program.Main;
+        }
+
+        static T F<T>(object o, string Name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                    return (T)f.GetValue(o);
+            }
+        }
+
+        /// <summary>Acts on the next visible window of type T (of that type name) once it shows, as a user would.</summary>
+        static void WhenShown<T>(Action<T> Act, string TypeName = null) where T : Form
+        {
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (TypeName == null || x.GetType().Name == TypeName));
+                if (f != null)
+                {
+                    t.Dispose();
+                    Act(f);
+                }
+            };
+            t.Start();
+        }
+
+        static PLC.PLCData Data { get { return XCPProject.ActivePLC.Data; } }
+
+        void Menu(string Name)
+        {
+            F<ToolStripMenuItem>(Main, Name).PerformClick();
+            Ui.Pump(100);
+        }
+
+        [Fact]
+        public void SerialPageEditIsSavedInPLCDataShownAgainAndMovedToAndFromThePLC()
+        {
+            Sim.Serial();
+            short[] Old = (short[])Data.PLCSerial1.Clone();
+            ConfigPLCSerialForm Page = ConfigPLCSerialForm.GetInstance(XCPProject.ActivePLC);
+            XCPProject.SetNeedSave_Backup(PrjChangeEnum.ConfigInfo, false);
+            bool Usable = false;
+            WhenShown<PLCConfigBaseForm>(d =>
+            {
+                Usable = Page.Visible && Page.Enabled;
+                F<ComboBox>(Page, "combBaud").SelectedIndex = 5;
+                F<ComboBox>(Page, "combStopBits").SelectedIndex = 1;
+                ProgramFixture.Answer(() => F<Button>(d, "BtnOK").PerformClick(), DialogResult.OK);
+            });
+            Menu("toolMnuPLCPortSet");
+            Assert.True(Usable);
+            // baud index 5 (9600) in bits 0-7, parity kept, stop bits 1 in bits 14-15
+            Assert.Equal((short)(Old[1] & 0x3F00 | 0x4005), Data.PLCSerial1[1]);
+            Assert.True(XCPProject.IsNeedSave(PrjChangeEnum.ConfigInfo));
+
+            string Baud = null, BaudRead = null;
+            short[] Written = new short[Old.Length];
+            WhenShown<PLCConfigBaseForm>(d =>
+            {
+                Baud = F<ComboBox>(Page, "combBaud").Text;
+                F<Button>(d, "btnWrite").PerformClick();
+                for (int i = 0; i < Old.Length; i++)
+                    Written[i] = (short)Sim.Device.Regs[0x68D2 + i];
+                Sim.Device.Regs[0x68D3] = 0x2207;
+                F<Button>(d, "btnRead").PerformClick();
+                BaudRead = F<ComboBox>(Page, "combBaud").Text;
+                F<Button>(d, "BtnCancel").PerformClick();
+            });
+            Menu("toolMnuPLCPortSet");
+            Assert.Equal("9600", Baud);
+            Assert.Equal("38400", BaudRead);
+            Assert.Equal(Data.PLCSerial1, Written);
+            XCPProject.ActivePLC.Data.PLCSerial1 = Old;
+        }
+
+        [Fact]
+        public void BDModuleSettingPacksItsBitsAndGoesWithADownload()
+        {
+            Sim.Serial();
+            bool Usable = false;
+            WhenShown<PLCConfigBaseForm>(d =>
+            {
+                ComboBox[] BD = F<ComboBox[]>(ConfigBDForm.GetInstance(XCPProject.ActivePLC), "combBD");
+                BD[0].SelectedItem = BD[0].Items.Cast<ItemStruct>().Single(i => i.Name == "4AD(P)(XC)");
+                BaseBDModuleForm Module = F<BaseBDModuleForm[]>(ConfigBDForm.GetInstance(XCPProject.ActivePLC), "BDForm")[0];
+                Usable = Module.Visible && Module.Enabled;
+                F<ComboBox>(Module, "combAD1Filter").SelectedIndex = 2;
+                F<ComboBox>(Module, "combAD3Elec").SelectedIndex = 1;
+                F<Button>(d, "BtnOK").PerformClick();
+            });
+            XCPProject.ActivePLC.OpenOneForm(TreeNodeEnum.BD);
+            Assert.True(Usable);
+            Assert.Equal(BDConfigEnum.BD_4AD_P_XC, Data.BDConfig);
+            // AD1 filter 2 in bits 2-3 of byte 0; AD3 current range in bit 0 of byte 1, with the
+            // form's marks in bits 1 and 5
+            Assert.Equal(new byte[] { 0x08, 0x23 }, Data.BDData.ConfigInfo.Take(2));
+            Assert.Equal(ErrCodeEnum.OK, XCPProject.ActivePLC.Comms.DownloadUserData(new System.Collections.Generic.List<PLC.DownloadUserDataEnum> { PLC.DownloadUserDataEnum.BDConfig }));
+            Assert.Equal(0x2308, Sim.Device.Regs[0x6932]);
+            XCPProject.ActivePLC.Data.BDConfig = BDConfigEnum.None;
+        }
+
+        [Fact]
+        public void PIDDialogFromTheEditMenuPutsTheInstructionAndItsParametersInTheLadder()
+        {
+            Sim.Serial();
+            Lad Lad = XCPProject.ActivePLC.XCLad;
+            DataGridView DG = XCPProject.ActivePLC.thisLadFrm.DG;
+            int Row = DG.RowCount - 1, Col = Lad.ColCount - 1;
+            DG.CurrentCell = DG[0, Row];
+            WhenShown<PIDConfigForm>(d =>
+            {
+                F<TextBox>(d, "txtSV").Text = "D5";
+                F<NumericUpDown>(d, "numSampleTimer").Value = 100;
+                F<NumericUpDown>(d, "numProportion").Value = 50;
+                F<Button>(d, "btnWrite").PerformClick();
+                F<Button>(d, "BtnOK").PerformClick();
+            });
+            Menu("toolMnuPID");
+            string Inst = Lad[Row, Col].GetStrInstList();
+            Assert.Equal("PID\tD5\tD10\tD4000\tY0", Inst);
+            short[] Param = Lad.DataExtend.GetInstDataZone(Inst).OpdExtendDataArr[0].RegData;
+            Assert.Equal(100, Param[0]);
+            Assert.Equal(50, Param[3]);
+            // Write sent the parameter table to D4000...
+            Assert.Equal(100, Sim.Device.Regs[4000]);
+            Assert.Equal(50, Sim.Device.Regs[4003]);
+            DG.CurrentCell = DG[0, Row];
+            XCPProject.ActivePLC.thisLadFrm.DeleteRows(1);
+        }
+
+        [Fact]
+        public void InitialValueRangeAddedEditedAndMovedToAndFromThePLC()
+        {
+            Sim.Serial();
+            Menu("toolMnuPLCInitValSet");
+            InitRegValForm Frm = XCPProject.ActivePLC.InitRegValFrm;
+            DataGridView Rec = F<DataGridView>(Frm, "DGRec"), Detail = F<DataGridView>(Frm, "DGRecDetail");
+            WhenShown<EditInitRegRangeForm>(d =>
+            {
+                F<NumericUpDown>(d, "numBegin").Value = 100;
+                F<NumericUpDown>(d, "numCount").Value = 12;
+                F<Button>(d, "BtnOK").PerformClick();
+            });
+            F<ToolStripButton>(Frm, "toolStripButton1").PerformClick();
+            InitRegValStruct Range = XCPProject.ActivePLC.Data.InitRegData.Last();
+            Assert.Equal("D100", Range.BeginReg);
+            Assert.Equal(2, Detail.RowCount);
+
+            Detail.CurrentCell = Detail[1, 1];
+            Detail.BeginEdit(true);
+            Detail.EditingControl.Text = "-7";
+            Detail.EndEdit();
+            Assert.Equal(-7, Range.ValArr[11]);
+            F<ToolStripButton>(Frm, "toolBtnDownload").PerformClick();
+            Assert.Equal(-7, (short)Sim.Device.Regs[111]);
+
+            Sim.Device.Regs[100] = 42;
+            F<ToolStripButton>(Frm, "toolBtnUpload").PerformClick();
+            Assert.Equal("42", Detail[0, 0].Value);
+            Assert.Equal(42, XCPProject.ActivePLC.Data.InitRegData.Last().ValArr[0]);
+
+            F<ToolStripButton>(Frm, "toolStripButton3").PerformClick();
+            Assert.DoesNotContain(XCPProject.ActivePLC.Data.InitRegData, r => r.BeginReg == "D100");
+            Frm.Close();
+        }
+
+        [Fact]
+        public void LadderColourChangesAtOnceAndCancelRestoresIt()
+        {
+            System.Drawing.Color Old = AppConfig.AppColor.Root, Live = System.Drawing.Color.Empty;
+            DataGridView DG = XCPProject.ActivePLC.thisLadFrm.DG;
+            WhenShown<ColorConfigForm>(d =>
+            {
+                WhenShown<Form>(c =>
+                {
+                    F<ColorDialog>(d, "dlg").Color = System.Drawing.Color.Red;
+                    c.DialogResult = DialogResult.OK;
+                }, "DialogForm");
+                F<Button>(d, "btnRoot").PerformClick();
+                Live = DG.BackgroundColor;
+                F<Button>(d, "BtnCancel").PerformClick();
+            });
+            Menu("toolMnuLadColor");
+            Assert.Equal(System.Drawing.Color.Red, Live);
+            Assert.Equal(Old, AppConfig.AppColor.Root);
+            Assert.Equal(Old, DG.BackgroundColor);
+        }
+    }
+}
