@@ -27,6 +27,8 @@ namespace PeltaRo.XCPApp.WinForms
         {
             InitializeComponent();
             thisPLC = mPLC;
+            // Mono 按文字宽度排列工具条中的文本框（空时几乎没有宽度）：给它最小宽度
+            toolTxtDefaultVal.TextBox.MinimumSize = new System.Drawing.Size(60, 0);
         }
         #endregion
 

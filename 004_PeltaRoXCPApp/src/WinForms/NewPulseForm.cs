@@ -319,6 +319,8 @@ namespace PeltaRo.XCPApp.WinForms
         private NewPulseForm()
         {
             InitializeComponent();
+            // Mono 按文字宽度排列工具条中的文本框（空时几乎没有宽度）：给它最小宽度
+            tooltxtInitPulseCount.TextBox.MinimumSize = new System.Drawing.Size(60, 0);
         }
         /// <summary>
         /// 初始化控件值
