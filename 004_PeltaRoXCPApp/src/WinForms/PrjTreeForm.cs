@@ -1001,6 +1001,7 @@ namespace PeltaRo.XCPApp.WinForms
                         tmpNode.Text = NewName;
                     }
                     mPlc.ChangeAllFormName();
+                    XCPProject.SetNeedSave_Backup(PrjChangeEnum.XCPProject, true);
                 }
                 return true;
             }
