@@ -332,10 +332,7 @@ namespace PeltaRo.Tests
             }
             finally
             {
-                Program.GUIEnable = MainForm.GUIEnableEnum.Full;
-                Main.SetMenu_ToolBarEnable(true, P.Info.SaveMode);
-                F<Control>(Main, "dockPanel1").Visible = true;
-                P.thisLadFrm.Visible = true;
+                ProgramFixture.FullGUI();
                 if (Directory.Exists("c:"))
                     Directory.Delete("c:", true);
             }

@@ -43,6 +43,20 @@ namespace PeltaRo.Tests
             typeof(Program).GetMethod("StartFile", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
         }
 
+        /// <summary>
+        /// Back to the full GUI after a test that gave a restricted mode: the menu timer's
+        /// SetGUIEnable (every 2 s) may have disabled the menus and hidden the docked windows.
+        /// </summary>
+        public static void FullGUI()
+        {
+            MainForm main = MainForm.GetInstance();
+            Program.GUIEnable = MainForm.GUIEnableEnum.Full;
+            main.SetMenu_ToolBarEnable(true, XCPProject.ActivePLC.Info.SaveMode);
+            typeof(MainForm).GetMethod("EnableMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { typeof(MainForm).GetField("toolMnuHelp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), true });
+            main.dockPanel1.Visible = true;
+            XCPProject.ActivePLC.thisLadFrm.Visible = true;
+        }
+
         /// <summary>Runs the call, answers the first message box it shows and returns its text.</summary>
         public static string Answer(Action call, DialogResult answer)
         {

@@ -75,7 +75,7 @@ namespace PeltaRo.Tests
             }
             finally
             {
-                Program.GUIEnable = MainForm.GUIEnableEnum.Full;
+                ProgramFixture.FullGUI();
                 StartAgain();
                 File.Delete(file);
             }
