@@ -200,7 +200,9 @@ namespace PeltaRo.XCPApp.Common
             StopTag = true;
             Sleep = false;
             if (Thd == null) return;
-            if (!Thd.IsAlive) return;
+            // A thread that stops itself (the status poll) ends its loop on StopTag: joining
+            // itself would wait out WaitTime and then abort itself.
+            if (!Thd.IsAlive || Thd == Thread.CurrentThread) return;
             // Join gives the loop up to WaitTime ms to see StopTag and exit on its own. Abort only
             // happens if the thread is still running after that.
             Thd.Join(WaitTime);
