@@ -17,11 +17,9 @@ namespace PeltaRo.Tests
     public class MonitorTests : IClassFixture<PLCSimFixture>
     {
         readonly PLCSimFixture Sim;
-        readonly ProgramFixture Program;
 
         public MonitorTests(ProgramFixture program, PLCSimFixture sim)
         {
-            Program = program;
             Sim = sim;
             Sim.Serial();
             Sim.Device.Regs[0] = 1234;
@@ -185,11 +183,7 @@ namespace PeltaRo.Tests
             finally
             {
                 XCPProject.SetMonitor(PLC.MoniEnum.Free, false);
-                ProgramFixture.StartFile();
-                XCPProject.BackupInfo.IsSuccessClose = true;
-                XCPProject.BackupInfo.WriteToFile(false);
-                Program.Main.InitBeforeLoad();
-                Ui.Pump(300);
+                ProgramFixture.StartAgain();
                 System.IO.File.Delete(File);
                 Sim.Device.Regs[10] = Sim.Device.Regs[11] = 0;
             }

@@ -44,6 +44,29 @@ namespace PeltaRo.Tests
         }
 
         /// <summary>
+        /// The program's start again, after a clean close, with these arguments: the default PLC
+        /// or the file given.
+        /// </summary>
+        public static void StartAgain(params string[] args)
+        {
+            StartFile(args);
+            XCPProject.BackupInfo.IsSuccessClose = true;
+            XCPProject.BackupInfo.WriteToFile(false);
+            InitBeforeLoad();
+            Ui.Pump(300);
+        }
+
+        /// <summary>
+        /// MainForm.InitBeforeLoad, which builds a new status poller: the running one is stopped
+        /// first, as closing the program stops it, or it would poll on unseen beside the new one.
+        /// </summary>
+        public static void InitBeforeLoad()
+        {
+            MainForm.GetInstance().SetGetPLCStatusTimerEnable(false);
+            MainForm.GetInstance().InitBeforeLoad();
+        }
+
+        /// <summary>
         /// Back to the full GUI after a test that gave a restricted mode: the menu timer's
         /// SetGUIEnable (every 2 s) may have disabled the menus and hidden the docked windows.
         /// </summary>

@@ -29,16 +29,6 @@ namespace PeltaRo.Tests
             Ui.Pump(300);
         }
 
-        /// <summary>Leaves the program as at its start, with the default PLC.</summary>
-        private void StartAgain(params string[] args)
-        {
-            ProgramFixture.StartFile(args);
-            XCPProject.BackupInfo.IsSuccessClose = true;
-            XCPProject.BackupInfo.WriteToFile(false);
-            program.Main.InitBeforeLoad();
-            Ui.Pump(300);
-        }
-
         [Fact]
         public void StartShowsTheMainWindowOverTheScreenWithDockedWindowsAndTheDefaultPLC()
         {
@@ -65,18 +55,18 @@ namespace PeltaRo.Tests
             Assert.True(XCPProject.Save(file, SaveModeEnum.SourceCode, false, false));
             try
             {
-                StartAgain(file, "TestMode");
+                ProgramFixture.StartAgain(file, "TestMode");
                 Assert.Equal(file, XCPProject.PrjSavePath);
                 Assert.Equal("PeltaRo XCP - " + file, program.Main.Text);
                 Assert.Equal(MainForm.GUIEnableEnum.Full, Program.GUIEnable);
-                StartAgain("TestMode");
+                ProgramFixture.StartAgain("TestMode");
                 Assert.Equal("", XCPProject.PrjSavePath);
                 Assert.Equal(MainForm.GUIEnableEnum.TestMode, Program.GUIEnable);
             }
             finally
             {
                 ProgramFixture.FullGUI();
-                StartAgain();
+                ProgramFixture.StartAgain();
                 File.Delete(file);
             }
         }
@@ -88,10 +78,10 @@ namespace PeltaRo.Tests
             Assert.True(XCPProject.Backup());
             XCPProject.BackupInfo.IsSuccessClose = false;
             XCPProject.BackupInfo.WriteToFile(false);
-            string ask = ProgramFixture.Answer(() => program.Main.InitBeforeLoad(), DialogResult.OK);
+            string ask = ProgramFixture.Answer(ProgramFixture.InitBeforeLoad, DialogResult.OK);
             Assert.Equal(MultiLanguage.LangXCPProject.NeedRestore, ask);
             Assert.Equal("Restored", XCPProject.ActivePLC.Info.Name);
-            StartAgain();
+            ProgramFixture.StartAgain();
             Assert.Equal("PLC1", XCPProject.ActivePLC.Info.Name);
         }
 
