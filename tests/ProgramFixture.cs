@@ -43,10 +43,7 @@ namespace PeltaRo.Tests
             typeof(Program).GetMethod("StartFile", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
         }
 
-        /// <summary>
-        /// The program's start again, after a clean close, with these arguments: the default PLC
-        /// or the file given.
-        /// </summary>
+        /// <summary>The program's start again after a clean close, with these arguments.</summary>
         public static void StartAgain(params string[] args)
         {
             StartFile(args);
@@ -56,26 +53,21 @@ namespace PeltaRo.Tests
             Ui.Pump(300);
         }
 
-        /// <summary>
-        /// MainForm.InitBeforeLoad, which builds a new status poller: the running one is stopped
-        /// first, as closing the program stops it, or it would poll on unseen beside the new one.
-        /// </summary>
+        /// <summary>MainForm.InitBeforeLoad makes a new status poller: the running one stops first.</summary>
         public static void InitBeforeLoad()
         {
             MainForm.GetInstance().SetGetPLCStatusTimerEnable(false);
             MainForm.GetInstance().InitBeforeLoad();
         }
 
-        /// <summary>
-        /// Back to the full GUI after a test that gave a restricted mode: the menu timer's
-        /// SetGUIEnable (every 2 s) may have disabled the menus and hidden the docked windows.
-        /// </summary>
+        /// <summary>The full GUI after a restricted mode (the menu timer runs its SetGUIEnable).</summary>
         public static void FullGUI()
         {
             MainForm main = MainForm.GetInstance();
+            BindingFlags b = BindingFlags.NonPublic | BindingFlags.Instance;
             Program.GUIEnable = MainForm.GUIEnableEnum.Full;
             main.SetMenu_ToolBarEnable(true, XCPProject.ActivePLC.Info.SaveMode);
-            typeof(MainForm).GetMethod("EnableMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { typeof(MainForm).GetField("toolMnuHelp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main), true });
+            typeof(MainForm).GetMethod("EnableMenu", b).Invoke(main, new[] { typeof(MainForm).GetField("toolMnuHelp", b).GetValue(main), true });
             main.dockPanel1.Visible = true;
             XCPProject.ActivePLC.thisLadFrm.Visible = true;
         }
