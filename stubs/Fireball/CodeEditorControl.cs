@@ -79,9 +79,13 @@ namespace Fireball.Windows.Forms
         private void Document_Change(object sender, EventArgs e)
         {
             if (base.Text == document.Text) return;
+            // A loaded text gets the caret where it was (at the start for a new text), not a
+            // selection of all of it, as a code editor does.
+            int caret = SelectionStart;
             syncing = true;
             base.Text = document.Text;
             syncing = false;
+            Select(Math.Min(caret, TextLength), 0);
         }
 
         protected override void OnTextChanged(EventArgs e)
