@@ -63,18 +63,35 @@ namespace PeltaRo.Tests
                 Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !busy.Contains(x));
                 if (f == null || queue.Count == 0) return;
                 busy.Add(f);
+                EventHandler gone = null;
+                gone = (o, a) => { if (!f.Visible) { busy.Remove(f); f.VisibleChanged -= gone; } };
+                f.VisibleChanged += gone;
                 Action<Form> step = queue.Dequeue();
                 // Run from the message loop, so that the dialogs it opens are seen by later ticks.
                 f.BeginInvoke((Action)(() =>
                 {
+                    // A dialog shown again keeps its last result under Mono.
+                    f.DialogResult = DialogResult.None;
                     step(f);
-                    if (f.Visible) f.DialogResult = DialogResult.OK;
-                    busy.Remove(f);
+                    if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.OK;
                 }));
             };
             t.Start();
             try { call(); } finally { t.Stop(); }
             Assert.Empty(queue);
+        }
+
+        /// <summary>Clicks the button of the dialog that has this text.</summary>
+        private static void Press(Control c, string text)
+        {
+            Stack<Control> all = new Stack<Control>(new[] { c });
+            while (all.Count > 0)
+            {
+                Control x = all.Pop();
+                if (x is Button && x.Text == text) { ((Button)x).PerformClick(); return; }
+                foreach (Control y in x.Controls) all.Push(y);
+            }
+            throw new ArgumentException(text);
         }
 
         private static void TreeMenu(PLC plc, TreeNodeEnum type, string item, int child = -1)
@@ -132,6 +149,123 @@ namespace PeltaRo.Tests
             Assert.Equal("adds one", fb.Info.Comment);
             Assert.True(plc.XCLad[0, 0].IsCFuncNode(plc));
             Assert.Equal("ADD1\tD0\tM0", plc.XCLad[0, 0].GetStrInstList());
+        }
+
+        [Fact]
+        public void FunctionBlockExportedEncryptedComesBackFromItsFileAndIsChosenForASecondPLC()
+        {
+            MultiLanguage.LangPrjTreeFormStruct Lang = MultiLanguage.LangPrjTreeForm;
+            PLC plc = XCPProject.ActivePLC;
+            string fcb = Path.Combine(Path.GetTempPath(), "SUB1.FCB");
+            File.Delete(fcb);
+            Dialogs(() => TreeMenu(plc, TreeNodeEnum.FuncBlockList, Lang.AddNewFuncB), f => Set(f, "txtName", "SUB1"));
+            string source = plc.FuncBlocks[0].SourceCode;
+            Dialogs(() => TreeMenu(plc, TreeNodeEnum.FuncBlockList, Lang.ExportFuncB, 0),
+                f => Get<CheckBox>(f, "chkEncrypt").Checked = true,
+                f => { Ui.Type(fcb); Press(f, "Save"); });
+            Assert.DoesNotContain("SUB1(", File.ReadAllText(fcb));
+
+            Dialogs(() => TreeMenu(plc, TreeNodeEnum.FuncBlockList, Lang.RemoveFuncBFromPrj, 0), f => { });
+            Assert.Empty(XCPProject.FuncBlocks.FuncBlocks);
+            Dialogs(() => TreeMenu(plc, TreeNodeEnum.FuncBlockList, Lang.IncFuncBFromDisk), f => { Ui.Type(fcb); Press(f, "Open"); });
+            FuncBlock fb = Assert.Single(plc.FuncBlocks.FuncBlocks);
+            Assert.Equal(Lf(source), Lf(fb.SourceCode));
+            Assert.True(fb.Info.IsEncrypt);
+
+            Dialogs(() => MainForm.AddOnePLC(), f =>
+            {
+                TreeView models = Get<TreeView>(f, "treeModel");
+                models.SelectedNode = models.Nodes[0].Nodes[0];
+                Get<Button>(f, "btnOK").PerformClick();
+            });
+            PLC plc2 = XCPProject.MultiPLC[1];
+            Assert.Equal(0, plc2.FuncBlocks.Count);
+            Dialogs(() => TreeMenu(plc2, TreeNodeEnum.FuncBlockList, Lang.IncFuncBFromPrj), f => Get<CheckedListBox>(f, "lstFuncBlocks").SetItemChecked(0, true));
+            Assert.Same(fb, Assert.Single(plc2.FuncBlocks.FuncBlocks));
+            File.Delete(fcb);
+        }
+
+        [Fact]
+        public void LibraryFunctionFromTheToolBarMenuJoinsThePLCAndIsCalledFromTheLadder()
+        {
+            PLC plc = XCPProject.ActivePLC;
+            ToolStripItem item = Get<ToolStripDropDownButton>(program.Main, "toolBtnCFuncLib").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("LIMITW"));
+            Assert.Equal("LIMITW    W[0] kept between W[1] and W[2]", item.Text);
+            item.PerformClick();
+            FuncBlock fb = Assert.Single(plc.FuncBlocks.FuncBlocks);
+            Assert.Equal("LIMITW", fb.Info.FuncBlockName);
+            Assert.Contains("if (W[0] < W[1]) W[0] = W[1];", fb.SourceCode);
+            plc.thisLadFrm.EditOneInst("LIMITW D10 M0", 0, 0);
+            Assert.True(plc.XCLad[0, 0].IsCFuncNode(plc));
+        }
+
+        private void DoubleClick(PLC plc, int row, int col)
+        {
+            plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[col, row];
+            typeof(LadForm).GetMethod("DG_MouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(plc.thisLadFrm, new object[] { null, new MouseEventArgs(MouseButtons.Left, 2, plc.thisLadFrm.DG.RowHeadersWidth + 10, 10, 0) });
+        }
+
+        [Fact]
+        public void ConfigBlocksMadeFromTheLadderAndTheToolBarAreEditedAndComeBackWithTheProject()
+        {
+            PLC plc = XCPProject.ActivePLC;
+            // A message block from its node typed in the ladder.
+            plc.thisLadFrm.EditOneInst("T_MSG K5", 0, 0);
+            Dialogs(() => DoubleClick(plc, 0, 0), f => { Set(f, "txtPhone", "13800001111"); Set(f, "txtInfo", "Temp {D10} high"); Set(f, "txtPLCAddr", "D100"); });
+            Assert.Equal("T_MSG\tK0", plc.XCLad[0, 0].GetStrInstList());
+            T_MSG_ConfigBlock msg = (T_MSG_ConfigBlock)plc.ConfigBlocks.GetConfigBlock("T_MSG\tK0");
+            Assert.Equal("MRGW HFF HC350 K17 D100 K2", msg.ToString().Split('\n').Last());
+
+            // A free communication block from the tool bar menu; its port is not set up for free
+            // communication, which is left for later.
+            plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 1];
+            Dialogs(() => Get<ToolStripMenuItem>(program.Main, "toolMnuItemT_FCOMM").PerformClick(),
+                f => { Set(f, "txtPLCAddr", "D200"); Press(f, "Add"); },
+                f => Set(f, "txtData", "H01,H03,\"AB\""),
+                f => f.DialogResult = DialogResult.Cancel);
+            Assert.Equal("T_COMM\tK1", plc.XCLad[1, 0].GetStrInstList());
+            // Edited again from its node: a CRC of the four bytes is added.
+            Dialogs(() => DoubleClick(plc, 1, 0),
+                f => { Get<DataGridView>(f, "DG").CurrentCell = Get<DataGridView>(f, "DG")[0, 0]; Press(f, "Add"); },
+                f => { Get<ComboBox>(f, "combSel").SelectedIndex = 1; Get<RadioButton>(f, "rdoCRC").Checked = true; Set(f, "txtCheckReg", "D200"); Get<NumericUpDown>(f, "numCheck").Value = 4; },
+                f => f.DialogResult = DialogResult.Cancel);
+
+            plc = Reopen();
+            Assert.Equal(new[] { "T_COMM\tK1", "T_MSG\tK0" }, plc.ConfigBlocks.ConfigBlocks.Select(c => c.Inst));
+            Assert.Equal("Temp {D10} high", ((T_MSG_ConfigBlock)plc.ConfigBlocks.ConfigBlocks[1]).Info);
+            FreeCommInfo comm = ((T_COMM_ConfigBlock)plc.ConfigBlocks.ConfigBlocks[0]).FreeCommInfo;
+            Assert.Equal("D200", comm.PLCAddr);
+            Assert.Equal(new[] { "D200 - D203", "D204 - D205" }, comm.GetUsedReg());
+            Assert.IsType<CRCCheckout>(comm.FreeCommItems[1].CheckoutItem);
+            Assert.True(plc.XCLad[1, 0].IsCfgFuncNode());
+        }
+
+        [Fact]
+        public void SequenceBlockWithTwoStepsIsAddedToTheLadderAndComesBackListedTheSame()
+        {
+            PLC plc = XCPProject.ActivePLC;
+            plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 0];
+            Dialogs(() => Get<ToolStripButton>(program.Main, "toolBtnSequenceBlock").PerformClick(),
+                f => { Set(f, "txtComment", "Fill"); Get<ToolStripItem>(f, "toolBtnAddCommonItem").PerformClick(); Get<ToolStripItem>(f, "toolBtnAddCommonItem").PerformClick(); Get<ToolStripItem>(f, "toolBtnUp").PerformClick(); },
+                f => { Set(f, "txtSkip", "X1"); Set(f, "txtComment", "load"); Set(f, "txtInst", "MOV K5 D0"); },
+                f => { Set(f, "txtComment", "count"); Set(f, "txtInst", "INC D1"); });
+            SequenceBlock blk = Assert.Single(plc.SequenceBlocks.SBlocks);
+            Assert.Equal(new[] { "INC D1", "MOV K5 D0" }, blk.Items.Select(i => i.Inst));
+            Assert.Equal("SBLOCK\tK0", plc.XCLad[0, 11].GetStrInstList());
+            Assert.Equal("SBLOCKE", plc.XCLad[3, 11].GetStrInstList());
+
+            // A step is edited from its row in the ladder.
+            Dialogs(() => DoubleClick(plc, 2, 11), f => Set(f, "txtInst", "MOV K7 D0"));
+            plc = Reopen();
+            blk = Assert.Single(plc.SequenceBlocks.SBlocks);
+            Assert.Equal("Fill", blk.Comment);
+            Assert.Equal(new[] { "|count|INC D1", "X1|load|MOV K7 D0" }, blk.Items.Select(i => i.Skip + "|" + i.Comment + "|" + i.Inst));
+            Assert.Equal("SBLOCK\tK0", plc.XCLad[0, 11].GetStrInstList());
+            Assert.Equal("SBLOCKE", plc.XCLad[3, 11].GetStrInstList());
+            SequenceBlock.UserBlockItem item;
+            Assert.True(plc.SequenceBlocks.FindBlockItem(2, out item));
+            Assert.Same(blk.Items[1], item);
         }
     }
 }
