@@ -921,7 +921,6 @@ namespace PeltaRo.XCPApp.WinForms
         private void DelBOX(object sender, EventArgs e)
         {
             TCP_IPForm.GetInstance().DelIPDevFromIPDevs((IPDeviceBase)((ToolStripItem)sender).Tag);
-            XCPProject.IPDevices.Add((IPDeviceBase)((ToolStripItem)sender).Tag);
         }
         private void EditPLCCommMode(object sender, EventArgs e)
         {
@@ -1002,6 +1001,7 @@ namespace PeltaRo.XCPApp.WinForms
                         tmpNode.Text = NewName;
                     }
                     mPlc.ChangeAllFormName();
+                    XCPProject.SetNeedSave_Backup(PrjChangeEnum.XCPProject, true);
                 }
                 return true;
             }
