@@ -17,12 +17,13 @@ namespace PeltaRo.Tests
 {
     /// <summary>C function blocks, the C function library, config blocks and sequence blocks.</summary>
     [Collection("Program")]
-    public class BlocksTests : IDisposable
+    public class BlocksTests : IDisposable, IClassFixture<PLCSimFixture>
     {
         private readonly ProgramFixture program;
+        private readonly PLCSimFixture sim;
         private readonly string file = Path.Combine(Path.GetTempPath(), "BlocksTests.xcp");
 
-        public BlocksTests(ProgramFixture program) { this.program = program; }
+        public BlocksTests(ProgramFixture program, PLCSimFixture sim) { this.program = program; this.sim = sim; }
 
         public void Dispose()
         {
@@ -138,6 +139,14 @@ namespace PeltaRo.Tests
             Assert.DoesNotContain("x", fb.SourceCode.Substring(0, fb.HeadLength));
             Assert.Contains("Version:            2.0\n", Lf(fb.SourceCode));
             Assert.Contains("{W[0]++;", fb.SourceCode);
+            // Compiled from the editor: the compiler's errors come in the output window.
+            TextBox output = Get<TextBox>(OutPutForm.GetInstance(), "txtOutPut");
+            Get<ToolStripButton>(fb.FuncBlockFrm, "toolBtnCompile").PerformClick();
+            Assert.True(File.Exists(Utility.Path_PrjFuncBlcoks + "ADD1.r30"));
+            editor.Select(fb.SourceCode.IndexOf("++;") + 3, 0);
+            Ui.Type(" W[1] = ;");
+            Get<ToolStripButton>(fb.FuncBlockFrm, "toolBtnCompile").PerformClick();
+            Assert.Contains("[Error(ccom):ADD1.c,line 10] expected expression", output.Text);
 
             plc.thisLadFrm.EditOneInst("ADD1 D0 M0", 0, 0);
             Assert.True(plc.XCLad[0, 0].IsCFuncNode(plc));
@@ -266,6 +275,50 @@ namespace PeltaRo.Tests
             SequenceBlock.UserBlockItem item;
             Assert.True(plc.SequenceBlocks.FindBlockItem(2, out item));
             Assert.Same(blk.Items[1], item);
+        }
+
+        private static bool Has(byte[] data, params byte[] part)
+        {
+            return Enumerable.Range(0, data.Length - part.Length + 1).Any(i => data.Skip(i).Take(part.Length).SequenceEqual(part));
+        }
+
+        [Fact]
+        public void BlocksAreCompiledWithTheProgramAndDownloaded()
+        {
+            PLC plc = XCPProject.ActivePLC;
+            sim.Serial();
+            sim.Device.Regs[0x4400] = 1;
+            Dialogs(() => TreeMenu(plc, TreeNodeEnum.FuncBlockList, MultiLanguage.LangPrjTreeForm.AddNewFuncB), f => Set(f, "txtName", "INC1"));
+            plc.FuncBlocks[0].SourceCode = plc.FuncBlocks[0].SourceCode.Replace("{\n\n}", "{\n\tW[0]++;\n}");
+            plc.thisLadFrm.EditOneInst("LD X0", 0, 0);
+            plc.thisLadFrm.EditOneInst("INC1 D0 M0", 0, 1);
+            plc.thisLadFrm.EditOneInst("LD X2", 1, 0);
+            plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[1, 1];
+            Dialogs(() => Get<ToolStripMenuItem>(program.Main, "toolMnuItemT_MSG").PerformClick(), f => { Set(f, "txtPhone", "1380"); Set(f, "txtPLCAddr", "D100"); });
+            plc.thisLadFrm.EditOneInst("LD X3", 2, 0);
+            plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[1, 2];
+            Dialogs(() => Get<ToolStripMenuItem>(program.Main, "toolMnuItemT_FCOMM").PerformClick(),
+                f => { Set(f, "txtPLCAddr", "D200"); Press(f, "Add"); },
+                f => Set(f, "txtData", "H01,H03"),
+                f => f.DialogResult = DialogResult.Cancel);
+            plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 3];
+            Dialogs(() => Get<ToolStripButton>(program.Main, "toolBtnSequenceBlock").PerformClick(),
+                f => Get<ToolStripItem>(f, "toolBtnAddCommonItem").PerformClick(),
+                f => { Set(f, "txtSkip", "X1"); Set(f, "txtInst", "MOV K5 D0"); });
+
+            Assert.Null(ProgramFixture.Answer(() => Get<ToolStripMenuItem>(program.Main, "toolMnuDCode").PerformClick(), DialogResult.OK));
+            byte[] blocks = sim.Device.Files[10];
+            // Block 0 with one step: a common step, "LD X1" (instruction 1, one bit operand: X, 1)
+            // and "MOV K5 D0" (instruction 54, a constant 5 and register D0).
+            Assert.Equal(new byte[] { 0, 0, 1, 0, 0, 10, 0, 1, 0, 1, 4, 1, 1, 0, 0, 0, 0, 17, 0, 54, 0, 2, 1, 0, 5, 0, 0, 0, 0, 5, 8, 0, 0, 0, 0, 0 }, blocks);
+            Assert.Equal(blocks.Length, sim.Device.Files[1][28]);
+            // The message block's list in place of its node: its MRGW (91) with five operands.
+            Assert.True(Has(sim.Device.Files[4], 91, 0, 5));
+            // The free communication block: its frame function, then SEND (89) of its two bytes.
+            string comm = plc.TempFuncBlocks[0].FuncBlockName;
+            Assert.True(Has(sim.Device.Files[4], 89, 0, 3));
+            Assert.Contains("INC1", System.Text.Encoding.ASCII.GetString(sim.Device.Files[5]));
+            Assert.Contains(comm, System.Text.Encoding.ASCII.GetString(sim.Device.Files[5]));
         }
     }
 }

@@ -23,7 +23,8 @@
      LE32 length of the internal code (0 when secret; complemented for PLC type JD), its CRC
      (bytes 4, 5: the upload rebuilds the trailer from them), LE32 lengths of the executable
      code, config table, interrupt file, function block code and TG file, LE16 tool version,
-     LE16 length of the sequence block file, the 8-byte cipher code of the PLC.
+     LE16 length of the sequence block file (blocks.c) without its trailer, the 8-byte cipher
+     code of the PLC.
    Trailer 6: LE32 length of the body, its CRC16 (Modbus, low byte first); trailer 4: LE16
    length, CRC16. */
 #include <stdio.h>
@@ -39,8 +40,8 @@ enum { E_NotExistLabel = 185, E_CantOpenProjFile = 197, E_NoMatchForNext = 201, 
 
 int translist(const char *lpFileName, const LadNode *PrgNodesEdit, int Rows, int *ErrCode, int *ErrRow, int *ErrCol);
 
-static char *program;
-static size_t program_len;
+char *program;
+size_t program_len;
 static int uart3_default, pulse_count;
 static struct { int y, code; } pulses[64];
 
@@ -97,7 +98,7 @@ static int write_file(const char *path, const uint8_t *body, size_t n, int trail
     return 0;
 }
 
-static void set_program(const char *text, size_t n)
+void set_program(const char *text, size_t n)
 {
     if (n >= 3 && memcmp(text, "\xEF\xBB\xBF", 3) == 0) text += 3, n -= 3;
     free(program);
@@ -401,7 +402,7 @@ static int create_head(const char *UserProjectFile, const char *InternalFileName
         if (n < 0) { *ErrType = E_CantOpenProjFile; return -1; }
         put_at(h, 6 + 4 * i, (uint32_t)n, 4);
     }
-    long s = body_len(SBlockFileName, 0);
+    long s = body_len(SBlockFileName, 6);
     put_at(h, 28, s > 0 ? (uint32_t)s : 0, 2);
     memcpy(h + 30, Cipher, 8);
     FILE *f = fopen(UserProjectFile, "wb");
@@ -442,11 +443,9 @@ int SaveProjectFile(const uint8_t *ProjectBuf, const char *UserProjectFile, uint
     return *ErrType ? -1 : 0;
 }
 
-/* The stand-in's executable code addresses no register, function block or configuration block
-   by its place in the PLC, so the PLC's tables (RegAddressInfor, FunctionAddressInfor) and the
-   configuration blocks' code (ReplaceCfgToMainInterCode) change nothing here, and CreateExeCode
-   keeps no memory to free. */
+/* The stand-in's executable code addresses no register or function block by its place in the
+   PLC, so the PLC's tables (RegAddressInfor, FunctionAddressInfor) change nothing here, and
+   CreateExeCode keeps no memory to free. */
 void RegAddressInfor(const char *lpFileName) { (void)lpFileName; }
 void FunctionAddressInfor(const char *lpFileName) { (void)lpFileName; }
-void ReplaceCfgToMainInterCode(void) {}
 void FreeCodeSpace(void) {}

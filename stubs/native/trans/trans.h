@@ -82,4 +82,10 @@ const DllInstInfo *trans_find(const char *name, int cls, int input, int operands
 
 /* ladlist.c */
 #define LAD_COLS 12
+
+/* code.c: the program the library holds, an instruction list (blocks.c puts the configuration
+   blocks' lists in it) */
+extern char *program;
+extern size_t program_len;
+void set_program(const char *text, size_t n);
 #endif

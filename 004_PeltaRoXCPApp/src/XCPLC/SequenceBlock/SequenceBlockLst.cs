@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using PeltaRo.XCPApp.Common;
+using PeltaRo.XCPApp.Communication;
 using PeltaRo.XCPApp.WinForms;
 using PeltaRo.XCPApp.XCPLC.FuncB;
 
@@ -254,7 +256,12 @@ namespace PeltaRo.XCPApp.XCPLC.SequenceBlock
         }
 
         /// <summary>
-        /// Writes the steps of all blocks, compiled, to Utility.Path_SBlocksFile for the download.
+        /// Writes the steps of all blocks, compiled, to Utility.Path_SBlocksFile for the download:
+        /// per block, in the order of their Index, LE16 Index and LE16 step count; per step u8 its
+        /// type, then the code of its skip condition ("LD " + Skip; none when it has none) and the
+        /// code of its instructions, each as LE16 length and the executable code the compiler
+        /// library makes of it; at the end LE32 the length of all that and its CRC16, low byte
+        /// first, the trailer that the download takes off.
         /// </summary>
         public ErrCodeEnum CreateAllSBlocksFile()
         {
@@ -264,7 +271,38 @@ namespace PeltaRo.XCPApp.XCPLC.SequenceBlock
                 File.WriteAllBytes(Utility.Path_SBlocksFile, new byte[0]);
                 return ErrCodeEnum.OK;
             }
-            throw new NotImplementedException("[blocks]");
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(ms);
+            byte[] Code = new byte[4096];
+            foreach (SequenceBlock blk in SBlocks.OrderBy(b => b.Index))
+            {
+                w.Write((ushort)blk.Index);
+                w.Write((ushort)blk.Items.Count);
+                foreach (SequenceBlock.UserBlockItem item in blk.Items)
+                {
+                    w.Write((byte)item.Type);
+                    foreach (string Inst in new string[] { item.Skip == "" ? "" : "LD " + item.Skip, item.GetInstList() })
+                    {
+                        int ErrRow, ErrType, ConflictResources, Len = 0;
+                        File.WriteAllText(Utility.Path_TmpInstFile, Inst);
+                        if (Inst != "" && DllFunc.BlockInstToExeCode(Utility.Path_TmpInstFile, out ErrRow, out ErrType, out ConflictResources,
+                            thisPLC.Comms.DownloadInfo.ExeCodeAddr, (ushort)thisPLC.Comms.DownloadInfo.ParamsAddr, Code, out Len) != 0)
+                        {
+                            Utility.AddMsg(DllFunc.GetConflictResources(ConflictResources));
+                            return (ErrCodeEnum)ErrType;
+                        }
+                        w.Write((ushort)Len);
+                        w.Write(Code, 0, Len);
+                    }
+                }
+            }
+            byte High, Low;
+            Modbus.CRC16(ms.ToArray(), (int)ms.Length, out High, out Low);
+            w.Write((int)ms.Length);
+            w.Write(Low);
+            w.Write(High);
+            File.WriteAllBytes(Utility.Path_SBlocksFile, ms.ToArray());
+            return ErrCodeEnum.OK;
         }
     }
 }
