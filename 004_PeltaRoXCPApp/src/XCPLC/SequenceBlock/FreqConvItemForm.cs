@@ -60,13 +60,13 @@ namespace PeltaRo.XCPApp.XCPLC.SequenceBlock
             this.numCom.Maximum = 5;
             this.pnlWrite.Location = new System.Drawing.Point(105, 93);
             this.pnlWrite.Size = new System.Drawing.Size(300, 24);
-            string[] WriteVals = new string[] { "", "K1", "K2", "K0" };
+            string[] WriteVals = new string[] { "", "1", "2", "0" };
             for (int i = 0; i < WriteVals.Length; i++)
             {
                 RadioButton rb = new RadioButton();
                 rb.Location = new System.Drawing.Point(i * 70, 2);
                 rb.Size = new System.Drawing.Size(65, 20);
-                rb.Text = WriteVals[i] == "" ? "-" : WriteVals[i];
+                rb.Text = WriteVals[i] == "" ? "-" : "K" + WriteVals[i];
                 rb.Tag = WriteVals[i];
                 this.pnlWrite.Controls.Add(rb);
             }
