@@ -277,6 +277,22 @@ namespace PeltaRo.Tests
             Assert.Same(blk.Items[1], item);
         }
 
+        [Fact]
+        public void FrequencyInverterStepTakesTheRunCommandChosenInItsDialog()
+        {
+            SequenceBlock.UserBlockItem item = SequenceBlock.UserBlockItem.Create(XCPProject.ActivePLC, SequenceBlock.UserBlockItemTypeEnum.FreqConv);
+            // A refused step keeps its dialog open with an error: it is then cancelled.
+            string err = ProgramFixture.Answer(() => Dialogs(() => item.ShowEditForm(), f =>
+            {
+                Get<Panel>(f, "pnlWrite").Controls.OfType<RadioButton>().Single(r => r.Text == "K1").Checked = true;
+                f.DialogResult = DialogResult.OK;
+                Ui.Pump(300);
+                if (f.Visible) f.DialogResult = DialogResult.Cancel;
+            }), DialogResult.OK);
+            Assert.Null(err);
+            Assert.Equal("REGW K1 H2000 K1 K2", item.GetInstList().Trim());
+        }
+
         private static bool Has(byte[] data, params byte[] part)
         {
             return Enumerable.Range(0, data.Length - part.Length + 1).Any(i => data.Skip(i).Take(part.Length).SequenceEqual(part));
