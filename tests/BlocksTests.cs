@@ -28,10 +28,7 @@ namespace PeltaRo.Tests
         public void Dispose()
         {
             // Back to the program as at its start, with the default PLC.
-            ProgramFixture.StartFile();
-            XCPProject.BackupInfo.IsSuccessClose = true;
-            XCPProject.BackupInfo.WriteToFile(false);
-            program.Main.InitBeforeLoad();
+            ProgramFixture.StartAgain();
             foreach (FuncBlock f in XCPProject.FuncBlocks.FuncBlocks.ToList()) f.CloseForm();
             XCPProject.FuncBlocks.FuncBlocks.Clear();
             File.Delete(file);
@@ -143,6 +140,8 @@ namespace PeltaRo.Tests
             TextBox output = Get<TextBox>(OutPutForm.GetInstance(), "txtOutPut");
             Get<ToolStripButton>(fb.FuncBlockFrm, "toolBtnCompile").PerformClick();
             Assert.True(File.Exists(Utility.Path_PrjFuncBlcoks + "ADD1.r30"));
+            editor.Focus();
+            Ui.Pump(100);
             editor.Select(fb.SourceCode.IndexOf("++;") + 3, 0);
             Ui.Type(" W[1] = ;");
             Get<ToolStripButton>(fb.FuncBlockFrm, "toolBtnCompile").PerformClick();
