@@ -53,11 +53,15 @@ namespace PeltaRo.Tests
             Ui.Pump(300);
         }
 
-        /// <summary>MainForm.InitBeforeLoad makes a new status poller: the running one stops first.</summary>
+        /// <summary>MainForm.InitBeforeLoad as at the start: the running status poller stops first (it
+        /// makes a new one), and backups start after it (MainForm_Load), not on a half-made PLC.</summary>
         public static void InitBeforeLoad()
         {
+            Timer backup = (Timer)typeof(MainForm).GetField("timerBackup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(MainForm.GetInstance());
+            backup.Enabled = false;
             MainForm.GetInstance().SetGetPLCStatusTimerEnable(false);
             MainForm.GetInstance().InitBeforeLoad();
+            backup.Enabled = true;
         }
 
         /// <summary>The full GUI after a restricted mode (the menu timer runs its SetGUIEnable).</summary>
