@@ -35,17 +35,7 @@ namespace PeltaRo.Tests
             Ui.Pump(200);
         }
 
-        private static T Get<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        private static void Set(Form f, string box, string text) { Get<Control>(f, box).Text = text; }
+        private static void Set(Form f, string box, string text) { Ui.Field<Control>(f, box).Text = text; }
 
         /// <summary>
         /// Runs the call; each dialog it shows, one after the other (nested ones too), is handed to
@@ -99,7 +89,7 @@ namespace PeltaRo.Tests
             TreeNode node = (TreeNode)get.Invoke(tree, new object[] { plc, type });
             if (child >= 0) node = node.Nodes[child];
             typeof(PrjTreeForm).GetMethod("InitMnuTreeV", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { node, plc });
-            Get<ContextMenuStrip>(tree, "MnuTreeV").Items.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+            Ui.Field<ContextMenuStrip>(tree, "MnuTreeV").Items.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
             Ui.Pump(200);
         }
 
@@ -125,7 +115,7 @@ namespace PeltaRo.Tests
 
             fb.ShowForm();
             Ui.Pump(300);
-            TextBox editor = Get<TextBox>(fb.FuncBlockFrm, "txtEditor");
+            TextBox editor = Ui.Field<TextBox>(fb.FuncBlockFrm, "txtEditor");
             editor.Focus();
             editor.Select(fb.SourceCode.IndexOf('{') + 1, 0);
             Ui.Type("W[0]++;");
@@ -137,14 +127,14 @@ namespace PeltaRo.Tests
             Assert.Contains("Version:            2.0\n", Lf(fb.SourceCode));
             Assert.Contains("{W[0]++;", fb.SourceCode);
             // Compiled from the editor: the compiler's errors come in the output window.
-            TextBox output = Get<TextBox>(OutPutForm.GetInstance(), "txtOutPut");
-            Get<ToolStripButton>(fb.FuncBlockFrm, "toolBtnCompile").PerformClick();
+            TextBox output = Ui.Field<TextBox>(OutPutForm.GetInstance(), "txtOutPut");
+            Ui.Field<ToolStripButton>(fb.FuncBlockFrm, "toolBtnCompile").PerformClick();
             Assert.True(File.Exists(Utility.Path_PrjFuncBlcoks + "ADD1.r30"));
             editor.Focus();
             Ui.Pump(100);
             editor.Select(fb.SourceCode.IndexOf("++;") + 3, 0);
             Ui.Type(" W[1] = ;");
-            Get<ToolStripButton>(fb.FuncBlockFrm, "toolBtnCompile").PerformClick();
+            Ui.Field<ToolStripButton>(fb.FuncBlockFrm, "toolBtnCompile").PerformClick();
             Assert.Contains("[Error(ccom):ADD1.c,line 10] expected expression", output.Text);
 
             plc.thisLadFrm.EditOneInst("ADD1 D0 M0", 0, 0);
@@ -169,7 +159,7 @@ namespace PeltaRo.Tests
             Dialogs(() => TreeMenu(plc, TreeNodeEnum.FuncBlockList, Lang.AddNewFuncB), f => Set(f, "txtName", "SUB1"));
             string source = plc.FuncBlocks[0].SourceCode;
             Dialogs(() => TreeMenu(plc, TreeNodeEnum.FuncBlockList, Lang.ExportFuncB, 0),
-                f => Get<CheckBox>(f, "chkEncrypt").Checked = true,
+                f => Ui.Field<CheckBox>(f, "chkEncrypt").Checked = true,
                 f => { Ui.Type(fcb); Press(f, "Save"); });
             Assert.DoesNotContain("SUB1(", File.ReadAllText(fcb));
 
@@ -182,13 +172,13 @@ namespace PeltaRo.Tests
 
             Dialogs(() => MainForm.AddOnePLC(), f =>
             {
-                TreeView models = Get<TreeView>(f, "treeModel");
+                TreeView models = Ui.Field<TreeView>(f, "treeModel");
                 models.SelectedNode = models.Nodes[0].Nodes[0];
-                Get<Button>(f, "btnOK").PerformClick();
+                Ui.Field<Button>(f, "btnOK").PerformClick();
             });
             PLC plc2 = XCPProject.MultiPLC[1];
             Assert.Equal(0, plc2.FuncBlocks.Count);
-            Dialogs(() => TreeMenu(plc2, TreeNodeEnum.FuncBlockList, Lang.IncFuncBFromPrj), f => Get<CheckedListBox>(f, "lstFuncBlocks").SetItemChecked(0, true));
+            Dialogs(() => TreeMenu(plc2, TreeNodeEnum.FuncBlockList, Lang.IncFuncBFromPrj), f => Ui.Field<CheckedListBox>(f, "lstFuncBlocks").SetItemChecked(0, true));
             Assert.Same(fb, Assert.Single(plc2.FuncBlocks.FuncBlocks));
             File.Delete(fcb);
         }
@@ -197,7 +187,7 @@ namespace PeltaRo.Tests
         public void LibraryFunctionFromTheToolBarMenuJoinsThePLCAndIsCalledFromTheLadder()
         {
             PLC plc = XCPProject.ActivePLC;
-            ToolStripItem item = Get<ToolStripDropDownButton>(program.Main, "toolBtnCFuncLib").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("LIMITW"));
+            ToolStripItem item = Ui.Field<ToolStripDropDownButton>(program.Main, "toolBtnCFuncLib").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("LIMITW"));
             Assert.Equal("LIMITW    W[0] kept between W[1] and W[2]", item.Text);
             item.PerformClick();
             FuncBlock fb = Assert.Single(plc.FuncBlocks.FuncBlocks);
@@ -228,15 +218,15 @@ namespace PeltaRo.Tests
             // A free communication block from the tool bar menu; its port is not set up for free
             // communication, which is left for later.
             plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 1];
-            Dialogs(() => Get<ToolStripMenuItem>(program.Main, "toolMnuItemT_FCOMM").PerformClick(),
+            Dialogs(() => Ui.Field<ToolStripMenuItem>(program.Main, "toolMnuItemT_FCOMM").PerformClick(),
                 f => { Set(f, "txtPLCAddr", "D200"); Press(f, "Add"); },
                 f => Set(f, "txtData", "H01,H03,\"AB\""),
                 f => f.DialogResult = DialogResult.Cancel);
             Assert.Equal("T_COMM\tK1", plc.XCLad[1, 0].GetStrInstList());
             // Edited again from its node: a CRC of the four bytes is added.
             Dialogs(() => DoubleClick(plc, 1, 0),
-                f => { Get<DataGridView>(f, "DG").CurrentCell = Get<DataGridView>(f, "DG")[0, 0]; Press(f, "Add"); },
-                f => { Get<ComboBox>(f, "combSel").SelectedIndex = 1; Get<RadioButton>(f, "rdoCRC").Checked = true; Set(f, "txtCheckReg", "D200"); Get<NumericUpDown>(f, "numCheck").Value = 4; },
+                f => { Ui.Field<DataGridView>(f, "DG").CurrentCell = Ui.Field<DataGridView>(f, "DG")[0, 0]; Press(f, "Add"); },
+                f => { Ui.Field<ComboBox>(f, "combSel").SelectedIndex = 1; Ui.Field<RadioButton>(f, "rdoCRC").Checked = true; Set(f, "txtCheckReg", "D200"); Ui.Field<NumericUpDown>(f, "numCheck").Value = 4; },
                 f => f.DialogResult = DialogResult.Cancel);
 
             plc = Reopen();
@@ -254,8 +244,8 @@ namespace PeltaRo.Tests
         {
             PLC plc = XCPProject.ActivePLC;
             plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 0];
-            Dialogs(() => Get<ToolStripButton>(program.Main, "toolBtnSequenceBlock").PerformClick(),
-                f => { Set(f, "txtComment", "Fill"); Get<ToolStripItem>(f, "toolBtnAddCommonItem").PerformClick(); Get<ToolStripItem>(f, "toolBtnAddCommonItem").PerformClick(); Get<ToolStripItem>(f, "toolBtnUp").PerformClick(); },
+            Dialogs(() => Ui.Field<ToolStripButton>(program.Main, "toolBtnSequenceBlock").PerformClick(),
+                f => { Set(f, "txtComment", "Fill"); Ui.Field<ToolStripItem>(f, "toolBtnAddCommonItem").PerformClick(); Ui.Field<ToolStripItem>(f, "toolBtnAddCommonItem").PerformClick(); Ui.Field<ToolStripItem>(f, "toolBtnUp").PerformClick(); },
                 f => { Set(f, "txtSkip", "X1"); Set(f, "txtComment", "load"); Set(f, "txtInst", "MOV K5 D0"); },
                 f => { Set(f, "txtComment", "count"); Set(f, "txtInst", "INC D1"); });
             SequenceBlock blk = Assert.Single(plc.SequenceBlocks.SBlocks);
@@ -283,7 +273,7 @@ namespace PeltaRo.Tests
             // A refused step keeps its dialog open with an error: it is then cancelled.
             string err = ProgramFixture.Answer(() => Dialogs(() => item.ShowEditForm(), f =>
             {
-                Get<Panel>(f, "pnlWrite").Controls.OfType<RadioButton>().Single(r => r.Text == "K1").Checked = true;
+                Ui.Field<Panel>(f, "pnlWrite").Controls.OfType<RadioButton>().Single(r => r.Text == "K1").Checked = true;
                 f.DialogResult = DialogResult.OK;
                 Ui.Pump(300);
                 if (f.Visible) f.DialogResult = DialogResult.Cancel;
@@ -309,19 +299,19 @@ namespace PeltaRo.Tests
             plc.thisLadFrm.EditOneInst("INC1 D0 M0", 0, 1);
             plc.thisLadFrm.EditOneInst("LD X2", 1, 0);
             plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[1, 1];
-            Dialogs(() => Get<ToolStripMenuItem>(program.Main, "toolMnuItemT_MSG").PerformClick(), f => { Set(f, "txtPhone", "1380"); Set(f, "txtPLCAddr", "D100"); });
+            Dialogs(() => Ui.Field<ToolStripMenuItem>(program.Main, "toolMnuItemT_MSG").PerformClick(), f => { Set(f, "txtPhone", "1380"); Set(f, "txtPLCAddr", "D100"); });
             plc.thisLadFrm.EditOneInst("LD X3", 2, 0);
             plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[1, 2];
-            Dialogs(() => Get<ToolStripMenuItem>(program.Main, "toolMnuItemT_FCOMM").PerformClick(),
+            Dialogs(() => Ui.Field<ToolStripMenuItem>(program.Main, "toolMnuItemT_FCOMM").PerformClick(),
                 f => { Set(f, "txtPLCAddr", "D200"); Press(f, "Add"); },
                 f => Set(f, "txtData", "H01,H03"),
                 f => f.DialogResult = DialogResult.Cancel);
             plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 3];
-            Dialogs(() => Get<ToolStripButton>(program.Main, "toolBtnSequenceBlock").PerformClick(),
-                f => Get<ToolStripItem>(f, "toolBtnAddCommonItem").PerformClick(),
+            Dialogs(() => Ui.Field<ToolStripButton>(program.Main, "toolBtnSequenceBlock").PerformClick(),
+                f => Ui.Field<ToolStripItem>(f, "toolBtnAddCommonItem").PerformClick(),
                 f => { Set(f, "txtSkip", "X1"); Set(f, "txtInst", "MOV K5 D0"); });
 
-            Assert.Null(ProgramFixture.Answer(() => Get<ToolStripMenuItem>(program.Main, "toolMnuDCode").PerformClick(), DialogResult.OK));
+            Assert.Null(ProgramFixture.Answer(() => Ui.Field<ToolStripMenuItem>(program.Main, "toolMnuDCode").PerformClick(), DialogResult.OK));
             byte[] blocks = sim.Device.Files[10];
             // Block 0 with one step: a common step, "LD X1" (instruction 1, one bit operand: X, 1)
             // and "MOV K5 D0" (instruction 54, a constant 5 and register D0).

@@ -34,32 +34,6 @@ namespace PeltaRo.Tests
             Main = Program.Main;
         }
 
-        static T F<T>(object o, string Name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-        }
-
-        /// <summary>Acts on the next window of type T (of that type name) once it shows, as a user would.</summary>
-        static void WhenShown<T>(Action<T> Act, string TypeName = null) where T : Form
-        {
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (TypeName == null || x.GetType().Name == TypeName));
-                if (f != null)
-                {
-                    t.Dispose();
-                    Act(f);
-                }
-            };
-            t.Start();
-        }
-
         static short Reg(int Addr)
         {
             short v;
@@ -72,14 +46,14 @@ namespace PeltaRo.Tests
         {
             XCPProject.ActivePLC.CommMode.InitComMode();
             string Info = null, Port = XCPProject.Config.PortName;
-            WhenShown<SetComPortForm>(d =>
+            Ui.WhenShown<SetComPortForm>(d =>
             {
-                F<ComboBox>(d, "cboPort").Text = Sim.Pty;
-                F<Button>(d, "btnTest").PerformClick();
-                Info = F<Label>(d, "lblInfo").Text;
-                F<Button>(d, "btnOK").PerformClick();
+                Ui.Field<ComboBox>(d, "cboPort").Text = Sim.Pty;
+                Ui.Field<Button>(d, "btnTest").PerformClick();
+                Info = Ui.Field<Label>(d, "lblInfo").Text;
+                Ui.Field<Button>(d, "btnOK").PerformClick();
             });
-            F<ToolStripMenuItem>(Main, "toolMnuSoftSetComPort").PerformClick();
+            Ui.Field<ToolStripMenuItem>(Main, "toolMnuSoftSetComPort").PerformClick();
             Assert.Equal(MultiLanguage.LangSetComPortForm.ConnectSucc, Info);
             Assert.Equal(Sim.Pty, XCPProject.Config.PortName);
 
@@ -95,29 +69,29 @@ namespace PeltaRo.Tests
         {
             TCP_IPForm t = TCP_IPForm.GetInstance();
             t.Show();
-            WhenShown<EditTBOXForm>(d =>
+            Ui.WhenShown<EditTBOXForm>(d =>
             {
-                F<TextBox>(d, "txtName").Text = "SIM";
-                F<TextBox>(d, "txtIP").Text = Sim.Ip.ToString();
-                F<TextBox>(d, "txtStations").Text = "1";
-                F<Button>(d, "btnOK").PerformClick();
+                Ui.Field<TextBox>(d, "txtName").Text = "SIM";
+                Ui.Field<TextBox>(d, "txtIP").Text = Sim.Ip.ToString();
+                Ui.Field<TextBox>(d, "txtStations").Text = "1";
+                Ui.Field<Button>(d, "btnOK").PerformClick();
             });
-            F<ToolStripButton>(t, "toolBtnAddTBOX").PerformClick();
+            Ui.Field<ToolStripButton>(t, "toolBtnAddTBOX").PerformClick();
             IPDeviceBase Dev = XCPProject.IPDevices.Last();
-            DataGridView DG = F<DataGridView>(t, "DG");
+            DataGridView DG = Ui.Field<DataGridView>(t, "DG");
             // green: the box answered the read of its parameters
             Assert.Equal(Color.Green, DG[0, DG.RowCount - 1].Style.ForeColor);
             t.Close();
 
-            WhenShown<SelCommModeForm>(d =>
+            Ui.WhenShown<SelCommModeForm>(d =>
             {
-                F<RadioButton>(d, "rdoUDP").Checked = true;
-                F<RadioButton>(d, "rdoLAN").Checked = true;
-                TreeView Tree = F<TreeView>(d, "treeVIPDevices");
+                Ui.Field<RadioButton>(d, "rdoUDP").Checked = true;
+                Ui.Field<RadioButton>(d, "rdoLAN").Checked = true;
+                TreeView Tree = Ui.Field<TreeView>(d, "treeVIPDevices");
                 Tree.SelectedNode = Tree.Nodes.Cast<TreeNode>().Single(n => n.Tag == Dev).Nodes[0];
-                F<Button>(d, "BtnOK").PerformClick();
+                Ui.Field<Button>(d, "BtnOK").PerformClick();
             });
-            F<ToolStripMenuItem>(Main, "toolStripMenuItem6").PerformClick();
+            Ui.Field<ToolStripMenuItem>(Main, "toolStripMenuItem6").PerformClick();
             Assert.Equal(CommModeEnum.UDP, XCPProject.ActivePLC.CommMode.Mode);
             Assert.Same(Dev, XCPProject.ActivePLC.CommMode.Device);
 
@@ -133,7 +107,7 @@ namespace PeltaRo.Tests
         public void StatusBarFollowsThePLCAndDoubleClickStopsPollingAndClosesThePort()
         {
             Sim.Serial();
-            ToolStripStatusLabel Status = F<ToolStripStatusLabel>(Main, "SBarPLCStatus");
+            ToolStripStatusLabel Status = Ui.Field<ToolStripStatusLabel>(Main, "SBarPLCStatus");
             MultiLanguage.LangMainFormStruct L = MultiLanguage.LangMainForm;
             Sim.Device.Regs[0x4400] = 1;
             Assert.True(Main.IsActivePLCOnline(""));
@@ -153,14 +127,14 @@ namespace PeltaRo.Tests
             // polling ends by itself after MoniCount polls without monitoring and starts again
             int Count = AppConfig.MoniCount;
             AppConfig.MoniCount = 1;
-            for (int i = 0; i < 50 && F<MyThread>(Main, "MyThd").Thd.IsAlive; i++)
+            for (int i = 0; i < 50 && Ui.Field<MyThread>(Main, "MyThd").Thd.IsAlive; i++)
                 Ui.Pump(100);
             AppConfig.MoniCount = Count;
             Assert.Equal("", Status.Text);
             Assert.True(Main.IsActivePLCOnline(""));
 
             typeof(MainForm).GetMethod("SBarPLCStatus_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Main, new object[] { Status, EventArgs.Empty });
-            Assert.False(F<MyThread>(Main, "MyThd").Thd.IsAlive);
+            Assert.False(Ui.Field<MyThread>(Main, "MyThd").Thd.IsAlive);
             Assert.False(ComPort.IsOpening());
             Assert.Equal("", Status.Text);
             Sim.Device.Regs[0x4400] = 1;
@@ -176,13 +150,13 @@ namespace PeltaRo.Tests
             string File = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xmd");
             TCP_IPForm t = TCP_IPForm.GetInstance();
             t.Show();
-            F<SaveFileDialog>(t, "saveDlg").FileName = File;
-            WhenShown<Form>(d => d.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick(), "DialogForm");
-            F<ToolStripButton>(t, "toolBtnExport").PerformClick();
+            Ui.Field<SaveFileDialog>(t, "saveDlg").FileName = File;
+            Ui.WhenShown<Form>(d => d.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick(), "DialogForm");
+            Ui.Field<ToolStripButton>(t, "toolBtnExport").PerformClick();
             XCPProject.IPDevices.Remove(Box);
-            F<OpenFileDialog>(t, "openDlg").FileName = File;
-            WhenShown<Form>(d => d.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick(), "DialogForm");
-            F<ToolStripButton>(t, "toolBtnImport").PerformClick();
+            Ui.Field<OpenFileDialog>(t, "openDlg").FileName = File;
+            Ui.WhenShown<Form>(d => d.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick(), "DialogForm");
+            Ui.Field<ToolStripButton>(t, "toolBtnImport").PerformClick();
             t.Close();
             System.IO.File.Delete(File);
             IPDeviceBase Back = XCPProject.IPDevices.Single(d => d.DeviceName == "EXPORTED");
@@ -223,7 +197,7 @@ namespace PeltaRo.Tests
                 Box.TBOXParam[3] = 77;
                 TCP_IPForm t = TCP_IPForm.GetInstance();
                 t.Show();
-                F<ToolStripButton>(t, "toolStripButton3").PerformClick();
+                Ui.Field<ToolStripButton>(t, "toolStripButton3").PerformClick();
                 t.Close();
             }
             finally

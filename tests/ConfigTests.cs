@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PeltaRo.XCPApp;
 using PeltaRo.XCPApp.Common;
@@ -27,39 +26,7 @@ namespace PeltaRo.Tests
             Main = Program.Main;
         }
 
-        static T F<T>(object o, string Name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-        }
-
-        /// <summary>Acts on the next visible window of type T (of that type name) once it shows, as a user would.</summary>
-        static void WhenShown<T>(Action<T> Act, string TypeName = null) where T : Form
-        {
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (TypeName == null || x.GetType().Name == TypeName));
-                if (f != null)
-                {
-                    t.Dispose();
-                    Act(f);
-                }
-            };
-            t.Start();
-        }
-
         static PLC.PLCData Data { get { return XCPProject.ActivePLC.Data; } }
-
-        void Menu(string Name)
-        {
-            F<ToolStripMenuItem>(Main, Name).PerformClick();
-            Ui.Pump(100);
-        }
 
         [Fact]
         public void SerialPageEditIsSavedInPLCDataShownAgainAndMovedToAndFromThePLC()
@@ -69,14 +36,14 @@ namespace PeltaRo.Tests
             ConfigPLCSerialForm Page = ConfigPLCSerialForm.GetInstance(XCPProject.ActivePLC);
             XCPProject.SetNeedSave_Backup(PrjChangeEnum.ConfigInfo, false);
             bool Usable = false;
-            WhenShown<PLCConfigBaseForm>(d =>
+            Ui.WhenShown<PLCConfigBaseForm>(d =>
             {
                 Usable = Page.Visible && Page.Enabled;
-                F<ComboBox>(Page, "combBaud").SelectedIndex = 5;
-                F<ComboBox>(Page, "combStopBits").SelectedIndex = 1;
-                ProgramFixture.Answer(() => F<Button>(d, "BtnOK").PerformClick(), DialogResult.OK);
+                Ui.Field<ComboBox>(Page, "combBaud").SelectedIndex = 5;
+                Ui.Field<ComboBox>(Page, "combStopBits").SelectedIndex = 1;
+                ProgramFixture.Answer(() => Ui.Field<Button>(d, "BtnOK").PerformClick(), DialogResult.OK);
             });
-            Menu("toolMnuPLCPortSet");
+            Ui.Menu("toolMnuPLCPortSet");
             Assert.True(Usable);
             // baud index 5 (9600) in bits 0-7, parity kept, stop bits 1 in bits 14-15
             Assert.Equal((short)(Old[1] & 0x3F00 | 0x4005), Data.PLCSerial1[1]);
@@ -84,18 +51,18 @@ namespace PeltaRo.Tests
 
             string Baud = null, BaudRead = null;
             short[] Written = new short[Old.Length];
-            WhenShown<PLCConfigBaseForm>(d =>
+            Ui.WhenShown<PLCConfigBaseForm>(d =>
             {
-                Baud = F<ComboBox>(Page, "combBaud").Text;
-                F<Button>(d, "btnWrite").PerformClick();
+                Baud = Ui.Field<ComboBox>(Page, "combBaud").Text;
+                Ui.Field<Button>(d, "btnWrite").PerformClick();
                 for (int i = 0; i < Old.Length; i++)
                     Written[i] = (short)Sim.Device.Regs[0x68D2 + i];
                 Sim.Device.Regs[0x68D3] = 0x2207;
-                F<Button>(d, "btnRead").PerformClick();
-                BaudRead = F<ComboBox>(Page, "combBaud").Text;
-                F<Button>(d, "BtnCancel").PerformClick();
+                Ui.Field<Button>(d, "btnRead").PerformClick();
+                BaudRead = Ui.Field<ComboBox>(Page, "combBaud").Text;
+                Ui.Field<Button>(d, "BtnCancel").PerformClick();
             });
-            Menu("toolMnuPLCPortSet");
+            Ui.Menu("toolMnuPLCPortSet");
             Assert.Equal("9600", Baud);
             Assert.Equal("38400", BaudRead);
             Assert.Equal(Data.PLCSerial1, Written);
@@ -107,15 +74,15 @@ namespace PeltaRo.Tests
         {
             Sim.Serial();
             bool Usable = false;
-            WhenShown<PLCConfigBaseForm>(d =>
+            Ui.WhenShown<PLCConfigBaseForm>(d =>
             {
-                ComboBox[] BD = F<ComboBox[]>(ConfigBDForm.GetInstance(XCPProject.ActivePLC), "combBD");
+                ComboBox[] BD = Ui.Field<ComboBox[]>(ConfigBDForm.GetInstance(XCPProject.ActivePLC), "combBD");
                 BD[0].SelectedItem = BD[0].Items.Cast<ItemStruct>().Single(i => i.Name == "4AD(P)(XC)");
-                BaseBDModuleForm Module = F<BaseBDModuleForm[]>(ConfigBDForm.GetInstance(XCPProject.ActivePLC), "BDForm")[0];
+                BaseBDModuleForm Module = Ui.Field<BaseBDModuleForm[]>(ConfigBDForm.GetInstance(XCPProject.ActivePLC), "BDForm")[0];
                 Usable = Module.Visible && Module.Enabled;
-                F<ComboBox>(Module, "combAD1Filter").SelectedIndex = 2;
-                F<ComboBox>(Module, "combAD3Elec").SelectedIndex = 1;
-                F<Button>(d, "BtnOK").PerformClick();
+                Ui.Field<ComboBox>(Module, "combAD1Filter").SelectedIndex = 2;
+                Ui.Field<ComboBox>(Module, "combAD3Elec").SelectedIndex = 1;
+                Ui.Field<Button>(d, "BtnOK").PerformClick();
             });
             XCPProject.ActivePLC.OpenOneForm(TreeNodeEnum.BD);
             Assert.True(Usable);
@@ -136,15 +103,15 @@ namespace PeltaRo.Tests
             DataGridView DG = XCPProject.ActivePLC.thisLadFrm.DG;
             int Row = DG.RowCount - 1, Col = Lad.ColCount - 1;
             DG.CurrentCell = DG[0, Row];
-            WhenShown<PIDConfigForm>(d =>
+            Ui.WhenShown<PIDConfigForm>(d =>
             {
-                F<TextBox>(d, "txtSV").Text = "D5";
-                F<NumericUpDown>(d, "numSampleTimer").Value = 100;
-                F<NumericUpDown>(d, "numProportion").Value = 50;
-                F<Button>(d, "btnWrite").PerformClick();
-                F<Button>(d, "BtnOK").PerformClick();
+                Ui.Field<TextBox>(d, "txtSV").Text = "D5";
+                Ui.Field<NumericUpDown>(d, "numSampleTimer").Value = 100;
+                Ui.Field<NumericUpDown>(d, "numProportion").Value = 50;
+                Ui.Field<Button>(d, "btnWrite").PerformClick();
+                Ui.Field<Button>(d, "BtnOK").PerformClick();
             });
-            Menu("toolMnuPID");
+            Ui.Menu("toolMnuPID");
             string Inst = Lad[Row, Col].GetStrInstList();
             Assert.Equal("PID\tD5\tD10\tD4000\tY0", Inst);
             short[] Param = Lad.DataExtend.GetInstDataZone(Inst).OpdExtendDataArr[0].RegData;
@@ -161,16 +128,16 @@ namespace PeltaRo.Tests
         public void InitialValueRangeAddedEditedAndMovedToAndFromThePLC()
         {
             Sim.Serial();
-            Menu("toolMnuPLCInitValSet");
+            Ui.Menu("toolMnuPLCInitValSet");
             InitRegValForm Frm = XCPProject.ActivePLC.InitRegValFrm;
-            DataGridView Rec = F<DataGridView>(Frm, "DGRec"), Detail = F<DataGridView>(Frm, "DGRecDetail");
-            WhenShown<EditInitRegRangeForm>(d =>
+            DataGridView Rec = Ui.Field<DataGridView>(Frm, "DGRec"), Detail = Ui.Field<DataGridView>(Frm, "DGRecDetail");
+            Ui.WhenShown<EditInitRegRangeForm>(d =>
             {
-                F<NumericUpDown>(d, "numBegin").Value = 100;
-                F<NumericUpDown>(d, "numCount").Value = 12;
-                F<Button>(d, "BtnOK").PerformClick();
+                Ui.Field<NumericUpDown>(d, "numBegin").Value = 100;
+                Ui.Field<NumericUpDown>(d, "numCount").Value = 12;
+                Ui.Field<Button>(d, "BtnOK").PerformClick();
             });
-            F<ToolStripButton>(Frm, "toolStripButton1").PerformClick();
+            Ui.Field<ToolStripButton>(Frm, "toolStripButton1").PerformClick();
             InitRegValStruct Range = XCPProject.ActivePLC.Data.InitRegData.Last();
             Assert.Equal("D100", Range.BeginReg);
             Assert.Equal(2, Detail.RowCount);
@@ -180,15 +147,15 @@ namespace PeltaRo.Tests
             Detail.EditingControl.Text = "-7";
             Detail.EndEdit();
             Assert.Equal(-7, Range.ValArr[11]);
-            F<ToolStripButton>(Frm, "toolBtnDownload").PerformClick();
+            Ui.Field<ToolStripButton>(Frm, "toolBtnDownload").PerformClick();
             Assert.Equal(-7, (short)Sim.Device.Regs[111]);
 
             Sim.Device.Regs[100] = 42;
-            F<ToolStripButton>(Frm, "toolBtnUpload").PerformClick();
+            Ui.Field<ToolStripButton>(Frm, "toolBtnUpload").PerformClick();
             Assert.Equal("42", Detail[0, 0].Value);
             Assert.Equal(42, XCPProject.ActivePLC.Data.InitRegData.Last().ValArr[0]);
 
-            F<ToolStripButton>(Frm, "toolStripButton3").PerformClick();
+            Ui.Field<ToolStripButton>(Frm, "toolStripButton3").PerformClick();
             Assert.DoesNotContain(XCPProject.ActivePLC.Data.InitRegData, r => r.BeginReg == "D100");
             Frm.Close();
         }
@@ -198,18 +165,18 @@ namespace PeltaRo.Tests
         {
             System.Drawing.Color Old = AppConfig.AppColor.Root, Live = System.Drawing.Color.Empty;
             DataGridView DG = XCPProject.ActivePLC.thisLadFrm.DG;
-            WhenShown<ColorConfigForm>(d =>
+            Ui.WhenShown<ColorConfigForm>(d =>
             {
-                WhenShown<Form>(c =>
+                Ui.WhenShown<Form>(c =>
                 {
-                    F<ColorDialog>(d, "dlg").Color = System.Drawing.Color.Red;
+                    Ui.Field<ColorDialog>(d, "dlg").Color = System.Drawing.Color.Red;
                     c.DialogResult = DialogResult.OK;
                 }, "DialogForm");
-                F<Button>(d, "btnRoot").PerformClick();
+                Ui.Field<Button>(d, "btnRoot").PerformClick();
                 Live = DG.BackgroundColor;
-                F<Button>(d, "BtnCancel").PerformClick();
+                Ui.Field<Button>(d, "BtnCancel").PerformClick();
             });
-            Menu("toolMnuLadColor");
+            Ui.Menu("toolMnuLadColor");
             Assert.Equal(System.Drawing.Color.Red, Live);
             Assert.Equal(Old, AppConfig.AppColor.Root);
             Assert.Equal(Old, DG.BackgroundColor);

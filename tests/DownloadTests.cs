@@ -33,22 +33,6 @@ namespace PeltaRo.Tests
 
         static PLC P { get { return XCPProject.ActivePLC; } }
 
-        static T F<T>(object o, string Name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-        }
-
-        void Click(string Menu)
-        {
-            F<ToolStripItem>(Main, Menu).PerformClick();
-            Ui.Pump(200);
-        }
-
         /// <summary>Runs the call, answering every message box it shows; returns their texts.</summary>
         static List<string> Boxes(Action Call, DialogResult Answer)
         {
@@ -72,41 +56,25 @@ namespace PeltaRo.Tests
             return Texts;
         }
 
-        /// <summary>Acts on the next window of type T (of that type name) once it shows, as a user would.</summary>
-        static void WhenShown<T>(Action<T> Act, string TypeName = null) where T : Form
-        {
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (TypeName == null || x.GetType().Name == TypeName));
-                if (f != null)
-                {
-                    t.Dispose();
-                    Act(f);
-                }
-            };
-            t.Start();
-        }
-
         /// <summary>Gives the next file dialog the file name and presses its Save or Open.</summary>
         static void WhenFileDialog(FileDialog Dlg, string File)
         {
-            WhenShown<Form>(d =>
+            Ui.WhenShown<Form>(d =>
             {
-                F<ComboBox>(Dlg, "fileNameComboBox").Text = File;
-                F<Button>(Dlg, "openSaveButton").PerformClick();
+                Ui.Field<ComboBox>(Dlg, "fileNameComboBox").Text = File;
+                Ui.Field<Button>(Dlg, "openSaveButton").PerformClick();
             }, "DialogForm");
         }
 
         /// <summary>Chooses the user data to download in DownloadUserDataForm.</summary>
         static void WhenUserData(params PLC.DownloadUserDataEnum[] Data)
         {
-            WhenShown<DownloadUserDataForm>(d =>
+            Ui.WhenShown<DownloadUserDataForm>(d =>
             {
-                CheckedListBox Box = F<CheckedListBox>(d, "chkLstBox");
+                CheckedListBox Box = Ui.Field<CheckedListBox>(d, "chkLstBox");
                 for (int i = 0; i < Box.Items.Count; i++)
                     Box.SetItemChecked(i, Data.Contains((PLC.DownloadUserDataEnum)Box.Items[i]));
-                F<Button>(d, "btnOK").PerformClick();
+                Ui.Field<Button>(d, "btnOK").PerformClick();
             });
         }
 
@@ -132,14 +100,14 @@ namespace PeltaRo.Tests
         /// <summary>File > New project, without saving the old one, for the model of the stand-in.</summary>
         void NewProject()
         {
-            WhenShown<SerialSelForm>(d =>
+            Ui.WhenShown<SerialSelForm>(d =>
             {
-                TreeView Tree = F<TreeView>(d, "treeModel");
+                TreeView Tree = Ui.Field<TreeView>(d, "treeModel");
                 Tree.SelectedNode = Tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n =>
                     ((PLCSelStruct)n.Tag).SerialNo == PLCSim.Device.SerialNo && ((PLCSelStruct)n.Tag).ModelNo == PLCSim.Device.ModelNo);
-                F<Button>(d, "btnOK").PerformClick();
+                Ui.Field<Button>(d, "btnOK").PerformClick();
             });
-            Boxes(() => Click("toolMnuCreateNewPrj"), DialogResult.No);
+            Boxes(() => Ui.Menu("toolMnuCreateNewPrj"), DialogResult.No);
             Sim.Serial();
         }
 
@@ -153,10 +121,10 @@ namespace PeltaRo.Tests
         {
             Ladder("LD X0", "OUT Y0", "LDI X1", "OUT Y1");
             string List = LadderList();
-            Assert.Empty(Boxes(() => Click("toolMnuDCode"), DialogResult.OK));
+            Assert.Empty(Boxes(() => Ui.Menu("toolMnuDCode"), DialogResult.OK));
             NewProject();
             Assert.NotEqual(List, LadderList());
-            Assert.Empty(Boxes(() => Click("toolMnuUploadCode"), DialogResult.OK));
+            Assert.Empty(Boxes(() => Ui.Menu("toolMnuUploadCode"), DialogResult.OK));
             Assert.Equal(List, LadderList());
         }
 
@@ -165,8 +133,8 @@ namespace PeltaRo.Tests
         {
             Ladder("LD X2", "OUT Y2");
             WhenUserData(PLC.DownloadUserDataEnum.All);
-            Assert.Empty(Boxes(() => Click("toolMnuSerectDCode_Data"), DialogResult.OK));
-            Assert.Equal(new[] { MultiLanguage.ErrString(ErrCodeEnum.InternalCodeNull) }, Boxes(() => Click("toolMnuUploadCode"), DialogResult.OK));
+            Assert.Empty(Boxes(() => Ui.Menu("toolMnuSerectDCode_Data"), DialogResult.OK));
+            Assert.Equal(new[] { MultiLanguage.ErrString(ErrCodeEnum.InternalCodeNull) }, Boxes(() => Ui.Menu("toolMnuUploadCode"), DialogResult.OK));
             Assert.Contains("OUT Y2", LadderList());
         }
 
@@ -181,7 +149,7 @@ namespace PeltaRo.Tests
             Ui.Type("OUT Y12");
             Ui.Key("Return");
             Assert.Contains("X12\nOUT", P.XCList.txtInstList.Text);
-            Assert.Empty(Boxes(() => Click("toolMnuDCode"), DialogResult.OK));
+            Assert.Empty(Boxes(() => Ui.Menu("toolMnuDCode"), DialogResult.OK));
             Assert.Contains("OUT Y12", Internal());
             Assert.True(P.thisLadFrm.InstListToLad(false));
         }
@@ -192,9 +160,9 @@ namespace PeltaRo.Tests
             Ladder("LD X3", "OUT Y3");
             Sim.Device.Regs[0x4406] = 64;
             // the progress dialog's last transfer was an upload
-            Boxes(() => Click("toolMnuUploadCode"), DialogResult.OK);
-            string Size = Boxes(() => Click("toolMnuCalcAppSize"), DialogResult.OK).Single();
-            string Secret = Boxes(() => Click("toolMnuCalcSerectAppSize"), DialogResult.OK).Single();
+            Boxes(() => Ui.Menu("toolMnuUploadCode"), DialogResult.OK);
+            string Size = Boxes(() => Ui.Menu("toolMnuCalcAppSize"), DialogResult.OK).Single();
+            string Secret = Boxes(() => Ui.Menu("toolMnuCalcSerectAppSize"), DialogResult.OK).Single();
             Sim.Device.Regs[0x4406] = 128;
             string Plc = MultiLanguage.LangPLCComms.PLCProgramSize + ":65536 Bytes";
             Assert.Contains(Plc, Size);
@@ -203,7 +171,7 @@ namespace PeltaRo.Tests
             Func<string, int> User = s => int.Parse(s.Split('\n').Single(l => l.StartsWith(MultiLanguage.LangPLCComms.UserProgramSize)).Split(':')[1].Split(' ')[0]);
             Assert.True(User(Secret) < User(Size));
 
-            Assert.Empty(Boxes(() => Click("toolMnuSerectDCode"), DialogResult.OK));
+            Assert.Empty(Boxes(() => Ui.Menu("toolMnuSerectDCode"), DialogResult.OK));
             Assert.Equal(new byte[4], Sim.Device.Files[1].Take(4));
         }
 
@@ -212,7 +180,7 @@ namespace PeltaRo.Tests
         {
             Ladder("LD X4", "OUT Y4");
             Sim.Device.Regs[0x4400] = 2;
-            Assert.Empty(Boxes(() => Click("toolMnuDCodeOnLine"), DialogResult.OK));
+            Assert.Empty(Boxes(() => Ui.Menu("toolMnuDCodeOnLine"), DialogResult.OK));
             P.XCLad.IsMonitor = false;
             Assert.Equal(2, Sim.Device.Regs[0x4400]);
             Assert.Contains("OUT Y4", Internal());
@@ -226,17 +194,17 @@ namespace PeltaRo.Tests
             P.Data.PLCSerial1[0] = 3;
             P.Data.CANBuf[0] = 9;
             WhenUserData(PLC.DownloadUserDataEnum.PLCSerial);
-            Assert.Empty(Boxes(() => Click("toolMnuDCode_Data"), DialogResult.OK));
+            Assert.Empty(Boxes(() => Ui.Menu("toolMnuDCode_Data"), DialogResult.OK));
             P.Data.CANBuf[0] = 0;
             Assert.Equal(3, Sim.Device.Regs[0x68D2]);
             Assert.Equal(0, Sim.Device.Regs[0x695F]);
 
             Sim.Device.Regs[0x68D3] = 77;
-            Assert.Empty(Boxes(() => Click("toolMnuUploadData"), DialogResult.OK));
+            Assert.Empty(Boxes(() => Ui.Menu("toolMnuUploadData"), DialogResult.OK));
             Assert.Equal(77, P.Data.PLCSerial1[1]);
 
             NewProject();
-            Assert.Empty(Boxes(() => Click("toolMnuUploadCode_Data"), DialogResult.OK));
+            Assert.Empty(Boxes(() => Ui.Menu("toolMnuUploadCode_Data"), DialogResult.OK));
             Assert.Equal(List, LadderList());
             Assert.Equal(new short[] { 3, 77 }, P.Data.PLCSerial1.Take(2));
             Sim.Device.Regs[0x68D2] = Sim.Device.Regs[0x68D3] = 0;
@@ -245,13 +213,13 @@ namespace PeltaRo.Tests
 
         void Export(bool ForPC, string File)
         {
-            WhenShown<SelExportModeForm>(d =>
+            Ui.WhenShown<SelExportModeForm>(d =>
             {
-                F<RadioButton>(d, ForPC ? "rbForPC" : "rbForFix").Checked = true;
-                F<Button>(d, "btnOK").PerformClick();
+                Ui.Field<RadioButton>(d, ForPC ? "rbForPC" : "rbForFix").Checked = true;
+                Ui.Field<Button>(d, "btnOK").PerformClick();
             });
-            WhenFileDialog(F<SaveFileDialog>(Main, "saveOnlyDownDlg"), File);
-            Assert.Empty(Boxes(() => Click("toolMnuSaveOnlyDownload"), DialogResult.OK));
+            WhenFileDialog(Ui.Field<SaveFileDialog>(Main, "saveOnlyDownDlg"), File);
+            Assert.Empty(Boxes(() => Ui.Menu("toolMnuSaveOnlyDownload"), DialogResult.OK));
         }
 
         [Fact]
@@ -265,13 +233,13 @@ namespace PeltaRo.Tests
             Assert.True(Utility.ReadObjectFromXMLFile(ref Fix, Xcm, false));
             byte[] Exe = ((FixDownloadStruct)Fix).ExeCodeBuf;
 
-            WhenFileDialog(F<OpenFileDialog>(Main, "openOnlyDownDlg"), Xcd);
-            Boxes(() => Click("toolMnuOpenOnlyDownload"), DialogResult.No);
+            WhenFileDialog(Ui.Field<OpenFileDialog>(Main, "openOnlyDownDlg"), Xcd);
+            Boxes(() => Ui.Menu("toolMnuOpenOnlyDownload"), DialogResult.No);
             Sim.Serial();
             File.Delete(Xcd);
             File.Delete(Xcm);
             Assert.Equal(SaveModeEnum.OnlyDownload, P.Info.SaveMode);
-            Assert.Empty(Boxes(() => Click("toolMnuDCode"), DialogResult.OK));
+            Assert.Empty(Boxes(() => Ui.Menu("toolMnuDCode"), DialogResult.OK));
             Assert.Equal(Exe.Take(Exe.Length - 6), Sim.Device.Files[4].Take(Exe.Length - 6));
             NewProject();
         }
@@ -285,7 +253,7 @@ namespace PeltaRo.Tests
         {
             Directory.CreateDirectory("c:/test");
             File.WriteAllText("c:\\test\\download.plc", "LD X7\r\nOUT Y7\r\n");
-            Timer Tick = F<Timer>(Main, "timerTestMode");
+            Timer Tick = Ui.Field<Timer>(Main, "timerTestMode");
             try
             {
                 foreach (string Command in new[] { "check", "download" })
@@ -320,14 +288,14 @@ namespace PeltaRo.Tests
             {
                 Program.GUIEnable = MainForm.GUIEnableEnum.OnlyDownload;
                 Main.SetGUIEnable();
-                Assert.False(F<ToolStripItem>(Main, "toolMnuUploadCode").Enabled || F<ToolStripItem>(Main, "toolMnuCalcAppSize").Enabled);
-                Assert.Empty(Boxes(() => Click("toolMnuDCode"), DialogResult.OK));
+                Assert.False(Ui.Field<ToolStripItem>(Main, "toolMnuUploadCode").Enabled || Ui.Field<ToolStripItem>(Main, "toolMnuCalcAppSize").Enabled);
+                Assert.Empty(Boxes(() => Ui.Menu("toolMnuDCode"), DialogResult.OK));
 
                 Program.GUIEnable = MainForm.GUIEnableEnum.OnlyUpload;
                 Main.SetGUIEnable();
-                Assert.False(F<ToolStripItem>(Main, "toolMnuDCode").Enabled);
+                Assert.False(Ui.Field<ToolStripItem>(Main, "toolMnuDCode").Enabled);
                 Ladder("LD X11", "OUT Y11");
-                Assert.Empty(Boxes(() => Click("toolMnuUploadCode"), DialogResult.OK));
+                Assert.Empty(Boxes(() => Ui.Menu("toolMnuUploadCode"), DialogResult.OK));
                 Assert.True(File.Exists("c:/save.xcp"));
             }
             finally

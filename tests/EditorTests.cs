@@ -35,17 +35,6 @@ namespace PeltaRo.Tests
             Ui.Pump(100);
         }
 
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
-        }
-
-        private void Menu(string name)
-        {
-            Field<ToolStripItem>(program.Main, name).PerformClick();
-            Ui.Pump(300);
-        }
-
         /// <summary>Selects a cell of the ladder, as a click on it does.</summary>
         private void At(int row, int col)
         {
@@ -79,7 +68,7 @@ namespace PeltaRo.Tests
 
         private ListView Errors()
         {
-            return Field<ListView>(OutPutForm.GetInstance(), "listTask");
+            return Ui.Field<ListView>(OutPutForm.GetInstance(), "listTask");
         }
 
         [Fact]
@@ -109,8 +98,7 @@ namespace PeltaRo.Tests
         public void ToolbarAndFunctionKeysEnterAndChangeInstructions()
         {
             At(0, 0);
-            Field<ToolStripItem>(program.Main, "toolBtnLDI").PerformClick();
-            Ui.Pump(300);
+            Ui.Menu("toolBtnLDI");
             Enter("X1");
             Assert.Equal("LDI X1", Text(0, 0));
             At(0, 0);
@@ -142,7 +130,7 @@ namespace PeltaRo.Tests
             Ui.Key("shift+F12");
             Assert.Equal(ConnectLineTypeEnum.NONE, Lad[1, 1].ConnectLineType);
             At(1, 0);
-            Menu("toolMnuHLine");
+            Ui.Menu("toolMnuHLine");
             Assert.Equal(NodeTypeEnum.ND_LIN, Lad[1, 0].NodeType);
             At(0, 0);
             Ui.Key("Insert");
@@ -204,8 +192,7 @@ namespace PeltaRo.Tests
             Frm.EditOneInst("OUT Y0", 0, 1);
             Frm.EditOneInst("LD Y0", 1, 0);
             Frm.EditOneInst("MOV D0", 1, 1);
-            Field<ToolStripItem>(program.Main, "toolBtnConvert").PerformClick();
-            Ui.Pump(300);
+            Ui.Menu("toolBtnConvert");
             Assert.True(Frm.CurDGVisible);
             ListViewItem err = Assert.Single(Errors().Items.OfType<ListViewItem>());
             Assert.Equal(MultiLanguage.ErrString(ErrCodeEnum.LackOp), err.SubItems[2].Text);
@@ -223,13 +210,13 @@ namespace PeltaRo.Tests
             Frm.EditOneInst("OUT Y0", 1, 1);
             Frm.EditOneInst("GROUPE", 2, 0);
             int height = Lad.DGRowHeight;
-            Menu("toolMnuZoomIn");
+            Ui.Menu("toolMnuZoomIn");
             Assert.True(Lad.DGRowHeight > height);
-            Menu("toolMnuZoomOut");
+            Ui.Menu("toolMnuZoomOut");
             Assert.True(Lad.DGRowHeight < height + 2);
-            Menu("toolMnuAutoSize");
+            Ui.Menu("toolMnuAutoSize");
             Assert.True(Frm.DG.AllowUserToResizeColumns);
-            Menu("toolMnuAutoSize");
+            Ui.Menu("toolMnuAutoSize");
             Assert.Equal(DataGridViewAutoSizeColumnsMode.Fill, Frm.DG.AutoSizeColumnsMode);
             Assert.True(Frm.DG.Columns[11].Width == 4 * Frm.DG.Columns[0].Width);
             Frm.InitLadExpand(false);
@@ -249,24 +236,24 @@ namespace PeltaRo.Tests
             At(0, 0);
             Ui.Key("ctrl+r");
             SearchReplaceForm sr = SearchReplaceForm.GetInstance();
-            Assert.True(sr.Visible && Field<TextBox>(sr, "txtReplace").Visible);
-            Field<TextBox>(sr, "txtFind").Text = "x1";
-            Field<Button>(sr, "btnFindNext").PerformClick();
+            Assert.True(sr.Visible && Ui.Field<TextBox>(sr, "txtReplace").Visible);
+            Ui.Field<TextBox>(sr, "txtFind").Text = "x1";
+            Ui.Field<Button>(sr, "btnFindNext").PerformClick();
             Assert.Equal(1, Frm.DG.CurrentCell.RowIndex);
-            Field<TextBox>(sr, "txtFind").Text = "Y1";
-            Field<TextBox>(sr, "txtReplace").Text = "Y2";
-            ProgramFixture.Answer(() => Field<Button>(sr, "btnReplaceAll").PerformClick(), DialogResult.OK);
+            Ui.Field<TextBox>(sr, "txtFind").Text = "Y1";
+            Ui.Field<TextBox>(sr, "txtReplace").Text = "Y2";
+            ProgramFixture.Answer(() => Ui.Field<Button>(sr, "btnReplaceAll").PerformClick(), DialogResult.OK);
             sr.Hide();
             Assert.Equal("OUT Y2", Text(1, 11));
-            Menu("toolMnuStepSearch");
+            Ui.Menu("toolMnuStepSearch");
             SearchStepsForm steps = SearchStepsForm.GetInstance(false);
-            Field<NumericUpDown>(steps, "numVal").Value = 2;
-            Field<Button>(steps, "btnGoto").PerformClick();
+            Ui.Field<NumericUpDown>(steps, "numVal").Value = 2;
+            Ui.Field<Button>(steps, "btnGoto").PerformClick();
             steps.Hide();
             Assert.Equal(new Point(0, 1), new Point(Frm.DG.CurrentCell.ColumnIndex, Frm.DG.CurrentCell.RowIndex));
-            Menu("toolMnuBack");
+            Ui.Menu("toolMnuBack");
             Assert.Equal(0, Frm.DG.CurrentCell.RowIndex);
-            Menu("toolMnuForward");
+            Ui.Menu("toolMnuForward");
             Assert.Equal(1, Frm.DG.CurrentCell.RowIndex);
         }
 
@@ -277,14 +264,14 @@ namespace PeltaRo.Tests
             using (EditRegCommentForm form = new EditRegCommentForm(Plc, Lad[0, 0]))
             {
                 form.Show();
-                Field<DataGridView>(form, "DG")[1, 0].Value = "Start button";
-                Field<Button>(form, "btnOK").PerformClick();
+                Ui.Field<DataGridView>(form, "DG")[1, 0].Value = "Start button";
+                Ui.Field<Button>(form, "btnOK").PerformClick();
             }
             Assert.Equal("Start button", Plc.XCRegInfo.GetComment(InternalRegTypeEnum.X, 8));
             Assert.Contains("X10: Start button", Lad[0, 0].ShowNodeMsg(Plc));
             Plc.OpenOneForm(TreeNodeEnum.ShowRegComment);
             Ui.Pump(200);
-            Field<ToolStripItem>(Plc.RegShowCommentFrm, "toolBtnUndo").PerformClick();
+            Ui.Field<ToolStripItem>(Plc.RegShowCommentFrm, "toolBtnUndo").PerformClick();
             Assert.Equal("", Plc.XCRegInfo.GetComment(InternalRegTypeEnum.X, 8));
             Frm.Activate();
         }
@@ -297,14 +284,14 @@ namespace PeltaRo.Tests
             InstClassForm tree = InstClassForm.GetInstance();
             tree.Show();
             Ui.Pump(200);
-            Field<TextBox>(tree, "txtFind").Focus();
+            Ui.Field<TextBox>(tree, "txtFind").Focus();
             Ui.Pump(100);
             Ui.Type("MOV");
             Ui.Key("Return");
             Assert.True(Frm.txtInst.Visible);
             Enter("K1 D0");
             Assert.Equal("MOV K1 D0", Text(0, 0));
-            Assert.Equal("MOV WORD WORD", Field<ToolTip>(Frm.txtInst, "t").ToolTipTitle);
+            Assert.Equal("MOV WORD WORD", Ui.Field<ToolTip>(Frm.txtInst, "t").ToolTipTitle);
             Frm.HelpEnable = false;
         }
 

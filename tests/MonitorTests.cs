@@ -45,7 +45,7 @@ namespace PeltaRo.Tests
             Lad.EditOneInst("MOV D0 D1", 0, 1);
             int[] Cols = Enumerable.Range(0, Lad.DG.ColumnCount).Where(c => Plc.XCLad.LadNodes[0, c].IsExistLadNode()).ToArray();
             Sim.Device.Regs[0] = 2345;
-            Click("toolMnuLadMonitor");
+            Ui.Menu("toolMnuLadMonitor");
             try
             {
                 Assert.True(Plc.XCLad.IsMonitor);
@@ -55,7 +55,7 @@ namespace PeltaRo.Tests
                 Until(() => Plc.XCRegMoni.GetValStrFromPLCMem(D0, ShowStyleEnum.Decimal) == "2345");
 
                 // the right-click menu of a node
-                ContextMenuStrip Menu = F<ContextMenuStrip>(Lad, "DGMenu");
+                ContextMenuStrip Menu = Ui.Field<ContextMenuStrip>(Lad, "DGMenu");
                 System.Func<int, ToolStripItem> FirstChange = Col =>
                 {
                     Lad.DG.CurrentCell = Lad.DG[Cols[Col], 0];
@@ -71,17 +71,17 @@ namespace PeltaRo.Tests
                 // edit D0
                 Item = FirstChange(1);
                 Assert.Equal("D0", ((ChangeNodeValMoni)Item.Tag).Caption);
-                WhenShown<EditOperandValForm>(f =>
+                Ui.WhenShown<EditOperandValForm>(f =>
                 {
-                    F<TextBox>(f, "txtVal").Text = "4321";
-                    F<Button>(f, "btnOK").PerformClick();
+                    Ui.Field<TextBox>(f, "txtVal").Text = "4321";
+                    Ui.Field<Button>(f, "btnOK").PerformClick();
                 });
                 Item.PerformClick();
                 Assert.Equal(4321, Sim.Device.Regs[0]);
             }
             finally
             {
-                Click("toolMnuLadMonitor");
+                Ui.Menu("toolMnuLadMonitor");
                 Lad.DG.CurrentCell = Lad.DG[0, 0];
                 Lad.DeleteRows(1);
             }
@@ -91,11 +91,11 @@ namespace PeltaRo.Tests
         [Fact]
         public void RegisterMonitorShowsLiveValuesEditsThemAndForcesBits()
         {
-            Click("toolMnuRegMonitor");
+            Ui.Menu("toolMnuRegMonitor");
             RegMonitorForm f = XCPProject.ActivePLC.MoniFrm;
             try
             {
-                ToolStrip Bar = F<ToolStrip>(f, "toolStrip1");
+                ToolStrip Bar = Ui.Field<ToolStrip>(f, "toolStrip1");
                 Bar.Items.Cast<ToolStripItem>().Single(i => i.Text == "D").PerformClick();
                 DataGridView DG = f.GridShow[(int)ShowRegEnum.D].DG;
                 Until(() => "1234".Equals(DG[0, 0].Value));
@@ -111,7 +111,7 @@ namespace PeltaRo.Tests
             }
             finally
             {
-                Click("toolMnuRegMonitor");
+                Ui.Menu("toolMnuRegMonitor");
                 f.Close();
                 Sim.Device.Regs[5] = 0;
             }
@@ -120,16 +120,16 @@ namespace PeltaRo.Tests
 
         static void Add(FreeMonitorForm f, string Reg, int WordLen, int Format, int Count, string Comment)
         {
-            WhenShown<EditFreeMoniForm>(d =>
+            Ui.WhenShown<EditFreeMoniForm>(d =>
             {
-                F<TextBox>(d, "txtReg").Text = Reg;
-                F<ComboBox>(d, "cmbWordLen").SelectedIndex = WordLen;
-                F<ComboBox>(d, "cmbFormat").SelectedIndex = Format;
-                F<NumericUpDown>(d, "numCount").Value = Count;
-                F<TextBox>(d, "txtComment").Text = Comment;
-                F<Button>(d, "btnOK").PerformClick();
+                Ui.Field<TextBox>(d, "txtReg").Text = Reg;
+                Ui.Field<ComboBox>(d, "cmbWordLen").SelectedIndex = WordLen;
+                Ui.Field<ComboBox>(d, "cmbFormat").SelectedIndex = Format;
+                Ui.Field<NumericUpDown>(d, "numCount").Value = Count;
+                Ui.Field<TextBox>(d, "txtComment").Text = Comment;
+                Ui.Field<Button>(d, "btnOK").PerformClick();
             });
-            F<ToolStripButton>(f, "toolStripButton2").PerformClick();
+            Ui.Field<ToolStripButton>(f, "toolStripButton2").PerformClick();
         }
 
         static string[] Rows(PLC Plc)
@@ -142,7 +142,7 @@ namespace PeltaRo.Tests
         {
             string File = Path.Combine(Path.GetTempPath(), "MonitorTests.xcp");
             PLC Plc = XCPProject.ActivePLC;
-            Click("toolMnuFreeMonitor");
+            Ui.Menu("toolMnuFreeMonitor");
             FreeMonitorForm f = Plc.FreeMoniFrm;
             try
             {
@@ -150,9 +150,9 @@ namespace PeltaRo.Tests
                 Add(f, "D0", 1, 2, 1, "speed");
                 Add(f, "m0", 0, 0, 1, "");
                 Add(f, "D10", 2, 0, 2, "");
-                DataGridView DG = F<DataGridView>(f, "DG");
+                DataGridView DG = Ui.Field<DataGridView>(f, "DG");
                 DG.CurrentCell = DG[0, 3];
-                F<ToolStripButton>(f, "toolStripButton4").PerformClick();
+                Ui.Field<ToolStripButton>(f, "toolStripButton4").PerformClick();
                 int Hex = (int)ShowStyleEnum.Hex, Dec = (int)ShowStyleEnum.Decimal;
                 Assert.Equal(new[] { "D0 1 False " + Hex + " speed", "M0 1 True " + Dec + " ", "D10 2 False " + Dec + " " }, Rows(Plc));
 
@@ -173,11 +173,11 @@ namespace PeltaRo.Tests
                 Assert.Equal(Saved, Rows(Again));
 
                 Sim.Serial();
-                Click("toolMnuFreeMonitor");
+                Ui.Menu("toolMnuFreeMonitor");
                 Sim.Device.Regs[0] = 77;
-                DG = F<DataGridView>(Again.FreeMoniFrm, "DG");
+                DG = Ui.Field<DataGridView>(Again.FreeMoniFrm, "DG");
                 Until(() => "004D".Equals(DG[1, 0].Value));
-                Click("toolMnuFreeMonitor");
+                Ui.Menu("toolMnuFreeMonitor");
                 Assert.False(Again.FreeMoniFrm.IsMonitor);
             }
             finally

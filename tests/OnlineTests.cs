@@ -28,43 +28,9 @@ namespace PeltaRo.Tests
             Sim.Serial();
         }
 
-        internal static T F<T>(object o, string Name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-        }
-
         internal static void Call(object o, string Method, params object[] Args)
         {
             o.GetType().GetMethod(Method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, Args);
-        }
-
-        internal static void Click(string Menu)
-        {
-            F<ToolStripItem>(MainForm.GetInstance(), Menu).PerformClick();
-            Ui.Pump(200);
-        }
-
-        /// <summary>Acts on the next window of type T once it shows, as a user would.</summary>
-        internal static Timer WhenShown<T>(Action<T> Act) where T : Form
-        {
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-                if (f != null)
-                {
-                    t.Dispose();
-                    Ui.Pump(100);
-                    Act(f);
-                }
-            };
-            t.Start();
-            return t;
         }
 
         internal static void Until(Func<bool> Done)
@@ -87,12 +53,12 @@ namespace PeltaRo.Tests
                 Key.SetValue("HidePsw", Psws, RegistryValueKind.MultiString);
         }
 
-        static Timer TypePsw(string Psw)
+        static void TypePsw(string Psw)
         {
-            return WhenShown<PswForm>(f =>
+            Ui.WhenShown<PswForm>(f =>
             {
-                F<TextBox>(f, "txtPsw").Text = Psw;
-                F<Button>(f, "btnOK").PerformClick();
+                Ui.Field<TextBox>(f, "txtPsw").Text = Psw;
+                Ui.Field<Button>(f, "btnOK").PerformClick();
             });
         }
 
@@ -100,9 +66,9 @@ namespace PeltaRo.Tests
         public void RunAndStopSwitchTheStatusRegister()
         {
             Sim.Device.Regs[0x4400] = 1;
-            Click("toolMnuRun");
+            Ui.Menu("toolMnuRun");
             Assert.Equal(2, Sim.Device.Regs[0x4400]);
-            Click("toolMnuStopPLC");
+            Ui.Menu("toolMnuStopPLC");
             Assert.Equal(1, Sim.Device.Regs[0x4400]);
         }
 
@@ -115,13 +81,13 @@ namespace PeltaRo.Tests
             try
             {
                 PutPsw("abc123");
-                Click("toolMnuPswOpen");
+                Ui.Menu("toolMnuPswOpen");
                 Assert.True(Sim.Device.Coils[0x7402]);
                 TypePsw("abc124");
-                Assert.Equal(MultiLanguage.ErrString(ErrCodeEnum.UnLockPsw), ProgramFixture.Answer(() => Click("toolMnuPswClose"), DialogResult.OK));
+                Assert.Equal(MultiLanguage.ErrString(ErrCodeEnum.UnLockPsw), ProgramFixture.Answer(() => Ui.Menu("toolMnuPswClose"), DialogResult.OK));
                 Assert.True(Sim.Device.Coils[0x7402]);
                 TypePsw("abc123");
-                Assert.Null(ProgramFixture.Answer(() => Click("toolMnuPswClose"), DialogResult.OK));
+                Assert.Null(ProgramFixture.Answer(() => Ui.Menu("toolMnuPswClose"), DialogResult.OK));
                 Assert.False(Sim.Device.Coils[0x7402]);
                 // the project takes the PLC's password
                 Assert.Equal("abc123", XCPProject.ActivePLC.Data.LockPsw);
@@ -140,22 +106,22 @@ namespace PeltaRo.Tests
             Utility.ReadRegistryHidePsw(out Old);
             try
             {
-                WhenShown<SetHidePswForm>(f =>
+                Ui.WhenShown<SetHidePswForm>(f =>
                 {
-                    F<TextBox>(f, "txtPsw").Lines = new[] { "zzz999", "", "abc123" };
-                    F<Button>(f, "btnOK").PerformClick();
+                    Ui.Field<TextBox>(f, "txtPsw").Lines = new[] { "zzz999", "", "abc123" };
+                    Ui.Field<Button>(f, "btnOK").PerformClick();
                 });
-                Click("ToolMnuSetDefaultPsw");
+                Ui.Menu("ToolMnuSetDefaultPsw");
                 string[] Psws;
                 Utility.ReadRegistryHidePsw(out Psws);
                 Assert.Equal(new[] { "zzz999", "abc123" }, Psws);
 
                 PutPsw("abc123");
-                Click("toolMnuPswOpen");
+                Ui.Menu("toolMnuPswOpen");
                 Assert.True(Sim.Device.Coils[0x7402]);
                 bool Asked = false;
-                using (WhenShown<PswForm>(f => { Asked = true; f.DialogResult = DialogResult.Cancel; }))
-                    Click("toolMnuPswClose");
+                using (Ui.WhenShown<PswForm>(f => { Asked = true; f.DialogResult = DialogResult.Cancel; }))
+                    Ui.Menu("toolMnuPswClose");
                 Assert.False(Asked);
                 Assert.False(Sim.Device.Coils[0x7402]);
             }
@@ -169,13 +135,13 @@ namespace PeltaRo.Tests
         [Fact]
         public void ForbidAllOutputsAndInitializeSetTheirCoils()
         {
-            ToolStripMenuItem Forbid = F<ToolStripMenuItem>(MainForm.GetInstance(), "toolMnuForbidAllOutput");
-            Click("toolMnuForbidAllOutput");
+            ToolStripMenuItem Forbid = Ui.Field<ToolStripMenuItem>(MainForm.GetInstance(), "toolMnuForbidAllOutput");
+            Ui.Menu("toolMnuForbidAllOutput");
             Assert.True(Sim.Device.Coils[0x6022] && Forbid.Checked);
-            Click("toolMnuForbidAllOutput");
+            Ui.Menu("toolMnuForbidAllOutput");
             Assert.False(Sim.Device.Coils[0x6022] || Forbid.Checked);
 
-            Assert.Equal(MainForm.Lang.PLCInitSuccess, ProgramFixture.Answer(() => Click("toolMnuPLCInit"), DialogResult.OK));
+            Assert.Equal(MainForm.Lang.PLCInitSuccess, ProgramFixture.Answer(() => Ui.Menu("toolMnuPLCInit"), DialogResult.OK));
             Assert.True(Sim.Device.Coils[0x601E]);
             Sim.Device.Coils[0x601E] = false;
         }
@@ -195,34 +161,34 @@ namespace PeltaRo.Tests
             Sim.Device.Answer(new byte[] { 0x06, 0x40, 0x12, 0x00, 0x10 });
             try
             {
-                Click("toolMnuPLCSelfInfo");
+                Ui.Menu("toolMnuPLCSelfInfo");
                 PLCInfoBaseForm f = Application.OpenForms.OfType<PLCInfoBaseForm>().Single();
-                TreeView Tree = F<TreeView>(f, "treeV");
+                TreeView Tree = Ui.Field<TreeView>(f, "treeV");
                 Action<int> Show = i => Call(f, "treeV_NodeMouseClick", Tree, new TreeNodeMouseClickEventArgs(Tree.Nodes[0].Nodes[i], MouseButtons.Left, 1, 0, 0));
-                Assert.Equal("XCP XCP-32", F<ListView>(PLCSelfInfoForm.GetInstance(Plc), "lstInfo").Items[0].SubItems[1].Text);
+                Assert.Equal("XCP XCP-32", Ui.Field<ListView>(PLCSelfInfoForm.GetInstance(Plc), "lstInfo").Items[0].SubItems[1].Text);
 
                 Show(1);
-                Assert.Equal(MultiLanguage.LangBDInfoForm.BDNone, F<TabControl>(BDInfoForm.GetInstance(Plc), "tabCtl").TabPages[0].Text);
+                Assert.Equal(MultiLanguage.LangBDInfoForm.BDNone, Ui.Field<TabControl>(BDInfoForm.GetInstance(Plc), "tabCtl").TabPages[0].Text);
                 Show(2);
-                ListViewItem Module = F<ListView>(PLCModuleInfoForm.GetInstance(Plc), "lstModule").Items.Cast<ListViewItem>().Single();
+                ListViewItem Module = Ui.Field<ListView>(PLCModuleInfoForm.GetInstance(Plc), "lstModule").Items.Cast<ListViewItem>().Single();
                 Assert.Equal(new[] { "1", "16", "8" }, new[] { Module.Text, Module.SubItems[2].Text, Module.SubItems[3].Text });
                 Show(3);
-                Until(() => F<Label>(ScanCycForm.GetInstance(Plc), "lblInfo").Text == MainForm.Lang.ScanCyc + ":7ms");
+                Until(() => Ui.Field<Label>(ScanCycForm.GetInstance(Plc), "lblInfo").Text == MainForm.Lang.ScanCyc + ":7ms");
                 Show(5);
-                ListViewItem Err = F<ListView>(ErrInfoForm.GetInstance(Plc), "lstErr").Items.Cast<ListViewItem>().Single();
+                ListViewItem Err = Ui.Field<ListView>(ErrInfoForm.GetInstance(Plc), "lstErr").Items.Cast<ListViewItem>().Single();
                 Assert.Equal(new[] { "SM66", MultiLanguage.LangErrInfoForm.ScanOverTime, "5" }, new[] { Err.Text, Err.SubItems[1].Text, Err.SubItems[2].Text });
 
                 Show(4);
-                Label Clock = F<Label>(ClockInfoForm.GetInstance(Plc), "lblInfo");
+                Label Clock = Ui.Field<Label>(ClockInfoForm.GetInstance(Plc), "lblInfo");
                 Until(() => Clock.Text.StartsWith("2010-"));
-                F<Button>(ClockInfoForm.GetInstance(Plc), "btnWriteClockInfo").PerformClick();
+                Ui.Field<Button>(ClockInfoForm.GetInstance(Plc), "btnWriteClockInfo").PerformClick();
                 ClockInfoStruct c = new ClockInfoStruct();
                 Assert.Equal(ErrCodeEnum.OK, c.ReadFromPLC(Plc));
                 DateTime t = new DateTime(int.Parse(c.Year), int.Parse(c.Month), int.Parse(c.Day), int.Parse(c.Hour), int.Parse(c.Minute), int.Parse(c.Second));
                 Assert.InRange((DateTime.Now - t).TotalSeconds, -2, 5);
                 Assert.Equal((int)DateTime.Now.DayOfWeek, int.Parse(c.Week));
                 Until(() => Clock.Text.StartsWith(DateTime.Now.Year + "-"));
-                F<Button>(f, "btnOK").PerformClick();
+                Ui.Field<Button>(f, "btnOK").PerformClick();
             }
             finally
             {
@@ -242,14 +208,14 @@ namespace PeltaRo.Tests
             Sim.Device.Coils[5] = true;
             try
             {
-                WhenShown<ClearNoElecStoreForm>(f =>
+                Ui.WhenShown<ClearNoElecStoreForm>(f =>
                 {
-                    CheckedListBox Lst = F<CheckedListBox>(f, "chkLstBox");
+                    CheckedListBox Lst = Ui.Field<CheckedListBox>(f, "chkLstBox");
                     Assert.Equal("D", Lst.Items[0].ToString());
                     Lst.SetItemChecked(0, true);
-                    F<Button>(f, "BtnOK").PerformClick();
+                    Ui.Field<Button>(f, "BtnOK").PerformClick();
                 });
-                Click("toolMnuHoldMemClear");
+                Ui.Menu("toolMnuHoldMemClear");
                 Assert.Equal(new[] { 11, 0, 0 }, new int[] { Sim.Device.Regs[3999], Sim.Device.Regs[4000], Sim.Device.Regs[7999] });
                 Assert.True(Sim.Device.Coils[5]);
             }
@@ -271,13 +237,13 @@ namespace PeltaRo.Tests
             Sim.Device.Station = 9;
             try
             {
-                WhenShown<ForceStopPLCForm>(f =>
+                Ui.WhenShown<ForceStopPLCForm>(f =>
                 {
-                    F<Button>(f, "btnStart").PerformClick();
+                    Ui.Field<Button>(f, "btnStart").PerformClick();
                     Ui.Pump(1000);
                     Sim.Device.Station = 1;
                 });
-                Assert.Equal(MultiLanguage.LangForceStopPLCForm.SuccessStop, ProgramFixture.Answer(() => Click("toolMnuStopPLCPowerON"), DialogResult.OK));
+                Assert.Equal(MultiLanguage.LangForceStopPLCForm.SuccessStop, ProgramFixture.Answer(() => Ui.Menu("toolMnuStopPLCPowerON"), DialogResult.OK));
                 Assert.Equal(1, Sim.Device.Regs[0x4400]);
             }
             finally
@@ -290,17 +256,17 @@ namespace PeltaRo.Tests
         public void Search485ListsTheStationsThatAnswer()
         {
             string[] Found = null;
-            WhenShown<Search485Form>(f =>
+            Ui.WhenShown<Search485Form>(f =>
             {
-                F<NumericUpDown>(f, "UpDownTo").Value = 3;
-                F<Button>(f, "btnSearch").PerformClick();
-                Label Info = F<Label>(f, "lblInfo");
+                Ui.Field<NumericUpDown>(f, "UpDownTo").Value = 3;
+                Ui.Field<Button>(f, "btnSearch").PerformClick();
+                Label Info = Ui.Field<Label>(f, "lblInfo");
                 while (Info.Text != MultiLanguage.LangSearchReplaceFrom.SearchComplete)
                     Ui.Pump(100);
-                Found = F<ListBox>(f, "lstStation").Items.Cast<string>().ToArray();
+                Found = Ui.Field<ListBox>(f, "lstStation").Items.Cast<string>().ToArray();
                 f.Close();
             });
-            Click("toolMnuSearch485");
+            Ui.Menu("toolMnuSearch485");
             Assert.Equal(MainForm.Lang.Station + "1: ", Assert.Single(Found).Substring(0, MainForm.Lang.Station.Length + 3));
         }
     }

@@ -57,7 +57,7 @@ namespace PeltaRo.Tests
         /// makes a new one), and backups start after it (MainForm_Load), not on a half-made PLC.</summary>
         public static void InitBeforeLoad()
         {
-            Timer backup = (Timer)typeof(MainForm).GetField("timerBackup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(MainForm.GetInstance());
+            Timer backup = Ui.Field<Timer>(MainForm.GetInstance(), "timerBackup");
             backup.Enabled = false;
             MainForm.GetInstance().SetGetPLCStatusTimerEnable(false);
             MainForm.GetInstance().InitBeforeLoad();
@@ -68,10 +68,9 @@ namespace PeltaRo.Tests
         public static void FullGUI()
         {
             MainForm main = MainForm.GetInstance();
-            BindingFlags b = BindingFlags.NonPublic | BindingFlags.Instance;
             Program.GUIEnable = MainForm.GUIEnableEnum.Full;
             main.SetMenu_ToolBarEnable(true, XCPProject.ActivePLC.Info.SaveMode);
-            typeof(MainForm).GetMethod("EnableMenu", b).Invoke(main, new[] { typeof(MainForm).GetField("toolMnuHelp", b).GetValue(main), true });
+            typeof(MainForm).GetMethod("EnableMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { Ui.Field<ToolStripMenuItem>(main, "toolMnuHelp"), true });
             main.dockPanel1.Visible = true;
             XCPProject.ActivePLC.thisLadFrm.Visible = true;
         }

@@ -42,17 +42,6 @@ namespace PeltaRo.Tests
             Directory.Delete(dir, true);
         }
 
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private void Click(string menu)
-        {
-            Field<ToolStripItem>(program.Main, menu).PerformClick();
-            Ui.Pump(200);
-        }
-
         /// <summary>
         /// Runs the call and hands each dialog it shows, in turn, to the next answer: a DialogResult
         /// closes a message box (its text is returned), an Action&lt;Form&gt; works another dialog.
@@ -89,9 +78,9 @@ namespace PeltaRo.Tests
         {
             return f =>
             {
-                TreeView tree = Field<TreeView>(f, "treeModel");
+                TreeView tree = Ui.Field<TreeView>(f, "treeModel");
                 tree.SelectedNode = tree.Nodes[0].Nodes[model];
-                Field<Button>(f, "btnOK").PerformClick();
+                Ui.Field<Button>(f, "btnOK").PerformClick();
             };
         }
 
@@ -139,7 +128,7 @@ namespace PeltaRo.Tests
             PLC first = XCPProject.ActivePLC;
             Write(first, "LD X0\r\nOUT Y0\r\nLD X1\r\nOUT Y1");
             Comment(first, "X0", "start");
-            Dialogs(() => Click("toolStripMenuItem33"), Model("XCP-32"));
+            Dialogs(() => Ui.Menu("toolStripMenuItem33"), Model("XCP-32"));
             PLC second = XCPProject.ActivePLC;
             second.Info.Name = "Pump";
             Write(second, "LD M5\r\nOUT Y3");
@@ -147,9 +136,9 @@ namespace PeltaRo.Tests
             string[] nodes = { Nodes(first), Nodes(second) };
             Assert.Contains("OUT\tY3", nodes[1]);
 
-            Dialogs(() => Click("toolMnuSave"), Type(file));
+            Dialogs(() => Ui.Menu("toolMnuSave"), Type(file));
             Assert.Equal(file, XCPProject.PrjSavePath);
-            Click("toolMnuCloseProject");
+            Ui.Menu("toolMnuCloseProject");
             Assert.Empty(XCPProject.MultiPLC);
             Assert.True(XCPProject.Open(file, false));
 
@@ -211,7 +200,7 @@ namespace PeltaRo.Tests
         public void NewProjectAsksToSaveTheChangedOneThenTheModelAndShowsItsLadder()
         {
             Write(XCPProject.ActivePLC, "LD X0\r\nOUT Y0");
-            List<string> texts = Dialogs(() => Click("toolMnuCreateNewPrj"), DialogResult.No, Model("XCP-16"));
+            List<string> texts = Dialogs(() => Ui.Menu("toolMnuCreateNewPrj"), DialogResult.No, Model("XCP-16"));
             Assert.Equal("1" + MultiLanguage.LangXCPProject.CodeChanged + "\r\n" + MultiLanguage.LangXCPProject.AskNeedSave, texts[0]);
             PLC plc = Assert.Single(XCPProject.MultiPLC);
             Assert.Same(plc, XCPProject.ActivePLC);
@@ -235,13 +224,13 @@ namespace PeltaRo.Tests
                 XCPProject.InitXCPProject();
             };
 
-            Dialogs(() => Click("toolMnuOpenPrj"), Type(file));
+            Dialogs(() => Ui.Menu("toolMnuOpenPrj"), Type(file));
             opened();
-            Assert.Equal("", Field<OpenFileDialog>(program.Main, "openPrjDlg").FileName);
+            Assert.Equal("", Ui.Field<OpenFileDialog>(program.Main, "openPrjDlg").FileName);
 
             PeltaRo.XCPApp.Properties.Settings.Default.Reload();
             Assert.Equal(file, PeltaRo.XCPApp.Properties.Settings.Default.XCPPrjPath.Cast<string>().Last());
-            ToolStripItem recent = Field<ToolStripMenuItem>(program.Main, "toolMnuRecentPrj").DropDownItems[0];
+            ToolStripItem recent = Ui.Field<ToolStripMenuItem>(program.Main, "toolMnuRecentPrj").DropDownItems[0];
             Assert.Equal("1." + file, recent.Text);
             recent.PerformClick();
             opened();
@@ -270,16 +259,16 @@ namespace PeltaRo.Tests
             File.Delete(bak);
             string ask = MultiLanguage.LangXCPProject.CurAppSaveFileVer + "1.7\r\n" + MultiLanguage.LangXCPProject.OpenSaveFileVer + "1.6\r\n" + MultiLanguage.LangXCPProject.AskNeedSave;
 
-            Assert.Equal(ask, Dialogs(() => Click("toolMnuSave"), DialogResult.Cancel)[0]);
+            Assert.Equal(ask, Dialogs(() => Ui.Menu("toolMnuSave"), DialogResult.Cancel)[0]);
             Assert.Equal(old, File.ReadAllBytes(file));
             Assert.False(File.Exists(bak));
 
-            Assert.Equal(ask, Dialogs(() => Click("toolMnuSave"), DialogResult.OK)[0]);
+            Assert.Equal(ask, Dialogs(() => Ui.Menu("toolMnuSave"), DialogResult.OK)[0]);
             Assert.Equal(old, File.ReadAllBytes(bak));
             Assert.Contains("<FileVersion>1.7<", Zip(file, "PrjInfo.XMD", x => x));
 
             string copy = Path.Combine(dir, "copy.xcp");
-            Dialogs(() => Click("toolMnuSaveAs"), Type(copy));
+            Dialogs(() => Ui.Menu("toolMnuSaveAs"), Type(copy));
             Assert.Equal(copy, XCPProject.PrjSavePath);
             Assert.True(File.Exists(copy));
         }
@@ -288,9 +277,9 @@ namespace PeltaRo.Tests
         public void CloseAsksToSaveAChangedProject()
         {
             Write(XCPProject.ActivePLC, "LD X3\r\nOUT Y3");
-            Dialogs(() => Click("toolMnuCloseProject"), DialogResult.Cancel);
+            Dialogs(() => Ui.Menu("toolMnuCloseProject"), DialogResult.Cancel);
             Assert.Single(XCPProject.MultiPLC);
-            Dialogs(() => Click("toolMnuCloseProject"), DialogResult.No);
+            Dialogs(() => Ui.Menu("toolMnuCloseProject"), DialogResult.No);
             Assert.Empty(XCPProject.MultiPLC);
             Assert.Null(XCPProject.ActivePLC);
         }
@@ -302,7 +291,7 @@ namespace PeltaRo.Tests
             XCPProject.ActivePLC.Data.LockPsw = "123456";
             sim.Device.Regs[0x4429] = 0x3132;
             sim.Device.Regs[0x4400] = 1;
-            Click("toolMnuCloseProject");
+            Ui.Menu("toolMnuCloseProject");
             Assert.Empty(XCPProject.MultiPLC);
             Assert.True(sim.Device.Coils[0x7402]);
             sim.Device.Coils[0x7402] = false;
@@ -312,13 +301,13 @@ namespace PeltaRo.Tests
         public void PLCsAreAddedRenamedAndDeletedFromTheProjectTree()
         {
             PrjTreeForm tree = PrjTreeForm.GetInstance(false);
-            TreeView view = Field<TreeView>(tree, "treeVPrj");
+            TreeView view = Ui.Field<TreeView>(tree, "treeVPrj");
             Func<PLC, string, ToolStripItem> menu = (plc, item) =>
             {
                 TreeNode node = view.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).First(n => n.Text == plc.Info.Name);
                 typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(view, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 0, 0) });
-                return Field<ContextMenuStrip>(tree, "MnuTreeV").Items.Cast<ToolStripItem>().First(i => i.Text == item);
+                return Ui.Field<ContextMenuStrip>(tree, "MnuTreeV").Items.Cast<ToolStripItem>().First(i => i.Text == item);
             };
             MultiLanguage.LangPrjTreeFormStruct lang = MultiLanguage.LangPrjTreeForm;
             PLC first = XCPProject.ActivePLC;
@@ -330,7 +319,7 @@ namespace PeltaRo.Tests
             // Renamed as a user does: a right click on its node, Rename, the name typed.
             Action<PLC> rename = plc =>
             {
-                ContextMenuStrip strip = Field<ContextMenuStrip>(tree, "MnuTreeV");
+                ContextMenuStrip strip = Ui.Field<ContextMenuStrip>(tree, "MnuTreeV");
                 TreeNode node = view.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).First(n => n.Text == plc.Info.Name);
                 node.EnsureVisible();
                 program.Main.Activate();
@@ -361,8 +350,8 @@ namespace PeltaRo.Tests
         [Fact]
         public void ModelIsChangedFromTheFileMenuAndTheStatusBar()
         {
-            ToolStripItem bar = Field<ToolStripItem>(program.Main, "SBarSerialInfo");
-            Dialogs(() => Click("toolMnuChangePLCSerial"), Model("XCP-16"));
+            ToolStripItem bar = Ui.Field<ToolStripItem>(program.Main, "SBarSerialInfo");
+            Dialogs(() => Ui.Menu("toolMnuChangePLCSerial"), Model("XCP-16"));
             Assert.Equal("PLC1:XCP-16", bar.Text);
             Assert.True(XCPProject.IsNeedSave(PrjChangeEnum.SerialInfo));
             Dialogs(() => typeof(ToolStripItem).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { EventArgs.Empty }), Model("XCP-32"));
@@ -376,7 +365,7 @@ namespace PeltaRo.Tests
             AppConfig.Backup_LadTime = 1;
             try
             {
-                Timer timer = Field<Timer>(program.Main, "timerBackup");
+                Timer timer = Ui.Field<Timer>(program.Main, "timerBackup");
                 timer.Enabled = false;
                 Write(XCPProject.ActivePLC, "LD X4\r\nOUT Y4");
                 string nodes = Nodes(XCPProject.ActivePLC);

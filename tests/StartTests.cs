@@ -1,5 +1,4 @@
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using PeltaRo.XCPApp;
 using PeltaRo.XCPApp.Common;
@@ -18,17 +17,6 @@ namespace PeltaRo.Tests
 
         public StartTests(ProgramFixture program) { this.program = program; }
 
-        private T Field<T>(string name)
-        {
-            return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program.Main);
-        }
-
-        private void Click(string menu)
-        {
-            Field<ToolStripItem>(menu).PerformClick();
-            Ui.Pump(300);
-        }
-
         [Fact]
         public void StartShowsTheMainWindowOverTheScreenWithDockedWindowsAndTheDefaultPLC()
         {
@@ -43,9 +31,9 @@ namespace PeltaRo.Tests
             Assert.Equal(DockState.DockLeft, PrjTreeForm.GetInstance(false).DockState);
             Assert.Equal(DockState.DockLeft, InstClassForm.GetInstance().DockState);
             Assert.Equal(DockState.DockBottom, OutPutForm.GetInstance().DockState);
-            Assert.True(Field<MenuStrip>("mnuXCP").Visible && Field<StatusStrip>("SBar").Visible);
-            Assert.True(Field<ToolStrip>("toolBtnCommon").Visible && Field<ToolStrip>("toolBtnLadInput").Visible && Field<ToolStrip>("toolBtnPLCOpt").Visible);
-            Assert.Equal("Projects (*.xcp)|*.xcp", Field<OpenFileDialog>("openPrjDlg").Filter);
+            Assert.True(Ui.Field<MenuStrip>(program.Main, "mnuXCP").Visible && Ui.Field<StatusStrip>(program.Main, "SBar").Visible);
+            Assert.True(Ui.Field<ToolStrip>(program.Main, "toolBtnCommon").Visible && Ui.Field<ToolStrip>(program.Main, "toolBtnLadInput").Visible && Ui.Field<ToolStrip>(program.Main, "toolBtnPLCOpt").Visible);
+            Assert.Equal("Projects (*.xcp)|*.xcp", Ui.Field<OpenFileDialog>(program.Main, "openPrjDlg").Filter);
         }
 
         [Fact]
@@ -91,7 +79,7 @@ namespace PeltaRo.Tests
             using (AboutForm about = new AboutForm())
             {
                 Assert.Equal("About PeltaRo XCP", about.Text);
-                Label version = (Label)typeof(AboutForm).GetField("lblVersion", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(about);
+                Label version = Ui.Field<Label>(about, "lblVersion");
                 Assert.Equal("Version " + typeof(AboutForm).Assembly.GetName().Version, version.Text);
             }
         }
@@ -100,11 +88,11 @@ namespace PeltaRo.Tests
         public void ToolBarMenuHidesTheBarAndKeepsTheChoiceInTheAppIni()
         {
             IniClass ini = new IniClass(Utility.Path_AppConfig, System.Text.Encoding.Default);
-            Click("toolMnuCommonBar");
-            Assert.False(Field<ToolStrip>("toolBtnCommon").Visible);
+            Ui.Menu("toolMnuCommonBar");
+            Assert.False(Ui.Field<ToolStrip>(program.Main, "toolBtnCommon").Visible);
             Assert.Equal(0, ini.ReadIntValue("App", "IsShowEditBar"));
-            Click("toolMnuCommonBar");
-            Assert.True(Field<ToolStrip>("toolBtnCommon").Visible);
+            Ui.Menu("toolMnuCommonBar");
+            Assert.True(Ui.Field<ToolStrip>(program.Main, "toolBtnCommon").Visible);
             Assert.Equal(1, ini.ReadIntValue("App", "IsShowEditBar"));
         }
 
@@ -115,9 +103,9 @@ namespace PeltaRo.Tests
             int large = AppConfig.IsLargeToolBar;
             for (int i = 0; i < 2; i++)
             {
-                Click("toolMnuICONConvert");
+                Ui.Menu("toolMnuICONConvert");
                 large = 1 - large;
-                Assert.Equal(large == 1 ? 32 : 16, Field<ToolStripButton>("toolBtnSave").Image.Width);
+                Assert.Equal(large == 1 ? 32 : 16, Ui.Field<ToolStripButton>(program.Main, "toolBtnSave").Image.Width);
                 Assert.Equal(large, ini.ReadIntValue("App", "IsLargeToolBar"));
             }
         }
@@ -125,18 +113,18 @@ namespace PeltaRo.Tests
         [Fact]
         public void ViewMenuHidesAndShowsTheWindowsAndTheStatusBar()
         {
-            Click("toolMnuPrjTree");
+            Ui.Menu("toolMnuPrjTree");
             Assert.True(PrjTreeForm.GetInstance(false).IsHidden);
-            Click("toolMnuPrjTree");
+            Ui.Menu("toolMnuPrjTree");
             Assert.Equal(DockState.DockLeft, PrjTreeForm.GetInstance(false).DockState);
-            Click("toolMnuOutPut");
+            Ui.Menu("toolMnuOutPut");
             Assert.True(OutPutForm.GetInstance().IsHidden);
-            Click("toolMnuOutPut");
+            Ui.Menu("toolMnuOutPut");
             Assert.Equal(DockState.DockBottom, OutPutForm.GetInstance().DockState);
-            Click("toolMnuStatusBar");
-            Assert.False(Field<StatusStrip>("SBar").Visible);
-            Click("toolMnuStatusBar");
-            Assert.True(Field<StatusStrip>("SBar").Visible);
+            Ui.Menu("toolMnuStatusBar");
+            Assert.False(Ui.Field<StatusStrip>(program.Main, "SBar").Visible);
+            Ui.Menu("toolMnuStatusBar");
+            Assert.True(Ui.Field<StatusStrip>(program.Main, "SBar").Visible);
         }
 
         [Fact]
@@ -146,9 +134,9 @@ namespace PeltaRo.Tests
             Ui.Pump(300);
             Form second = program.Main.ActiveMdiChild;
             Assert.NotSame(XCPProject.ActivePLC.thisLadFrm, second);
-            Click("toolMnuPrev");
+            Ui.Menu("toolMnuPrev");
             Assert.Same(XCPProject.ActivePLC.thisLadFrm, program.Main.ActiveMdiChild);
-            Click("toolMnuNext");
+            Ui.Menu("toolMnuNext");
             Assert.Same(second, program.Main.ActiveMdiChild);
             second.Close();
             Ui.Pump(200);
@@ -157,7 +145,7 @@ namespace PeltaRo.Tests
         [Fact]
         public void UpdateCheckWithoutNetworkSaysItCantGetTheUpdateInformation()
         {
-            string msg = ProgramFixture.Answer(() => Click("toolMnuCheckUpdate"), DialogResult.OK);
+            string msg = ProgramFixture.Answer(() => Ui.Menu("toolMnuCheckUpdate"), DialogResult.OK);
             Assert.Equal("Can't get update information.", msg);
         }
     }

@@ -1,13 +1,17 @@
+using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using PeltaRo.XCPApp.WinForms;
 
 namespace PeltaRo.Tests
 {
     /// <summary>
-    /// Real key presses through the X server (xdotool), as a user types them; Mono's SendKeys
-    /// raises no KeyUp.
+    /// Real key presses through the X server (xdotool), as a user types them (Mono's SendKeys
+    /// raises no KeyUp); the program's controls by their field names; windows as they show.
     /// </summary>
     static class Ui
     {
@@ -39,6 +43,43 @@ namespace PeltaRo.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+
+        /// <summary>A field of the object or of one of its base types, by name.</summary>
+        public static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        /// <summary>Clicks the main window's menu or tool bar item of that field name.</summary>
+        public static void Menu(string name)
+        {
+            Field<ToolStripItem>(MainForm.GetInstance(), name).PerformClick();
+            Pump(300);
+        }
+
+        /// <summary>Acts on the next visible window of type T (of that type name) once it shows, as a user would;
+        /// disposing the timer returned gives up waiting.</summary>
+        public static System.Windows.Forms.Timer WhenShown<T>(Action<T> act, string typeName = null) where T : Form
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (typeName == null || x.GetType().Name == typeName));
+                if (f != null)
+                {
+                    t.Dispose();
+                    Pump(100);
+                    act(f);
+                }
+            };
+            t.Start();
+            return t;
         }
     }
 }
