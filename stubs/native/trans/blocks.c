@@ -22,31 +22,6 @@
 static struct { char name[256]; char *list; } cfgs[MAX_CFG];
 static int cfg_count;
 
-static char *read_text(const char *path)
-{
-    FILE *f = fopen(path, "rb");
-    if (!f) return NULL;
-    fseek(f, 0, SEEK_END);
-    long n = ftell(f);
-    fseek(f, 0, SEEK_SET);
-    char *t = malloc(n + 1);
-    t[fread(t, 1, n, f)] = 0;
-    fclose(f);
-    return t;
-}
-
-/* the next line of a text (without its line end); 0 at the end */
-static int line_of(const char **p, char *line, size_t size)
-{
-    if (!**p) return 0;
-    size_t n = strcspn(*p, "\r\n");
-    snprintf(line, size, "%.*s", (int)(n < size ? n : size - 1), *p);
-    *p += n;
-    if (**p == '\r') (*p)++;
-    if (**p == '\n') (*p)++;
-    return 1;
-}
-
 /* an instruction as its words joined by tabs, as the program writes a node ("T_MSG\tK0") */
 static void key_of(const char *line, char *key, size_t size)
 {
@@ -67,9 +42,10 @@ int Cfg_FuncbEdit(const char *FilePath, const char *CfgName, int index, int *Err
         for (int i = 0; i < cfg_count; i++) free(cfgs[i].list);
         cfg_count = 0;
     }
-    char *text = index < MAX_CFG ? read_text(FilePath) : NULL;
+    size_t len;
+    char *text = index < MAX_CFG ? (char *)read_all(FilePath, &len) : NULL;
     if (!text) { *ErrType = E_App_File_Folder; return -1; }
-    for (const char *p = text; line_of(&p, line, sizeof line);) {
+    for (const char *p = text; next_line(&p, line, sizeof line);) {
         ParseResult r = trans_parse(line, &node);
         if (r.err) { *ErrType = r.err; free(text); return -1; }
         *ErrAdr += r.steps;
@@ -86,7 +62,7 @@ void ReplaceCfgToMainInterCode(void)
     char line[1024], key[1024];
     size_t n = 0, cap = program_len + 1;
     char *out = malloc(cap);
-    for (const char *p = program ? program : ""; line_of(&p, line, sizeof line);) {
+    for (const char *p = program; next_line(&p, line, sizeof line);) {
         const char *part = line;
         key_of(line, key, sizeof key);
         for (int i = 0; i < cfg_count; i++)
@@ -110,9 +86,10 @@ int BlockInstToExeCode(const char *InstFileName, int *ErrRow, int *ErrType, int 
     LadNode node;
     int n = 0;
     *ErrRow = *ErrType = *ConflictResources = *ExeCodeLength = 0;
-    char *text = read_text(InstFileName);
+    size_t len;
+    char *text = (char *)read_all(InstFileName, &len);
     if (!text) { *ErrType = E_App_File_Folder; return -1; }
-    for (const char *p = text; line_of(&p, line, sizeof line) && !*ErrType; (*ErrRow)++) {
+    for (const char *p = text; next_line(&p, line, sizeof line) && !*ErrType; (*ErrRow)++) {
         ParseResult r = trans_parse(line, &node);
         if (r.err) { *ErrType = r.err; break; }
         if (node.NodeType == ND_COMMENT || !line[0]) continue;

@@ -55,7 +55,7 @@ static unsigned crc16(const uint8_t *b, size_t n)
     return crc;
 }
 
-static uint8_t *read_all(const char *path, size_t *len)
+uint8_t *read_all(const char *path, size_t *len)
 {
     FILE *f = fopen(path, "rb");
     if (!f) return NULL;
@@ -108,8 +108,8 @@ void set_program(const char *text, size_t n)
     program_len = n;
 }
 
-/* the next line of the program (without its line end and surrounding blanks); 0 at the end */
-static int next_line(const char **p, char *line, size_t size)
+/* the next line of a text (without its line end and surrounding blanks); 0 at the end */
+int next_line(const char **p, char *line, size_t size)
 {
     if (!*p || !**p) return 0;
     const char *e = strchr(*p, '\n');

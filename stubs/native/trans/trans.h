@@ -88,4 +88,8 @@ const DllInstInfo *trans_find(const char *name, int cls, int input, int operands
 extern char *program;
 extern size_t program_len;
 void set_program(const char *text, size_t n);
+/* a whole file, with a 0 after it (NULL when missing); the next line of a text, without its
+   line end and surrounding blanks (0 at the end) */
+uint8_t *read_all(const char *path, size_t *len);
+int next_line(const char **p, char *line, size_t size);
 #endif
