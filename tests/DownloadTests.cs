@@ -278,6 +278,34 @@ namespace PeltaRo.Tests
         }
 
         [Fact]
+        public void PasswordOfSixCharactersOrNoneIsTakenAndLocksThePLCWithADownload()
+        {
+            Ladder("LD X5", "OUT Y5");
+            Ui.WhenShown<PLCConfigBaseForm>(d =>
+            {
+                ConfigPswForm Page = ConfigPswForm.GetInstance(P);
+                foreach (string Psw in new[] { "abc", "abc123" })
+                {
+                    Ui.Field<TextBox>(Page, "txtPsw").Text = Ui.Field<TextBox>(Page, "txtPsw2").Text = Psw;
+                    Ui.Field<Button>(d, "BtnOK").PerformClick();
+                }
+            });
+            List<string> Texts = Boxes(() => P.OpenOneForm(TreeNodeEnum.Psw), DialogResult.OK);
+            try
+            {
+                Assert.Equal(MultiLanguage.LangConfigPswForm.PswLength, Texts.First());
+                Assert.Empty(Boxes(() => Ui.Menu("toolMnuDCode"), DialogResult.OK));
+                Assert.True(Sim.Device.Coils[0x7402]);
+                Assert.Equal('a' << 8 | 'b', Sim.Device.Regs[0x440A]);
+            }
+            finally
+            {
+                P.Data.LockPsw = "      ";
+                Sim.Device.Coils[0x7402] = false;
+            }
+        }
+
+        [Fact]
         public void OnlyDownloadOffersDownloadsAndOnlyUploadUploadsAndSavesToC()
         {
             Ladder("LD X10", "OUT Y10");

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using PeltaRo.XCPApp;
 using PeltaRo.XCPApp.Common;
@@ -22,8 +23,14 @@ namespace PeltaRo.Tests
     {
         public MainForm Main { get { return MainForm.GetInstance(); } }
 
+        [DllImport("__Internal")]
+        static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
         public ProgramFixture()
         {
+            // The program's own command line, so that Application.StartupPath is its folder (Link
+            // finds the linked objects there), as when it starts itself: the test host runs from the SDK.
+            mono_runtime_set_main_args(1, new[] { typeof(Program).Assembly.Location });
             // A clean machine: no backup of an earlier session asks to be restored.
             Utility.File.DeleteDirecory(Utility.Path_BackupFolder);
             Program.MainThreadID = System.Threading.Thread.CurrentThread.ManagedThreadId;

@@ -1,4 +1,4 @@
-// Stand-in of the C toolchain of the PLC's processor, which the program runs from Compiler/BIN to
+// Stand-in of the C toolchain of the PLC's processor, which the program runs from Compiler/Tools/BIN to
 // build C function blocks and to link them into each download (CompileCode.cs, Link.cs, through
 // CmdProcess): NC30 compiles C, AS30 assembles, LN30 links, LMC30 turns the linked module into
 // S-records that MotToBin reads. It is not rebuilt: the 004 build copies this one program there

@@ -53,10 +53,13 @@ namespace PeltaRo.XCPApp.Common
         public static string Path_InstInfoXMLFile { get { return AppDir + "InstInfo.xml"; } }
 
         //C编译工具
-        public static string Path_BIN { get { return AppDir + "Compiler" + S + "BIN" + S; } }
+        /// <summary>工具所在目录在程序目录下第三层：给链接器的目标文件名为 ..\..\..\ 加程序目录下的路径(Link 据此找回文件)</summary>
+        public static string Path_BIN { get { return AppDir + "Compiler" + S + "Tools" + S + "BIN" + S; } }
         public static string Path_INC { get { return AppDir + "Compiler" + S + "INC" + S; } }
         public static string Path_LIB { get { return AppDir + "Compiler" + S + "LIB" + S; } }
         public static string Path_SMP { get { return AppDir + "Compiler" + S + "SMP" + S; } }
+        /// <summary>编译出的功能块目标文件：在程序目录下，以符合上述目标文件名</summary>
+        public static string Path_PrjFuncBlcoks { get { return AppDir + "FuncBlocks" + S; } }
         public static string Path_TMP { get { return TmpRoot + "CTmp" + S; } }
         public static string Path_useFuncbInst_c { get { return Path_SMP + "useFuncbInst.c"; } }
         public static string Path_useFuncbInst_h { get { return Path_INC + "useFuncbInst.h"; } }
@@ -72,7 +75,6 @@ namespace PeltaRo.XCPApp.Common
         public static string Path_SaveZipFolder { get { return TmpRoot + "Prj" + S; } }
         public static string Path_SavePrjFuncBlocks { get { return Path_SaveZipFolder + "FuncBlocks" + S; } }
         public static string Path_IPDevices { get { return Path_SaveZipFolder + "IPDevices.XMD"; } }
-        public static string Path_PrjFuncBlcoks { get { return Path_TmpFolder + "FuncBlocks" + S; } }
         public static string Path_XCPProUpdate { get { return Path_TmpFolder + "XCPProUpdate.xml"; } }
         public static string Path_TmpInstFile { get { return Path_TmpFolder + "TmpInst.txt"; } }
         public static string Path_ConfigBlockFile { get { return Path_TmpFolder + "ConfigBlock.txt"; } }
@@ -388,13 +390,13 @@ namespace PeltaRo.XCPApp.Common
             }
         }
 
-        /// <summary>从目录FromFolder(以分隔符结尾)到ToPath的相对路径</summary>
+        /// <summary>从目录FromFolder(以分隔符结尾)到ToPath的相对路径，以\分隔(工具参数与 Link 所用的形式)</summary>
         public static string GetRelativePath(string FromFolder, string ToPath)
         {
             Uri to = new Uri(Path.GetFullPath(ToPath));
             Uri rel = new Uri(Path.GetFullPath(FromFolder)).MakeRelativeUri(to);
             if (rel.IsAbsoluteUri) { return to.LocalPath; }
-            return Uri.UnescapeDataString(rel.ToString()).Replace('/', Path.DirectorySeparatorChar);
+            return Uri.UnescapeDataString(rel.ToString()).Replace('/', '\\');
         }
 
         /// <summary>相对于BasePath所在目录(BasePath为文件，或以分隔符结尾的目录)的绝对路径</summary>

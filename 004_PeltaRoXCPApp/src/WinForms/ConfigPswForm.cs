@@ -6,7 +6,7 @@ using PeltaRo.XCPApp.XCPLC;
 namespace PeltaRo.XCPApp.WinForms
 {
     /// <summary>
-    /// 配置页：用户密码（最多6个字符，下载时写入PLC；空密码存为6个空格）
+    /// 配置页：用户密码（6个字符或不设，下载时写入PLC；空密码存为6个空格）
     /// </summary>
     public class ConfigPswForm : Form
     {
@@ -91,7 +91,7 @@ namespace PeltaRo.XCPApp.WinForms
                 Utility.ShowErrMsg(Lang.Input2PswErr);
                 return false;
             }
-            if (txtPsw.Text.Length > 6)
+            if (txtPsw.Text.Length != 0 && txtPsw.Text.Length != 6)
             {
                 Utility.ShowErrMsg(Lang.PswLength);
                 return false;

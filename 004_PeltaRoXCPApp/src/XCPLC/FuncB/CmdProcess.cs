@@ -51,7 +51,9 @@ namespace PeltaRo.XCPApp.XCPLC.FuncB
                 redirectPath = "";
             }
 
-            _startInfo.Arguments = Param;
+            // Mono on Unix splits the arguments as a shell does, where \ escapes the next character:
+            // doubled, the \ paths arrive as written, as on Windows.
+            _startInfo.Arguments = Path.DirectorySeparatorChar == '\\' ? Param : Param.Replace("\\", "\\\\");
             _startInfo.WindowStyle = ProcessWindowStyle.Hidden;
             _startInfo.CreateNoWindow = true;
             _startInfo.RedirectStandardOutput = true;
