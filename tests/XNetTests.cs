@@ -143,5 +143,36 @@ namespace PeltaRo.Tests
                 Assert.IsType<XNetworkConfig_Free>(back[1]);
             }
         }
+
+        [Fact]
+        public void SettingsTypedForAPortAreKeptWhenTheNextPortIsAdded()
+        {
+            using (Form form = new Form())
+            {
+                UIConfig_Network ui = new UIConfig_Network();
+                ui.Dock = DockStyle.Fill;
+                form.Controls.Add(ui);
+                form.Show();
+                ui.DataToTempData(new ConfigDataList());
+                ToolStrip bar = (ToolStrip)ui.Controls["uiConfigList1"].Controls["toolStrip1"];
+                ToolStripItem addModbus = ((ToolStripDropDownButton)bar.Items["toolStripButton1"]).DropDownItems["toolMnuModbus"];
+                Control editor = ui.Controls["panel1"].Controls["uiConfig_Network_Modbus1"];
+
+                addModbus.PerformClick();
+                Ui.Pump(300);
+                editor.Controls["numBaudRate"].Focus();
+                Ui.Key("ctrl+a");
+                Ui.Type("19200");
+                editor.Controls["numStation"].Focus();
+                Ui.Key("ctrl+a");
+                Ui.Type("12");
+                addModbus.PerformClick();
+                ui.WriteToPLC(new DeviceConfigReadWrite(), true);
+
+                XNetworkConfig_Modbus com1 = (XNetworkConfig_Modbus)XNetworkConfig.Read(new DeviceConfigReadWrite(), "COM1");
+                Assert.Equal(19200, com1.BaudRate);
+                Assert.Equal(12, com1.Station);
+            }
+        }
     }
 }

@@ -189,11 +189,11 @@ namespace XNetSocketClient
             var obj = AddNewConfigData((SupportNetType)((byte)type), comNum);
             _lst.Add(obj);
 
-            // The index is taken before Init because Init resets the selection. Setting it
-            // afterwards selects the new entry.
+            // Only the list box is refilled (Init would reload the entry on screen over its edits);
+            // selecting the new entry then saves the edits into the entry left.
             var objIndex = _lst.IndexOf(obj);
 
-            Init(_lst);
+            FillListBox();
 
             listBox1.SelectedIndex = objIndex;
 
