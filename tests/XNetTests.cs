@@ -84,12 +84,13 @@ namespace PeltaRo.Tests
         {
             Exception e = Assert.Throws<Exception>(() => new XNetConnectRemoteParams("00112233445566GG", 0, "", "", ""));
             Assert.Equal("dev id invalid:00112233445566GG", e.Message);
-            e = Assert.Throws<Exception>(() => new XNetConnectRemoteParams("0011223344556677", 0, "", "username9", ""));
-            Assert.Equal("user name length invalid", e.Message);
+            // the password is sent in 8 bytes, the user name in 32
+            e = Assert.Throws<Exception>(() => new XNetConnectRemoteParams("0011223344556677", 0, "password-of-20-chars", "", ""));
+            Assert.Equal("psw length invalid", e.Message);
 
             CommTcp comm = new CommTcp("127.0.0.1", port);
             comm.Connect();
-            XNetConnectRemoteParams remote = new XNetConnectRemoteParams("0011223344556677", 1, "psw", "user", "");
+            XNetConnectRemoteParams remote = new XNetConnectRemoteParams("0011223344556677", 1, "psw", "user-name-of-20-char", "");
             XNet net = new XNet(new XNetConnectParams(0, DeviceType.WBOX, null, remote), comm);
             net.Connect_Find_Device();
             XNetComm remoteComm = new XNetComm(net);

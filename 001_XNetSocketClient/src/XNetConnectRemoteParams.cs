@@ -29,10 +29,10 @@ namespace XNetSocketClient
 			this.UserName =System.Text.Encoding.ASCII.GetBytes(username);
 			this.UserPsw =System.Text.Encoding.ASCII.GetBytes(userpsw);
 			
-			if(this.Psw.Length>32)
+			if(this.Psw.Length>8)
 				throw new Exception("psw length invalid");
 				
-			if(this.UserName.Length>8)
+			if(this.UserName.Length>32)
 				throw new Exception("user name length invalid");
 				
 			if(this.UserPsw.Length>8)
