@@ -84,12 +84,13 @@ namespace PeltaRo.Tests
         {
             Exception e = Assert.Throws<Exception>(() => new XNetConnectRemoteParams("00112233445566GG", 0, "", "", ""));
             Assert.Equal("dev id invalid:00112233445566GG", e.Message);
-            e = Assert.Throws<Exception>(() => new XNetConnectRemoteParams("0011223344556677", 0, "", "username9", ""));
-            Assert.Equal("user name length invalid", e.Message);
+            // the password is sent in 8 bytes, the user name in 32
+            e = Assert.Throws<Exception>(() => new XNetConnectRemoteParams("0011223344556677", 0, "password-of-20-chars", "", ""));
+            Assert.Equal("psw length invalid", e.Message);
 
             CommTcp comm = new CommTcp("127.0.0.1", port);
             comm.Connect();
-            XNetConnectRemoteParams remote = new XNetConnectRemoteParams("0011223344556677", 1, "psw", "user", "");
+            XNetConnectRemoteParams remote = new XNetConnectRemoteParams("0011223344556677", 1, "psw", "user-name-of-20-char", "");
             XNet net = new XNet(new XNetConnectParams(0, DeviceType.WBOX, null, remote), comm);
             net.Connect_Find_Device();
             XNetComm remoteComm = new XNetComm(net);
@@ -141,6 +142,37 @@ namespace PeltaRo.Tests
                 Assert.Equal(new[] { "COM1", "COM3" }, back.Select(c => c.Name));
                 Assert.Equal(7, ((XNetworkConfig_Modbus)back[0]).Station);
                 Assert.IsType<XNetworkConfig_Free>(back[1]);
+            }
+        }
+
+        [Fact]
+        public void SettingsTypedForAPortAreKeptWhenTheNextPortIsAdded()
+        {
+            using (Form form = new Form())
+            {
+                UIConfig_Network ui = new UIConfig_Network();
+                ui.Dock = DockStyle.Fill;
+                form.Controls.Add(ui);
+                form.Show();
+                ui.DataToTempData(new ConfigDataList());
+                ToolStrip bar = (ToolStrip)ui.Controls["uiConfigList1"].Controls["toolStrip1"];
+                ToolStripItem addModbus = ((ToolStripDropDownButton)bar.Items["toolStripButton1"]).DropDownItems["toolMnuModbus"];
+                Control editor = ui.Controls["panel1"].Controls["uiConfig_Network_Modbus1"];
+
+                addModbus.PerformClick();
+                Ui.Pump(300);
+                editor.Controls["numBaudRate"].Focus();
+                Ui.Key("ctrl+a");
+                Ui.Type("19200");
+                editor.Controls["numStation"].Focus();
+                Ui.Key("ctrl+a");
+                Ui.Type("12");
+                addModbus.PerformClick();
+                ui.WriteToPLC(new DeviceConfigReadWrite(), true);
+
+                XNetworkConfig_Modbus com1 = (XNetworkConfig_Modbus)XNetworkConfig.Read(new DeviceConfigReadWrite(), "COM1");
+                Assert.Equal(19200, com1.BaudRate);
+                Assert.Equal(12, com1.Station);
             }
         }
     }
