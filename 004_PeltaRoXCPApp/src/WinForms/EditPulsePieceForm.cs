@@ -7,7 +7,7 @@ namespace PeltaRo.XCPApp.WinForms
 {
     /// <summary>
     /// 编辑一段脉冲（NewPulseForm）：输入值立即写入该段并刷新表格与曲线；
-    /// 取消时恢复原值，确定时由 CheckInput 检查整张表。
+    /// 取消时恢复原值，确定时由 CheckInput 检查整张表；两者都刷新表格与曲线。
     /// </summary>
     public class EditPulsePieceForm : BaseDialogForm
     {
@@ -122,8 +122,8 @@ namespace PeltaRo.XCPApp.WinForms
             else
             {
                 backupPiece.CopyTo(thisPiece);
-                RefreshHandler();
             }
+            RefreshHandler();
         }
     }
 }
