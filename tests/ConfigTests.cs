@@ -125,6 +125,32 @@ namespace PeltaRo.Tests
         }
 
         [Fact]
+        public void PTOSegmentAddedWithTheOfferedValuesShowsInTheGridAndGoesInTheLadder()
+        {
+            Lad Lad = XCPProject.ActivePLC.XCLad;
+            DataGridView DG = XCPProject.ActivePLC.thisLadFrm.DG;
+            int Row = DG.RowCount - 1, Col = Lad.ColCount - 1, Rows = -1;
+            DG.CurrentCell = DG[0, Row];
+            Ui.WhenShown<NewPulseForm>(d =>
+            {
+                Ui.Field<TextBox>(d, "txtDataAddr").Text = "D400";
+                Ui.Field<TextBox>(d, "txtOutput").Text = "Y2";
+                Ui.WhenShown<EditPulsePieceForm>(e => Ui.Field<Button>(e, "BtnOK").PerformClick());
+                Ui.Field<ToolStripButton>(d, "toolBtnAdd").PerformClick();
+                Rows = Ui.Field<DataGridView>(d, "DG").RowCount;
+                Ui.Field<Button>(d, "BtnOK").PerformClick();
+            });
+            Ui.Menu("toolBtnItemPTO");
+            Assert.Equal(1, Rows);
+            string Inst = Lad[Row, Col].GetStrInstList();
+            Assert.Equal("PTO\tD400\tY2", Inst);
+            // section count in the first two registers
+            Assert.Equal(1, Lad.DataExtend.GetInstDataZone(Inst).OpdExtendDataArr[0].RegData[0]);
+            DG.CurrentCell = DG[0, Row];
+            XCPProject.ActivePLC.thisLadFrm.DeleteRows(1);
+        }
+
+        [Fact]
         public void InitialValueRangeAddedEditedAndMovedToAndFromThePLC()
         {
             Sim.Serial();
