@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using PeltaRo.XCPApp;
 using PeltaRo.XCPApp.Common;
@@ -107,6 +109,36 @@ namespace PeltaRo.Tests
                 large = 1 - large;
                 Assert.Equal(large == 1 ? 32 : 16, Ui.Field<ToolStripButton>(program.Main, "toolBtnSave").Image.Width);
                 Assert.Equal(large, ini.ReadIntValue("App", "IsLargeToolBar"));
+            }
+        }
+
+        [Fact]
+        public void StartWithLargeIconsKeepsTheToolBarsInRowsBelowTheMenuBar()
+        {
+            MainForm main = program.Main;
+            ToolStripPanel panel = Ui.Field<ToolStripContainer>(main, "toolStripContainerMain").TopToolStripPanel;
+            ToolStrip menu = Ui.Field<MenuStrip>(main, "mnuXCP"), edit = Ui.Field<ToolStrip>(main, "toolBtnCommon");
+            ToolStrip plc = Ui.Field<ToolStrip>(main, "toolBtnPLCOpt"), lad = Ui.Field<ToolStrip>(main, "toolBtnLadInput");
+            // as a start finds them: the designer's large images, the rows in the designer's order
+            typeof(MainForm).GetMethod("ChangeToolBarImageSize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { 32 });
+            foreach (ToolStrip bar in new[] { lad, menu, edit, plc }) { panel.Controls.Remove(bar); panel.Controls.Add(bar); }
+            MethodInfo size = typeof(MainForm).GetMethod("SetToolBarSize", BindingFlags.NonPublic | BindingFlags.Instance);
+            int large = AppConfig.IsLargeToolBar;
+            try
+            {
+                // MainForm_Load with large icons set
+                AppConfig.IsLargeToolBar = 1;
+                size.Invoke(main, null);
+                // and the layout of the window as it shows
+                panel.PerformLayout();
+                Ui.Pump(200);
+                Assert.Same(menu, panel.GetChildAtPoint(new Point(main.Width / 2, menu.Height / 2)));
+                Assert.True(edit.Top >= menu.Bottom && plc.Top == edit.Top && lad.Top >= edit.Bottom);
+            }
+            finally
+            {
+                AppConfig.IsLargeToolBar = large;
+                size.Invoke(main, null);
             }
         }
 

@@ -305,6 +305,29 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 ChangeToolBarImageSize(16);
             }
+            // Mono keeps the bar heights set before (the designer's at a start with large icons, when
+            // no image changes); .NET lays the auto-sized bars out at the height of their buttons.
+            // Its tool strip panel also ignores the bars' locations (the rows follow the order the
+            // bars were added in, once: the ladder bar's first, over the menu bar, at every start)
+            // and leaves the last row out of its height.
+            foreach (ToolStrip bar in new ToolStrip[] { toolBtnCommon, toolBtnPLCOpt, toolBtnLadInput })
+            {
+                int h = 0;
+                foreach (ToolStripItem item in bar.Items) { h = Math.Max(h, item.GetPreferredSize(System.Drawing.Size.Empty).Height); }
+                bar.Height = h + bar.Padding.Vertical + 3;
+            }
+            if (toolBtnLadInput.Top < toolBtnCommon.Bottom)
+            {
+                foreach (ToolStrip bar in new ToolStrip[] { mnuXCP, toolBtnCommon, toolBtnPLCOpt, toolBtnLadInput })
+                {
+                    toolStripContainerMain.TopToolStripPanel.Controls.Remove(bar);
+                    toolStripContainerMain.TopToolStripPanel.Controls.Add(bar);
+                }
+            }
+            toolStripContainerMain.TopToolStripPanel.MinimumSize = new System.Drawing.Size(0, mnuXCP.Height + toolBtnCommon.Height + toolBtnLadInput.Height);
+            // Setting AutoSize again makes the tool strip container relayout for the new button
+            // sizes.
+            toolStripContainerMain.AutoSize = true;
         }
         private void ChangeToolBarImageSize(int mSize)
         {
@@ -427,29 +450,6 @@ namespace PeltaRo.XCPApp.WinForms
                 toolBtnUnlock.Image = global::PeltaRo.XCPApp.Properties.Resources.Unlock16;
                 toolBtnConvert.Image = global::PeltaRo.XCPApp.Properties.Resources.Check16;
             }
-
-            // Mono keeps the bar heights set above; .NET lays the auto-sized bars out at the height
-            // of their buttons. Its tool strip panel also ignores the bars' locations (the rows
-            // follow the order the bars were added in, once) and leaves the last row out of its
-            // height.
-            foreach (ToolStrip bar in new ToolStrip[] { toolBtnCommon, toolBtnPLCOpt, toolBtnLadInput })
-            {
-                int h = 0;
-                foreach (ToolStripItem item in bar.Items) { h = Math.Max(h, item.GetPreferredSize(System.Drawing.Size.Empty).Height); }
-                bar.Height = h + bar.Padding.Vertical + 3;
-            }
-            if (toolBtnLadInput.Top < toolBtnCommon.Bottom)
-            {
-                foreach (ToolStrip bar in new ToolStrip[] { mnuXCP, toolBtnCommon, toolBtnPLCOpt, toolBtnLadInput })
-                {
-                    toolStripContainerMain.TopToolStripPanel.Controls.Remove(bar);
-                    toolStripContainerMain.TopToolStripPanel.Controls.Add(bar);
-                }
-            }
-            toolStripContainerMain.TopToolStripPanel.MinimumSize = new System.Drawing.Size(0, mnuXCP.Height + toolBtnCommon.Height + toolBtnLadInput.Height);
-            // Setting AutoSize again makes the tool strip container relayout for the new button
-            // sizes.
-            toolStripContainerMain.AutoSize = true;
         }
 
         private void SetToolBarVisible()
