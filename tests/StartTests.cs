@@ -113,6 +113,28 @@ namespace PeltaRo.Tests
         }
 
         [Fact]
+        public void HiddenToolBarsLeaveNoStripBelowTheMenuBar()
+        {
+            ToolStripContainer bars = Ui.Field<ToolStripContainer>(program.Main, "toolStripContainerMain");
+            ToolStrip menu = Ui.Field<MenuStrip>(program.Main, "mnuXCP"), lad = Ui.Field<ToolStrip>(program.Main, "toolBtnLadInput");
+            string[] items = { "toolMnuCommonBar", "toolMnuInstInputBar", "toolMnuPLCOptBar" };
+            try
+            {
+                foreach (string item in items) { Ui.Menu(item); }
+                Assert.True(bars.Height < menu.Height + lad.Height);
+                // a click on the PLC in the project tree shows the PLC and ladder bars again
+                XCPProject.ActivePLC = XCPProject.ActivePLC;
+                Ui.Pump(200);
+                Assert.True(lad.Visible && bars.Height >= lad.Bottom);
+            }
+            finally
+            {
+                foreach (string item in items) { Ui.Menu(item); }
+            }
+            Assert.True(bars.Height >= lad.Bottom);
+        }
+
+        [Fact]
         public void StartWithLargeIconsKeepsTheToolBarsInRowsBelowTheMenuBar()
         {
             MainForm main = program.Main;

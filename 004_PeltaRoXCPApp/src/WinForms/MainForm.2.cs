@@ -308,8 +308,7 @@ namespace PeltaRo.XCPApp.WinForms
             // Mono keeps the bar heights set before (the designer's at a start with large icons, when
             // no image changes); .NET lays the auto-sized bars out at the height of their buttons.
             // Its tool strip panel also ignores the bars' locations (the rows follow the order the
-            // bars were added in, once: the ladder bar's first, over the menu bar, at every start)
-            // and leaves the last row out of its height.
+            // bars were added in, once: the ladder bar's first, over the menu bar, at every start).
             foreach (ToolStrip bar in new ToolStrip[] { toolBtnCommon, toolBtnPLCOpt, toolBtnLadInput })
             {
                 int h = 0;
@@ -324,7 +323,6 @@ namespace PeltaRo.XCPApp.WinForms
                     toolStripContainerMain.TopToolStripPanel.Controls.Add(bar);
                 }
             }
-            toolStripContainerMain.TopToolStripPanel.MinimumSize = new System.Drawing.Size(0, mnuXCP.Height + toolBtnCommon.Height + toolBtnLadInput.Height);
             // Setting AutoSize again makes the tool strip container relayout for the new button
             // sizes.
             toolStripContainerMain.AutoSize = true;

@@ -316,6 +316,16 @@ namespace PeltaRo.XCPApp.WinForms
             InitializeComponent();
             // DockPanelSuite 3 needs a theme before the first window is shown.
             dockPanel1.Theme = new DockPanelTheme.PlainTheme();
+            // Mono's tool strip panel leaves the last row out of its height and keeps a row as high
+            // as its highest bar, shown or not: its least height follows the bars shown, down to the
+            // last row with one.
+            EventHandler rows = (s, e) =>
+            {
+                int row = Math.Max(toolBtnCommon.Height, toolBtnPLCOpt.Height);
+                toolStripContainerMain.TopToolStripPanel.MinimumSize = new Size(0, mnuXCP.Height + (toolBtnLadInput.Visible
+                    ? row + toolBtnLadInput.Height : (toolBtnCommon.Visible || toolBtnPLCOpt.Visible ? row : 0)));
+            };
+            foreach (ToolStrip bar in new ToolStrip[] { toolBtnCommon, toolBtnPLCOpt, toolBtnLadInput }) { bar.VisibleChanged += rows; bar.SizeChanged += rows; }
         }
 
         public static MainForm GetInstance()
