@@ -186,12 +186,15 @@ namespace PeltaRo.Tests
         {
             XCPProject.ActivePLC.OpenOneForm(TreeNodeEnum.SetRegInitVal);
             Ui.Pump(300);
-            Form second = program.Main.ActiveMdiChild;
-            Assert.NotSame(XCPProject.ActivePLC.thisLadFrm, second);
+            Form second = program.Main.ActiveMdiChild, lad = XCPProject.ActivePLC.thisLadFrm;
+            Assert.NotSame(lad, second);
+            // the document shown: the docking library moves the others out to the left
             Ui.Menu("toolMnuPrev");
-            Assert.Same(XCPProject.ActivePLC.thisLadFrm, program.Main.ActiveMdiChild);
+            Assert.Same(lad, program.Main.ActiveMdiChild);
+            Assert.True(lad.Right > 0 && second.Right <= 0);
             Ui.Menu("toolMnuNext");
             Assert.Same(second, program.Main.ActiveMdiChild);
+            Assert.True(second.Right > 0 && lad.Right <= 0);
             second.Close();
             Ui.Pump(200);
         }

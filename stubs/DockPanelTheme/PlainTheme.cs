@@ -109,7 +109,15 @@ namespace DockPanelTheme
                         c.Dock = DockStyle.None;
                         c.Bounds = r;
                         c.BringToFront();
-                        if (wrapped.Add(c)) { c.ControlAdded += (s, e) => WrapClosedHandler(e.Control); }
+                        if (wrapped.Add(c))
+                        {
+                            c.ControlAdded += (s, e) => WrapClosedHandler(e.Control);
+                            // Mono lays the MDI client out as it activates a child, where the docking
+                            // library puts the pane's active document in view and the others off to the
+                            // left, but raises MdiChildActivate, which makes the child the active
+                            // document, only after: laid out again then.
+                            ((Form)c.Parent).MdiChildActivate += (s, e) => c.PerformLayout();
+                        }
                         foreach (Control child in c.Controls) { WrapClosedHandler(child); }
                         return (MdiClient)c;
                     }
