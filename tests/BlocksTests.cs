@@ -82,6 +82,17 @@ namespace PeltaRo.Tests
             throw new ArgumentException(text);
         }
 
+        /// <summary>
+        /// Closes the step's dialog with OK. A refused step keeps it open with an error: it is then
+        /// cancelled, and the error is returned.
+        /// </summary>
+        private static string Ok(Form f)
+        {
+            string err = ProgramFixture.Answer(() => { f.DialogResult = DialogResult.OK; Ui.Pump(300); }, DialogResult.OK);
+            if (err != null) f.DialogResult = DialogResult.Cancel;
+            return err;
+        }
+
         private static void TreeMenu(PLC plc, TreeNodeEnum type, string item, int child = -1)
         {
             PrjTreeForm tree = PrjTreeForm.GetInstance(false);
@@ -324,6 +335,45 @@ namespace PeltaRo.Tests
             Assert.True(Has(sim.Device.Files[4], 89, 0, 3));
             Assert.Contains("INC1", System.Text.Encoding.ASCII.GetString(sim.Device.Files[5]));
             Assert.Contains(comm, System.Text.Encoding.ASCII.GetString(sim.Device.Files[5]));
+        }
+
+        [Fact]
+        public void InverterAndFreeCommunicationStepsOfSeveralLinesPassTheCheckAndAreDownloaded()
+        {
+            PLC plc = XCPProject.ActivePLC;
+            plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 0];
+            // Their dialogs write one instruction a line, with Mono's line end. Each step has its
+            // own Dialogs, so that only Ok sees a refusal's message box.
+            string[] err = new string[2];
+            Dialogs(() => Ui.Field<ToolStripButton>(program.Main, "toolBtnSequenceBlock").PerformClick(), f =>
+            {
+                Dialogs(() => Ui.Field<ToolStripItem>(f, "toolBtnFreqConv").PerformClick(), g =>
+                {
+                    Ui.Field<Panel>(g, "pnlWrite").Controls.OfType<RadioButton>().Single(r => r.Text == "K1").Checked = true;
+                    Press(g, "Add");
+                    Ui.Field<DataGridView>(g, "DG")[1, 0].Value = "2001";
+                    Ui.Field<DataGridView>(g, "DG")[2, 0].Value = "5000";
+                    err[0] = Ok(g);
+                });
+                Dialogs(() => Ui.Field<ToolStripItem>(f, "toolBtnFreeComms").PerformClick(),
+                    g => { Press(g, "T_COMM ..."); err[1] = Ok(g); },
+                    g => { Set(g, "txtPLCAddr", "D210"); Press(g, "Add"); },
+                    g => Set(g, "txtData", "H01,H03"),
+                    g => g.DialogResult = DialogResult.Cancel);
+                // A block left without steps would be refused too.
+                if (err[0] != null && err[1] != null) f.DialogResult = DialogResult.Cancel;
+            });
+            Assert.Equal(new string[2], err);
+            plc = Reopen();
+            Assert.Equal(new[] { "FreqConv", "FreeComm" }, Assert.Single(plc.SequenceBlocks.SBlocks).Items.Select(i => i.Type.ToString()));
+            sim.Serial();
+            sim.Device.Regs[0x4400] = 1;
+            Assert.Null(ProgramFixture.Answer(() => Ui.Field<ToolStripMenuItem>(program.Main, "toolMnuDCode").PerformClick(), DialogResult.OK));
+            byte[] blocks = sim.Device.Files[10];
+            // The parameter row: "REGW K1 H2001 K5000 K2" (instruction 88, four operands).
+            Assert.True(Has(blocks, 88, 0, 4, 1, 0, 1, 0, 0, 0, 0, 1, 0, 0x01, 0x20, 0, 0, 0, 1, 0, 0x88, 0x13));
+            // After the frame function: "SEND D210 K2 K2" (instruction 89, three operands).
+            Assert.True(Has(blocks, 89, 0, 3, 5, 8, 210, 0));
         }
     }
 }

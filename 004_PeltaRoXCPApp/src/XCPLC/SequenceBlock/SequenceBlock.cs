@@ -302,7 +302,7 @@ namespace PeltaRo.XCPApp.XCPLC.SequenceBlock
                     return false;
                 if (Type == UserBlockItemTypeEnum.FreeComm && !FreeComm.FreeCommInfo.Check(out ErrInfo))
                     return false;
-                string[] Lines = GetInstList().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] Lines = GetInstList().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                 if (Lines.Length == 0)
                 {
                     ErrInfo = MultiLanguage.LangCommon.NoData;
