@@ -256,7 +256,8 @@ namespace PeltaRo.Tests
             Timer Tick = Ui.Field<Timer>(Main, "timerTestMode");
             try
             {
-                foreach (string Command in new[] { "check", "download" })
+                // "check" with a line end as echo writes it here.
+                foreach (string Command in new[] { "check\n", "download" })
                 {
                     File.WriteAllText("c:\\test\\status.txt", Command);
                     Tick.Enabled = true;

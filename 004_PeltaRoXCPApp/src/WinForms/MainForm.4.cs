@@ -934,7 +934,7 @@ namespace PeltaRo.XCPApp.WinForms
                 string file = "c:\\test\\status.txt";
                 // Line breaks are removed so that a file holding "check" followed by a newline
                 // still matches. Any other content does nothing beyond closing the port above.
-                string str = System.IO.File.ReadAllText(file).Replace("\r\n", "");
+                string str = System.IO.File.ReadAllText(file).Replace("\r\n", "").Replace("\n", "");
                 if ((str == "check") || (str == "download"))
                 {
                     ToInst();
