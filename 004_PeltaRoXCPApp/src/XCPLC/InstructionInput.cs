@@ -193,7 +193,7 @@ namespace PeltaRo.XCPApp.XCPLC
 
         private void HideToolTip()
         {
-            t.Hide(this);
+            t.Hide(this.Parent);
         }
 
         public void Init()
