@@ -369,6 +369,7 @@ namespace PeltaRo.XCPApp.XCPLC
                 case NodeTypeEnum.ND_CN_Frame:
                 case NodeTypeEnum.ND_CN_Bottom:
                 case NodeTypeEnum.ND_BOX:
+                case NodeTypeEnum.ND_ZRST_Inst:
                     DrawND_BOX(); break;
                 case NodeTypeEnum.ND_OUT_Inst:
                     DrawOUT_Inst(); break;

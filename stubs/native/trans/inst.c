@@ -148,6 +148,7 @@ static int node_type(const DllInstInfo *d)
     if (d->InstType == IT_Input && d->InputType > 0 && d->InputType < (int)sizeof inputs && inputs[d->InputType])
         return inputs[d->InputType];
     if (d->InstType == IT_Output) {
+        if (strncmp(d->UserOperatorStr, "ZRST", 10) == 0) return ND_ZRST_Inst;
         if (d->InputType == IN_SetON) return ND_SET_Inst;
         if (d->InputType == IN_ResetOFF) return ND_RST_Inst;
         if (d->InputType == IN_NormalON) return ND_OUT_Inst;

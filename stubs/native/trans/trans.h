@@ -52,7 +52,7 @@ enum { RO_X = 1, RO_Y, RO_M, RO_S, RO_T, RO_C, RO_SM = 9, RO_D, RO_FD, RO_TD, RO
 /* NodeTypeEnum (SerializeClass.cs) */
 enum { ND_NONE, ND_LIN, ND_INML, ND_INOT, ND_EQ_Left, ND_EQ_Right, ND_GE_Left, ND_GE_Right, ND_NEQ_Left, ND_NEQ_Right,
        ND_NGE_Left, ND_NGE_Right, ND_LABEL = 14, ND_BOX = 21, ND_OUT_Inst, ND_SET_Inst, ND_RST_Inst, ND_COMMENT,
-       ND_G_Left, ND_G_Right, ND_LE_Left, ND_LE_Right, ND_UpPulse, ND_DownPulse, ND_OUTD_Inst };
+       ND_G_Left, ND_G_Right, ND_LE_Left, ND_LE_Right, ND_UpPulse, ND_DownPulse, ND_OUTD_Inst, ND_ZRST_Inst = 55 };
 /* ConnectLineTypeEnum: the vertical line at the left edge of a cell, upper and lower half */
 enum { CL_UP = 1, CL_DOWN = 2 };
 /* NodeOperandTypeEnum */
