@@ -24,7 +24,7 @@ int trans_inst_count;
 static int loaded_serial = -1, loaded_model = -1;
 
 /* RegAssist.ini: per register kind X..ED (InternalRegTypeEnum 1..14) sections [K] num=n and
-   [Ki] NoMin/NoMax/ObjNo, numbers as the user writes them (X and Y in octal digits). */
+   [Ki] NoMin/NoMax/ObjNo, decimal numbers (X and Y too, as RegInfo.cs reads them). */
 typedef struct { int min, max, obj; } Section;
 static Section *sections[RT_ED + 1];
 static int section_count[RT_ED + 1];
@@ -34,13 +34,6 @@ static const char *kind_names[RT_ED + 1] = { "", "X", "Y", "M", "S", "T", "C", "
 static char cfg_names[64][256], func_names[64][256];
 static int cfg_count, func_count;
 
-static int octal_value(int n)
-{
-    int v = 0, m = 1;
-    for (; n > 0; n /= 10, m *= 8) v += (n % 10) * m;
-    return v;
-}
-
 /* 1 when the number is in one of the model's sections of that kind (X, Y numbers already read as
    octal); *real_no then is its real number. 1 as well when no model is loaded. */
 int trans_reg_in_range(int regtype, int user_no, int *real_no)
@@ -49,7 +42,6 @@ int trans_reg_in_range(int regtype, int user_no, int *real_no)
     if (regtype <= 0 || regtype > RT_ED || sections[regtype] == NULL) return 1;
     for (int i = 0; i < section_count[regtype]; i++) {
         Section s = sections[regtype][i];
-        if (regtype == RT_X || regtype == RT_Y) { s.min = octal_value(s.min); s.max = octal_value(s.max); }
         if (user_no >= s.min && user_no <= s.max) { *real_no = s.obj + user_no - s.min; return 1; }
     }
     return 0;
