@@ -1322,9 +1322,10 @@ namespace PeltaRo.XCPApp.WinForms
         }
 
         /// <summary>
-        /// On success steps are recomputed from row 0, and the expand tree is rebuilt with errors
-        /// shown and fully expanded. Sequence blocks are realigned, then the ladder is shown. On
-        /// failure the list view stays, with its errors.
+        /// On success the expand tree is rebuilt with errors shown and fully expanded, sequence
+        /// blocks get their step rows and then their lines, and the steps the conversion gave the
+        /// nodes are summed from row 0 before the ladder is shown. On failure the list view stays,
+        /// with its errors.
         /// </summary>
         public bool InstListToLad(bool ForceUpdate)
         {
@@ -1334,15 +1335,14 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 if (thisInstList.InstListToLad(thisLad, errArr))
                 {
-                    thisLad.UpdateLadNodesStep(0, false);
+                    InitLadExpand(true);
+                    LadExp.ExpandAll(true);
+                    thisPLC.SequenceBlocks.FixSize();
+                    thisPLC.SequenceBlocks.AdjustLine();
                     if (thisLad.UpdateLadNodesAccSteps(0, false))
                     {
                         UpdateDGSteps(0);
                     }
-                    InitLadExpand(true);
-                    LadExp.ExpandAll(true);
-                    thisPLC.SequenceBlocks.AdjustLine();
-                    thisPLC.SequenceBlocks.FixSize();
                     DG.Refresh();
                 }
                 else

@@ -399,7 +399,8 @@ static void place(const Expr *e, int x, int y)
     if (e->kind == X_PAR) { vline(x, y, last); vline(x + e->w, y, last); }
 }
 
-typedef struct { Tnode *root, *cur, *mps[32]; Expr *bs[32]; int nmps, nbs, active, has_out, line; LadNode *outs; int nout, cap; } Net;
+/* pending: the steps of block instructions (ANB, ORB, MPS...), counted with the next node */
+typedef struct { Tnode *root, *cur, *mps[32]; Expr *bs[32]; int nmps, nbs, active, has_out, line, pending; LadNode *outs; int nout, cap; } Net;
 
 static int layout(Net *net, Tnode *t, int x, int y)
 {
@@ -408,7 +409,12 @@ static int layout(Net *net, Tnode *t, int x, int y)
     if (t->cond) place(t->cond, x, y);
     for (int i = 0; i < t->n; i++) {
         last = ry;
-        if (t->out[i] >= 0) { hline(ry, x + w, LAD_COLS - 1); put_node(ry, LAD_COLS - 1, &net->outs[t->out[i]]); ry++; }
+        if (t->out[i] >= 0) {
+            /* a sequence block's SBLOCKE gets its line once the block has its step rows (AdjustLine) */
+            if (strcmp(net->outs[t->out[i]].Operator, "SBLOCKE")) hline(ry, x + w, LAD_COLS - 1);
+            put_node(ry, LAD_COLS - 1, &net->outs[t->out[i]]);
+            ry++;
+        }
         else { int hk = layout(net, t->kid[i], x + w, ry); if (hk < 0) return hk; ry += hk; }
     }
     if (t->n > 1) vline(x + w, y, last);
@@ -483,6 +489,7 @@ static int il_line(Net *net, const char *text, int *row)
         if (!net->active || net->nbs != 1 || (op[2] != 'S' && net->nmps == 0) || (op[2] == 'S' && !net->bs[0] && net->cur == net->root && !net->root->n))
             return fail(E_InstPosErr, net->line, 0);
         settle(net);
+        net->pending += p.steps;
         if (op[2] == 'S') net->mps[net->nmps++] = net->cur;
         net->cur = new_child(net->mps[net->nmps - 1], NULL);
         if (op[2] == 'P') net->nmps--;
@@ -492,6 +499,7 @@ static int il_line(Net *net, const char *text, int *row)
         if (!net->active || net->nbs < 2 || (op[0] == 'O' && (!net->bs[net->nbs - 2] || (net->nbs == 2 && bottom_closed))))
             return fail(E_InstPosErr, net->line, 0);
         Expr *b = net->bs[--net->nbs];
+        net->pending += p.steps;
         net->bs[net->nbs - 1] = join(op[0] == 'A' ? X_SER : X_PAR, net->bs[net->nbs - 1], b);
         return 0;
     }
@@ -503,7 +511,8 @@ static int il_line(Net *net, const char *text, int *row)
         if (!ld) return fail(E_NoInst, net->line, 0);
         node_text(&node, ld->UserOperatorStr, buf, sizeof buf);
         p = trans_parse(buf, n);
-        n->Step = (uint8_t)p.steps;
+        n->Step = (uint8_t)(p.steps + net->pending);
+        net->pending = 0;
         Expr *e = leaf(n, ld, *row, 0);
         if (d->OperatorClass == OC_LD) {
             if (net->active && finished(net) && flush(net, row)) return -1;
@@ -520,6 +529,8 @@ static int il_line(Net *net, const char *text, int *row)
     /* an output: on the current condition, or alone when it needs none */
     if (net->nout == net->cap) { LadNode *o = alloc(sizeof(LadNode) * (net->cap = net->cap * 2 + 16)); memcpy(o, net->outs, sizeof(LadNode) * net->nout); net->outs = o; }
     net->outs[net->nout] = node;
+    net->outs[net->nout].Step += (uint8_t)net->pending;
+    net->pending = 0;
     if (!net->active || (finished(net) && d && !d->ConditionNum)) {
         if (!net->active && (!d || d->ConditionNum)) return fail(E_LeftNotConnect, net->line, 0);
         if (flush(net, row)) return -1;
