@@ -250,8 +250,12 @@ namespace PeltaRo.XCPApp.XCPLC
                     {
                         InstIndex = ii;
                     }
+                    // No instruction (the box is emptied as it closes): no help either.
                     if (InstIndex < 0)
+                    {
+                        HideToolTip();
                         return;
+                    }
                 }
                 IsCall = true;
                 // Strips the type tags and the duplicate marker that autocomplete entries may
