@@ -296,6 +296,67 @@ namespace PeltaRo.Tests
         }
 
         [Fact]
+        public void TheInputHelpGoesWithTheInputBox()
+        {
+            At(0, 0);
+            Frm.HelpEnable = true;
+            try
+            {
+                Ui.Type("ZRST ");
+                Control tip = Ui.Field<Control>(Ui.Field<ToolTip>(Frm.txtInst, "t"), "tooltip_window");
+                Assert.True(tip.Visible);
+                Ui.Type("D0 D10");
+                Ui.Pump(500);
+                Ui.Key("Return");
+                Assert.False(Frm.txtInst.Visible);
+                Ui.Pump(1000);
+                Assert.False(tip.Visible);
+            }
+            finally
+            {
+                Frm.HelpEnable = false;
+            }
+        }
+
+        [Fact]
+        public void AnEndOfRungInstructionTypedInAMiddleCellGoesToTheLastColumn()
+        {
+            At(0, 0);
+            Enter("LD X0");
+            Enter("ZRST D0 D10");
+            Assert.Equal(NodeTypeEnum.ND_ZRST_Inst, Lad[0, 11].NodeType);
+            Assert.Equal("ZRST D0 D10", Text(0, 11));
+            Assert.Equal(new[] { "LD X0", "ZRST D0 D10" }, List());
+        }
+
+        [Fact]
+        public void TheLadderCountsTheListsBlockInstructionsInItsStepsAndGoesToThem()
+        {
+            string[] program1 = { "LD X0", "LD X1", "OR X2", "ANB", "OUT Y0", "LD X3", "MPS", "AND X4", "OUT Y1", "MPP", "OUT Y2",
+                "LD X5", "OUT Y3" };
+            List();
+            Frm.txtInstList.Focus();
+            Frm.txtInstList.SelectAll();
+            foreach (string line in program1)
+            {
+                Ui.Type(line);
+                Ui.Key("Return");
+            }
+            program.Main.ToLad();
+            Assert.True(Frm.CurDGVisible);
+            int row = Enumerable.Range(0, Lad.RowCount).Single(r => Text(r, 0) == "LD X5");
+            Assert.Equal("5", Frm.DG.Rows[Enumerable.Range(0, Lad.RowCount).Single(r => Text(r, 0) == "LD X3")].HeaderCell.Value);
+            Assert.Equal("11", Frm.DG.Rows[row].HeaderCell.Value);
+            Assert.EndsWith(":13", Ui.Field<ToolStripItem>(program.Main, "SBarSteps").Text);
+            Ui.Menu("toolMnuStepSearch");
+            SearchStepsForm steps = SearchStepsForm.GetInstance(false);
+            Ui.Field<NumericUpDown>(steps, "numVal").Value = 11;
+            Ui.Field<Button>(steps, "btnGoto").PerformClick();
+            steps.Hide();
+            Assert.Equal(row, Frm.DG.CurrentCell.RowIndex);
+        }
+
+        [Fact]
         public void PrintingTheLadderDrawsItsRungsOnAPage()
         {
             Frm.EditOneInst("LD X0", 0, 0);
