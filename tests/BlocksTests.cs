@@ -267,6 +267,31 @@ namespace PeltaRo.Tests
         }
 
         [Fact]
+        public void SequenceBlockConvertedFromTheListGetsItsStepRowsBeforeItsLinesAndSteps()
+        {
+            PLC plc = XCPProject.ActivePLC;
+            plc.thisLadFrm.EditOneInst("LD X0", 0, 0);
+            plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[1, 0];
+            Dialogs(() => Ui.Field<ToolStripButton>(program.Main, "toolBtnSequenceBlock").PerformClick(),
+                f => { Ui.Field<ToolStripItem>(f, "toolBtnAddCommonItem").PerformClick(); Ui.Field<ToolStripItem>(f, "toolBtnAddCommonItem").PerformClick(); },
+                f => Set(f, "txtInst", "MOV K5 D0"),
+                f => Set(f, "txtInst", "INC D1"));
+            string[] list = { "LD X0", "SBLOCK K0", "SBLOCKE" };
+            for (int i = 0; i < 2; i++)
+            {
+                program.Main.ToInst();
+                Assert.False(plc.thisLadFrm.CurDGVisible);
+                Assert.Equal(list, plc.thisLadFrm.txtInstList.Lines.Where(l => l != "").ToArray());
+                program.Main.ToLad();
+                Assert.True(plc.thisLadFrm.CurDGVisible);
+                Assert.Equal("SBLOCKE", plc.XCLad[3, 11].GetStrInstList());
+                Assert.Equal(NodeTypeEnum.ND_LIN, plc.XCLad[3, 0].NodeType);
+                Assert.All(Enumerable.Range(0, 12), c => Assert.Equal(NodeTypeEnum.ND_NONE, plc.XCLad[1, c].NodeType));
+                Assert.Equal(new object[] { "0", "", "", "2" }, Enumerable.Range(0, 4).Select(r => plc.thisLadFrm.DG.Rows[r].HeaderCell.Value).ToArray());
+            }
+        }
+
+        [Fact]
         public void FrequencyInverterStepTakesTheRunCommandChosenInItsDialog()
         {
             SequenceBlock.UserBlockItem item = SequenceBlock.UserBlockItem.Create(XCPProject.ActivePLC, SequenceBlock.UserBlockItemTypeEnum.FreqConv);
