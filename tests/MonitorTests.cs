@@ -118,6 +118,28 @@ namespace PeltaRo.Tests
             Assert.False(f.IsMonitor);
         }
 
+        [Fact]
+        public void DataMonitorListsTheModelsInputsAndOutputsByTheirOctalNames()
+        {
+            Ui.Menu("toolMnuRegMonitor");
+            RegMonitorForm f = XCPProject.ActivePLC.MoniFrm;
+            try
+            {
+                ToolStrip Bar = Ui.Field<ToolStrip>(f, "toolStrip1");
+                ToolStripComboBox Sections = Ui.Field<ToolStripComboBox>(f, "cmbSection");
+                foreach (string Reg in new[] { "X", "Y" })
+                {
+                    Bar.Items.Cast<ToolStripItem>().Single(i => i.Text == Reg).PerformClick();
+                    Assert.Equal(new object[] { Reg + "0-" + Reg + "17" }, Sections.Items.Cast<object>().ToArray());
+                }
+            }
+            finally
+            {
+                Ui.Menu("toolMnuRegMonitor");
+                f.Close();
+            }
+        }
+
         static void Add(FreeMonitorForm f, string Reg, int WordLen, int Format, int Count, string Comment)
         {
             Ui.WhenShown<EditFreeMoniForm>(d =>
