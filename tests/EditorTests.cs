@@ -66,6 +66,20 @@ namespace PeltaRo.Tests
             return Frm.txtInstList.Lines;
         }
 
+        /// <summary>Types the lines over the whole instruction list, then back to the ladder.</summary>
+        private void TypeList(string[] lines)
+        {
+            List();
+            Frm.txtInstList.Focus();
+            Frm.txtInstList.SelectAll();
+            foreach (string line in lines)
+            {
+                Enter(line);
+            }
+            program.Main.ToLad();
+            Assert.True(Frm.CurDGVisible);
+        }
+
         private ListView Errors()
         {
             return Ui.Field<ListView>(OutPutForm.GetInstance(), "listTask");
@@ -170,16 +184,7 @@ namespace PeltaRo.Tests
                 "OUT Y1", "MRD", "AND= D0 K5", "MOV K1 D1", "MPP", "OUT T0 K100", "END" };
             Frm.EditOneInst("LD X7", 0, 0);
             Frm.EditOneInst("OUT Y7", 0, 1);
-            List();
-            Frm.txtInstList.Focus();
-            Frm.txtInstList.SelectAll();
-            foreach (string line in program1)
-            {
-                Ui.Type(line);
-                Ui.Key("Return");
-            }
-            program.Main.ToLad();
-            Assert.True(Frm.CurDGVisible);
+            TypeList(program1);
             Assert.Equal(";START", Lad[0, 0].GetStrInstList());
             Assert.Equal("MOV K1 D1", Text(5, 11));
             Assert.Equal(program1, List());
@@ -334,16 +339,7 @@ namespace PeltaRo.Tests
         {
             string[] program1 = { "LD X0", "LD X1", "OR X2", "ANB", "OUT Y0", "LD X3", "MPS", "AND X4", "OUT Y1", "MPP", "OUT Y2",
                 "LD X5", "OUT Y3" };
-            List();
-            Frm.txtInstList.Focus();
-            Frm.txtInstList.SelectAll();
-            foreach (string line in program1)
-            {
-                Ui.Type(line);
-                Ui.Key("Return");
-            }
-            program.Main.ToLad();
-            Assert.True(Frm.CurDGVisible);
+            TypeList(program1);
             int row = Enumerable.Range(0, Lad.RowCount).Single(r => Text(r, 0) == "LD X5");
             Assert.Equal("5", Frm.DG.Rows[Enumerable.Range(0, Lad.RowCount).Single(r => Text(r, 0) == "LD X3")].HeaderCell.Value);
             Assert.Equal("11", Frm.DG.Rows[row].HeaderCell.Value);

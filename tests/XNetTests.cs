@@ -101,16 +101,23 @@ namespace PeltaRo.Tests
             Assert.Equal(42, val[0]);
         }
 
+        /// <summary>The network-port editor with an empty port list, shown in the form.</summary>
+        static UIConfig_Network NetworkEditor(Form form)
+        {
+            UIConfig_Network ui = new UIConfig_Network();
+            ui.Dock = DockStyle.Fill;
+            form.Controls.Add(ui);
+            form.Show();
+            ui.DataToTempData(new ConfigDataList());
+            return ui;
+        }
+
         [Fact]
         public void PortListEditedInTheControlIsWrittenAndReadBack()
         {
             using (Form form = new Form())
             {
-                UIConfig_Network ui = new UIConfig_Network();
-                ui.Dock = DockStyle.Fill;
-                form.Controls.Add(ui);
-                form.Show();
-                ui.DataToTempData(new ConfigDataList());
+                UIConfig_Network ui = NetworkEditor(form);
                 Control list = ui.Controls["uiConfigList1"];
                 ToolStrip bar = (ToolStrip)list.Controls["toolStrip1"];
                 ToolStripDropDownButton add = (ToolStripDropDownButton)bar.Items["toolStripButton1"];
@@ -150,11 +157,7 @@ namespace PeltaRo.Tests
         {
             using (Form form = new Form())
             {
-                UIConfig_Network ui = new UIConfig_Network();
-                ui.Dock = DockStyle.Fill;
-                form.Controls.Add(ui);
-                form.Show();
-                ui.DataToTempData(new ConfigDataList());
+                UIConfig_Network ui = NetworkEditor(form);
                 ToolStrip bar = (ToolStrip)ui.Controls["uiConfigList1"].Controls["toolStrip1"];
                 ToolStripItem addModbus = ((ToolStripDropDownButton)bar.Items["toolStripButton1"]).DropDownItems["toolMnuModbus"];
                 Control editor = ui.Controls["panel1"].Controls["uiConfig_Network_Modbus1"];
