@@ -233,12 +233,27 @@ namespace PeltaRo.Tests
             Assert.True(Utility.ReadObjectFromXMLFile(ref Fix, Xcm, false));
             byte[] Exe = ((FixDownloadStruct)Fix).ExeCodeBuf;
 
+            // The backup timer has taken in a change of the project in memory; its backup falls due once
+            // the file is open.
+            MethodInfo Tick = typeof(MainForm).GetMethod("timerBackup_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+            int LadTime = AppConfig.Backup_LadTime, ConfigTime = AppConfig.Backup_ConfigTime;
+            Tick.Invoke(Main, new object[] { null, EventArgs.Empty });
             WhenFileDialog(Ui.Field<OpenFileDialog>(Main, "openOnlyDownDlg"), Xcd);
             Boxes(() => Ui.Menu("toolMnuOpenOnlyDownload"), DialogResult.No);
+            AppConfig.Backup_LadTime = AppConfig.Backup_ConfigTime = 1;
+            Tick.Invoke(Main, new object[] { null, EventArgs.Empty });
+            AppConfig.Backup_LadTime = LadTime;
+            AppConfig.Backup_ConfigTime = ConfigTime;
+            // A backup of the opened file as source would have emptied what the download sends.
+            Assert.NotEmpty(P.Data.ConfigTblBuf);
             Sim.Serial();
             File.Delete(Xcd);
             File.Delete(Xcm);
             Assert.Equal(SaveModeEnum.OnlyDownload, P.Info.SaveMode);
+            // Mono's window of the Project pane is shown, not only its Visible set.
+            Type Hwnd = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
+            object Pane = Hwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { PrjTreeForm.GetInstance(false).Pane.Handle });
+            Assert.True((bool)Hwnd.GetProperty("Mapped").GetValue(Pane));
             Assert.Empty(Boxes(() => Ui.Menu("toolMnuDCode"), DialogResult.OK));
             Assert.Equal(Exe.Take(Exe.Length - 6), Sim.Device.Files[4].Take(Exe.Length - 6));
             NewProject();

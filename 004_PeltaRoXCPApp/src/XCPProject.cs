@@ -258,6 +258,10 @@ namespace PeltaRo.XCPApp
             InitRes();
             Utility.AddMsg(RegInfo.InitRegInfo());
             ClearNeedSave();
+            // A change of the project in memory, pending or latched by the backup timer, is not
+            // backed up into the next one.
+            ClearNeedBackup();
+            MainForm.GetInstance().ClearBackupLatch();
             PrjSavePath = "";
             // Closing has to happen before MultiPLC is set to null, or the old PLCs could no
             // longer be reached.

@@ -73,6 +73,13 @@ namespace DockPanelTheme
             {
                 base.OnVisibleChanged(e);
                 PlaceMdiClient();
+                // A hidden window's panes are sized 0x0, which Mono shows by unmapping them; a
+                // size message still queued (Application.DoEvents) can give them their old size
+                // back without mapping them again. Shown again, each pane is sized anew.
+                foreach (Control c in Controls)
+                {
+                    if (Visible && c is DockPane) { Rectangle r = c.Bounds; c.Bounds = Rectangle.Empty; c.Bounds = r; }
+                }
             }
 
             // Mono's MDI child runs a Closed handler that takes it out of the MDI client and then

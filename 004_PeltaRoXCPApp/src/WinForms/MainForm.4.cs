@@ -850,6 +850,13 @@ namespace PeltaRo.XCPApp.WinForms
             }
             timerBackup.Enabled = true;
         }
+
+        public void ClearBackupLatch()
+        {
+            BackupCount = 0;
+            LadBackup = false;
+            ConfigBackup = false;
+        }
         #endregion
 
 
