@@ -291,8 +291,9 @@ namespace PeltaRo.XCPApp.XCPLC
 
         private void SearchInst(string InstList,ref List<InstDataZone> FixList)
         {
-            // The text holds one instruction per CRLF line. Blank lines are dropped.
-            string[] Insts = InstList.Split(new string[] { "\r\n" },
+            // The text holds one instruction per line (CRLF, or LF as StringBuilder.AppendLine ends
+            // them under Mono). Blank lines are dropped.
+            string[] Insts = InstList.Split(new string[] { "\r\n", "\n" },
                 StringSplitOptions.RemoveEmptyEntries);
             List<string> Tmp = new List<string>();
             LadNode thisNode = new LadNode("");

@@ -80,7 +80,7 @@ namespace PeltaRo.XCPApp.XCPLC.CfgFuncB
 
         public string[] GetUsedRegInstContent()
         {
-            string[] mSeparator = { "\r\n" };
+            string[] mSeparator = { "\r\n", "\n" };
             // Empty lines are dropped, so a trailing line break adds no empty entry.
             return this.GetUsedRegInst().Split(mSeparator, StringSplitOptions.RemoveEmptyEntries);
         }

@@ -96,7 +96,7 @@ namespace PeltaRo.XCPApp.XCPLC.SequenceBlock
                 if (item.Type == UserBlockItemTypeEnum.FreeComm)
                     lst.AddRange(item.FreeComm.GetUsedRegInstContent());
                 else
-                    lst.AddRange(item.GetInstList().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
+                    lst.AddRange(item.GetInstList().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries));
             }
             return lst.ToArray();
         }
