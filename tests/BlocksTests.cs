@@ -93,6 +93,15 @@ namespace PeltaRo.Tests
             return err;
         }
 
+        /// <summary>Fills an inverter step's dialog: run command K1 and one parameter row.</summary>
+        private static void InverterStep(Form f, string addr, string value)
+        {
+            Ui.Field<Panel>(f, "pnlWrite").Controls.OfType<RadioButton>().Single(r => r.Text == "K1").Checked = true;
+            Press(f, "Add");
+            Ui.Field<DataGridView>(f, "DG")[1, 0].Value = addr;
+            Ui.Field<DataGridView>(f, "DG")[2, 0].Value = value;
+        }
+
         private static void TreeMenu(PLC plc, TreeNodeEnum type, string item, int child = -1)
         {
             PrjTreeForm tree = PrjTreeForm.GetInstance(false);
@@ -372,14 +381,7 @@ namespace PeltaRo.Tests
             string[] err = new string[2];
             Dialogs(() => Ui.Field<ToolStripButton>(program.Main, "toolBtnSequenceBlock").PerformClick(), f =>
             {
-                Dialogs(() => Ui.Field<ToolStripItem>(f, "toolBtnFreqConv").PerformClick(), g =>
-                {
-                    Ui.Field<Panel>(g, "pnlWrite").Controls.OfType<RadioButton>().Single(r => r.Text == "K1").Checked = true;
-                    Press(g, "Add");
-                    Ui.Field<DataGridView>(g, "DG")[1, 0].Value = "2001";
-                    Ui.Field<DataGridView>(g, "DG")[2, 0].Value = "5000";
-                    err[0] = Ok(g);
-                });
+                Dialogs(() => Ui.Field<ToolStripItem>(f, "toolBtnFreqConv").PerformClick(), g => { InverterStep(g, "2001", "5000"); err[0] = Ok(g); });
                 Dialogs(() => Ui.Field<ToolStripItem>(f, "toolBtnFreeComms").PerformClick(),
                     g => { Press(g, "T_COMM ..."); err[1] = Ok(g); },
                     g => { Set(g, "txtPLCAddr", "D210"); Press(g, "Add"); },
@@ -399,6 +401,27 @@ namespace PeltaRo.Tests
             Assert.True(Has(blocks, 88, 0, 4, 1, 0, 1, 0, 0, 0, 0, 1, 0, 0x01, 0x20, 0, 0, 0, 1, 0, 0x88, 0x13));
             // After the frame function: "SEND D210 K2 K2" (instruction 89, three operands).
             Assert.True(Has(blocks, 89, 0, 3, 5, 8, 210, 0));
+        }
+
+        [Fact]
+        public void UsedRegistersListThoseOfAFreeCommunicationBlockAndAnInverterStep()
+        {
+            PLC plc = XCPProject.ActivePLC;
+            plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 0];
+            Dialogs(() => Ui.Field<ToolStripMenuItem>(program.Main, "toolMnuItemT_FCOMM").PerformClick(),
+                f => { Set(f, "txtPLCAddr", "D200"); Press(f, "Add"); },
+                f => Set(f, "txtData", "H01,H03"),
+                f => f.DialogResult = DialogResult.Cancel);
+            plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 1];
+            // Both texts end their lines as StringBuilder.AppendLine does under Mono.
+            Dialogs(() => Ui.Field<ToolStripButton>(program.Main, "toolBtnSequenceBlock").PerformClick(),
+                f => Ui.Field<ToolStripItem>(f, "toolBtnFreqConv").PerformClick(),
+                f => InverterStep(f, "2002", "D41"));
+            plc.OpenOneForm(TreeNodeEnum.ShowRegComment);
+            Ui.Pump(200);
+            Ui.Field<ToolStripItem>(plc.RegShowCommentFrm, "toolBtnType").PerformClick();
+            Assert.Equal(new[] { "D41", "D200", "D201" }, plc.RegShowCommentFrm.GetPrintControl().Rows.Cast<DataGridViewRow>().Select(r => r.HeaderCell.Value));
+            plc.thisLadFrm.Activate();
         }
     }
 }
