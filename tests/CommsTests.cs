@@ -104,6 +104,14 @@ namespace PeltaRo.Tests
         }
 
         [Fact]
+        public void StatusBarNamesASerialLinkCom()
+        {
+            XCPProject.ActivePLC.CommMode.InitComMode();
+            Main.ShowSBarCommMode();
+            Assert.Equal("Link: Com Station 1", Ui.Field<ToolStripStatusLabel>(Main, "SBarCommMode").Text);
+        }
+
+        [Fact]
         public void StatusBarFollowsThePLCAndDoubleClickStopsPollingAndClosesThePort()
         {
             Sim.Serial();

@@ -46,7 +46,8 @@ namespace PeltaRo.XCPApp.XCPLC
             // Serial mode has no LAN or WAN distinction, so no network suffix is added.
             if (this._Mode == CommModeEnum.Com)
             {
-                return this._Mode.ToString();
+                // Its name, not ToString(): Mono prints the alias NotConnect for the value.
+                return nameof(CommModeEnum.Com);
             }
 
             return this._Mode.ToString() + (_IsLAN ? MultiLanguage.LangPLC.innerNet : MultiLanguage.LangPLC.outerNet);
