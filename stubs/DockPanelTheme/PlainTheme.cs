@@ -56,7 +56,16 @@ namespace DockPanelTheme
         /// </summary>
         private class Window : DockWindow
         {
-            public Window(DockPanel dockPanel, DockState dockState) : base(dockPanel, dockState) { }
+            public Window(DockPanel dockPanel, DockState dockState) : base(dockPanel, dockState)
+            {
+                // The dock panel moves and changes size when the tool bars above it are hidden or
+                // shown. Mono tells it so before it moves its window, when the screen coordinates
+                // that the docking library places the documents by are still the old ones: laid
+                // out again after.
+                EventHandler again = (s, e) => { if (IsHandleCreated) { BeginInvoke(new MethodInvoker(PerformLayout)); } };
+                dockPanel.LocationChanged += again;
+                dockPanel.SizeChanged += again;
+            }
 
             protected override void OnLayout(LayoutEventArgs e)
             {
