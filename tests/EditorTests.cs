@@ -324,6 +324,32 @@ namespace PeltaRo.Tests
         }
 
         [Fact]
+        public void InputHelpTurnedOnStaysOnForAnAddedPLCAndAfterARestart()
+        {
+            Frm.HelpEnable = true;
+            try
+            {
+                Ui.WhenShown<SerialSelForm>(f =>
+                {
+                    TreeView models = Ui.Field<TreeView>(f, "treeModel");
+                    models.SelectedNode = models.Nodes[0].Nodes[0];
+                    Ui.Field<Button>(f, "btnOK").PerformClick();
+                });
+                MainForm.AddOnePLC();
+                Assert.Equal(2, XCPProject.MultiPLC.Count);
+                Assert.True(XCPProject.MultiPLC[1].thisLadFrm.HelpEnable);
+                // A start reads the settings from the file.
+                AppConfig.Init();
+                Assert.Equal(1, AppConfig.InputInstHelpEnable);
+            }
+            finally
+            {
+                if (XCPProject.MultiPLC.Count > 1) XCPProject.DeletePLC(XCPProject.MultiPLC[1]);
+                Frm.HelpEnable = false;
+            }
+        }
+
+        [Fact]
         public void AnEndOfRungInstructionTypedInAMiddleCellGoesToTheLastColumn()
         {
             At(0, 0);

@@ -2475,7 +2475,6 @@ namespace PeltaRo.XCPApp.WinForms
             this.txtInst.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtInst.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
             this.txtInst.Font = null;
-            this.txtInst.HelpEnable = false;
             this.txtInst.Name = "txtInst";
             this.toolTip1.SetToolTip(this.txtInst, resources.GetString("txtInst.ToolTip"));
             this.txtInst.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtInst_KeyDown);
