@@ -157,7 +157,7 @@ namespace PeltaRo.Tests
             bool open = true;
             List<string> texts = Dialogs(() => open = XCPProject.Open(file, false), DialogResult.OK);
             Assert.False(open);
-            Assert.Equal(MultiLanguage.LangXCPProject.CantOpen + ":" + file, texts[0]);
+            Assert.Equal(MultiLanguage.LangXCPProject.CantOpen + ": " + file, texts[0]);
         }
 
         [Fact]

@@ -589,7 +589,7 @@ namespace PeltaRo.XCPApp
             Stream istream = PLCOem.Open(FilePath);
             if (istream == null)
             {
-                Utility.ShowErrMsg(Lang.CantOpen + ":" + FilePath);
+                Utility.ShowErrMsg(Lang.CantOpen + ": " + FilePath);
                 return false;
             }
             IsOpen = ZipClass.UnZipFile(istream, Utility.Path_SaveZipFolder);

@@ -703,7 +703,7 @@ namespace PeltaRo.XCPApp.WinForms
         }
         public void ChangeFormText()
         {
-            this.Text = thisPLC.Info.Name + Lang.FreeMonitor;
+            this.Text = thisPLC.Info.Name + " - " + Lang.FreeMonitor;
             TabText = Text;
         }
         private void FreeMonitorForm_Activated(object sender, EventArgs e)

@@ -230,7 +230,7 @@ namespace PeltaRo.XCPApp.WinForms
 
         public void ChangeFormText()
         {
-            this.Text = thisPLC.Info.Name + Lang.RegMonitor;
+            this.Text = thisPLC.Info.Name + " - " + Lang.RegMonitor;
             TabText = Text;
         }
 
