@@ -17,7 +17,10 @@ namespace PeltaRo.Tests
     {
         public static void Type(string text)
         {
-            Process.Start("xdotool", "type --delay 30 '" + text + "'").WaitForExit();
+            // The program takes the keys in while they are typed, as a user's: the input help
+            // sends keys of its own between them.
+            Process typing = Process.Start("xdotool", "type --delay 30 '" + text + "'");
+            while (!typing.HasExited) { Pump(10); }
             Pump(200);
         }
 
