@@ -102,6 +102,15 @@ namespace PeltaRo.Tests
             Ui.Field<DataGridView>(f, "DG")[2, 0].Value = value;
         }
 
+        /// <summary>A free communication config block at D200 from the tool bar menu, with one item of that data.</summary>
+        private void FreeCommBlock(string data)
+        {
+            Dialogs(() => Ui.Field<ToolStripMenuItem>(program.Main, "toolMnuItemT_FCOMM").PerformClick(),
+                f => { Set(f, "txtPLCAddr", "D200"); Press(f, "Add"); },
+                f => Set(f, "txtData", data),
+                f => f.DialogResult = DialogResult.Cancel);
+        }
+
         private static void TreeMenu(PLC plc, TreeNodeEnum type, string item, int child = -1)
         {
             PrjTreeForm tree = PrjTreeForm.GetInstance(false);
@@ -238,10 +247,7 @@ namespace PeltaRo.Tests
             // A free communication block from the tool bar menu; its port is not set up for free
             // communication, which is left for later.
             plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 1];
-            Dialogs(() => Ui.Field<ToolStripMenuItem>(program.Main, "toolMnuItemT_FCOMM").PerformClick(),
-                f => { Set(f, "txtPLCAddr", "D200"); Press(f, "Add"); },
-                f => Set(f, "txtData", "H01,H03,\"AB\""),
-                f => f.DialogResult = DialogResult.Cancel);
+            FreeCommBlock("H01,H03,\"AB\"");
             Assert.Equal("T_COMM\tK1", plc.XCLad[1, 0].GetStrInstList());
             // Edited again from its node: a CRC of the four bytes is added.
             Dialogs(() => DoubleClick(plc, 1, 0),
@@ -347,10 +353,7 @@ namespace PeltaRo.Tests
             Dialogs(() => Ui.Field<ToolStripMenuItem>(program.Main, "toolMnuItemT_MSG").PerformClick(), f => { Set(f, "txtPhone", "1380"); Set(f, "txtPLCAddr", "D100"); });
             plc.thisLadFrm.EditOneInst("LD X3", 2, 0);
             plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[1, 2];
-            Dialogs(() => Ui.Field<ToolStripMenuItem>(program.Main, "toolMnuItemT_FCOMM").PerformClick(),
-                f => { Set(f, "txtPLCAddr", "D200"); Press(f, "Add"); },
-                f => Set(f, "txtData", "H01,H03"),
-                f => f.DialogResult = DialogResult.Cancel);
+            FreeCommBlock("H01,H03");
             plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 3];
             Dialogs(() => Ui.Field<ToolStripButton>(program.Main, "toolBtnSequenceBlock").PerformClick(),
                 f => Ui.Field<ToolStripItem>(f, "toolBtnAddCommonItem").PerformClick(),
@@ -408,10 +411,7 @@ namespace PeltaRo.Tests
         {
             PLC plc = XCPProject.ActivePLC;
             plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 0];
-            Dialogs(() => Ui.Field<ToolStripMenuItem>(program.Main, "toolMnuItemT_FCOMM").PerformClick(),
-                f => { Set(f, "txtPLCAddr", "D200"); Press(f, "Add"); },
-                f => Set(f, "txtData", "H01,H03"),
-                f => f.DialogResult = DialogResult.Cancel);
+            FreeCommBlock("H01,H03");
             plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 1];
             // Both texts end their lines as StringBuilder.AppendLine does under Mono.
             Dialogs(() => Ui.Field<ToolStripButton>(program.Main, "toolBtnSequenceBlock").PerformClick(),
