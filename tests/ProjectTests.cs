@@ -14,6 +14,7 @@ using PeltaRo.XCPApp.XCPLC.CfgFuncB;
 using PeltaRo.XCPApp.XCPLC.FuncB;
 using PeltaRo.XCPApp.XCPLC.SequenceBlock;
 using ICSharpCode.SharpZipLib.Zip;
+using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
 namespace PeltaRo.Tests
@@ -147,6 +148,31 @@ namespace PeltaRo.Tests
             Assert.Equal("start", XCPProject.MultiPLC[0].XCRegInfo.GetComment(InternalRegTypeEnum.X, 0));
             Assert.Equal("pump on", XCPProject.MultiPLC[1].XCRegInfo.GetComment(InternalRegTypeEnum.Y, 3));
             Assert.Equal("PeltaRo XCP - " + file, program.Main.Text);
+        }
+
+        [Fact]
+        public void ProjectWithTwoPLCsGivenAtTheStartOpensWithItsPanesLaidOut()
+        {
+            string file = Path.Combine(dir, "start.xcp");
+            Write(XCPProject.ActivePLC, "LD X0\r\nOUT Y0");
+            string rung = Nodes(XCPProject.ActivePLC);
+            Dialogs(() => Ui.Menu("toolStripMenuItem33"), Model("XCP-32"));
+            // The save writes the dock layout beside the program, with a ladder window per PLC (and
+            // those of closed projects, which stay hidden in the dock panel).
+            Assert.True(XCPProject.Save(file, SaveModeEnum.SourceCode, false, false));
+            Assert.True(File.ReadAllText(Utility.Path_DockPanel).Split(new[] { "WinForms.LadForm\"" }, StringSplitOptions.None).Length > 2);
+            // At the start no window is docked yet: the shared windows are made anew.
+            DockPanel panel = program.Main.dockPanel1;
+            foreach (IDockContent content in panel.Contents.ToArray()) content.DockHandler.Form.Dispose();
+
+            ProgramFixture.StartAgain(file);
+            Assert.Equal(2, XCPProject.MultiPLC.Count);
+            Assert.Equal(rung, Nodes(XCPProject.ActivePLC));
+            // The ladder beside the Project pane, each laid out over its part of the window.
+            DockPane ladder = XCPProject.ActivePLC.thisLadFrm.Pane, tree = PrjTreeForm.GetInstance(false).Pane;
+            Rectangle onLadder = ladder.RectangleToScreen(ladder.ClientRectangle), onTree = tree.RectangleToScreen(tree.ClientRectangle);
+            Assert.False(onLadder.IntersectsWith(onTree), onLadder + " " + onTree);
+            Assert.True(onLadder.Width > panel.Width / 2 && onTree.Height > panel.Height / 2, onLadder + " " + onTree);
         }
 
         [Fact]

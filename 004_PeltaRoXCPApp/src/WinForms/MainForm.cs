@@ -537,6 +537,9 @@ namespace PeltaRo.XCPApp.WinForms
                 {
                     // A layout file that fails to load is deleted so the next start does not fail
                     // on it again. The method then returns false, the same as when no file exists.
+                    // A load that failed partway has left the dock panel's layout suspended; it is
+                    // resumed here so the windows shown next are laid out.
+                    dockPanel1.ResumeLayout(true, true);
                     File.Delete(Utility.Path_DockPanel);
                     bRet = false;
                 }
