@@ -199,12 +199,7 @@ namespace PeltaRo.Tests
             Assert.Equal(Lf(source), Lf(fb.SourceCode));
             Assert.True(fb.Info.IsEncrypt);
 
-            Dialogs(() => MainForm.AddOnePLC(), f =>
-            {
-                TreeView models = Ui.Field<TreeView>(f, "treeModel");
-                models.SelectedNode = models.Nodes[0].Nodes[0];
-                Ui.Field<Button>(f, "btnOK").PerformClick();
-            });
+            Dialogs(() => MainForm.AddOnePLC(), Ui.Model("XCP-32"));
             PLC plc2 = XCPProject.MultiPLC[1];
             Assert.Equal(0, plc2.FuncBlocks.Count);
             Dialogs(() => TreeMenu(plc2, TreeNodeEnum.FuncBlockList, Lang.IncFuncBFromPrj), f => Ui.Field<CheckedListBox>(f, "lstFuncBlocks").SetItemChecked(0, true));

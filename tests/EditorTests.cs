@@ -329,12 +329,7 @@ namespace PeltaRo.Tests
             Frm.HelpEnable = true;
             try
             {
-                Ui.WhenShown<SerialSelForm>(f =>
-                {
-                    TreeView models = Ui.Field<TreeView>(f, "treeModel");
-                    models.SelectedNode = models.Nodes[0].Nodes[0];
-                    Ui.Field<Button>(f, "btnOK").PerformClick();
-                });
+                Ui.WhenShown<SerialSelForm>(Ui.Model("XCP-32"));
                 MainForm.AddOnePLC();
                 Assert.Equal(2, XCPProject.MultiPLC.Count);
                 Assert.True(XCPProject.MultiPLC[1].thisLadFrm.HelpEnable);

@@ -74,17 +74,6 @@ namespace PeltaRo.Tests
             return texts;
         }
 
-        /// <summary>The model dialog: chooses the model and presses OK.</summary>
-        private static Action<Form> Model(string model)
-        {
-            return f =>
-            {
-                TreeView tree = Ui.Field<TreeView>(f, "treeModel");
-                tree.SelectedNode = tree.Nodes[0].Nodes[model];
-                Ui.Field<Button>(f, "btnOK").PerformClick();
-            };
-        }
-
         /// <summary>A file dialog: the path typed into it, then Enter.</summary>
         private static Action<Form> Type(string path)
         {
@@ -129,7 +118,7 @@ namespace PeltaRo.Tests
             PLC first = XCPProject.ActivePLC;
             Write(first, "LD X0\r\nOUT Y0\r\nLD X1\r\nOUT Y1");
             Comment(first, "X0", "start");
-            Dialogs(() => Ui.Menu("toolStripMenuItem33"), Model("XCP-32"));
+            Dialogs(() => Ui.Menu("toolStripMenuItem33"), Ui.Model("XCP-32"));
             PLC second = XCPProject.ActivePLC;
             second.Info.Name = "Pump";
             Write(second, "LD M5\r\nOUT Y3");
@@ -156,7 +145,7 @@ namespace PeltaRo.Tests
             string file = Path.Combine(dir, "start.xcp");
             Write(XCPProject.ActivePLC, "LD X0\r\nOUT Y0");
             string rung = Nodes(XCPProject.ActivePLC);
-            Dialogs(() => Ui.Menu("toolStripMenuItem33"), Model("XCP-32"));
+            Dialogs(() => Ui.Menu("toolStripMenuItem33"), Ui.Model("XCP-32"));
             // The save writes the dock layout beside the program, with a ladder window per PLC (and
             // those of closed projects, which stay hidden in the dock panel).
             Assert.True(XCPProject.Save(file, SaveModeEnum.SourceCode, false, false));
@@ -191,7 +180,7 @@ namespace PeltaRo.Tests
         {
             string file = Path.Combine(dir, "old.xcp");
             File.WriteAllBytes(file, new byte[] { 0, (byte)'X', (byte)'C', (byte)'P', 1, 2, 3, 4 });
-            List<string> texts = Dialogs(() => XCPProject.Open(file, false), DialogResult.OK, Model("XCP-32"), DialogResult.OK);
+            List<string> texts = Dialogs(() => XCPProject.Open(file, false), DialogResult.OK, Ui.Model("XCP-32"), DialogResult.OK);
             Assert.Equal(MultiLanguage.LangXCPProject.HintOldVersion, texts[0]);
             Assert.StartsWith(MultiLanguage.ErrString(ErrCodeEnum.OpenOldXCPFile), texts[1]);
             Assert.Equal("PLC1", Assert.Single(XCPProject.MultiPLC).Info.Name);
@@ -226,7 +215,7 @@ namespace PeltaRo.Tests
         public void NewProjectAsksToSaveTheChangedOneThenTheModelAndShowsItsLadder()
         {
             Write(XCPProject.ActivePLC, "LD X0\r\nOUT Y0");
-            List<string> texts = Dialogs(() => Ui.Menu("toolMnuCreateNewPrj"), DialogResult.No, Model("XCP-16"));
+            List<string> texts = Dialogs(() => Ui.Menu("toolMnuCreateNewPrj"), DialogResult.No, Ui.Model("XCP-16"));
             Assert.Equal("1" + MultiLanguage.LangXCPProject.CodeChanged + "\r\n" + MultiLanguage.LangXCPProject.AskNeedSave, texts[0]);
             PLC plc = Assert.Single(XCPProject.MultiPLC);
             Assert.Same(plc, XCPProject.ActivePLC);
@@ -337,8 +326,8 @@ namespace PeltaRo.Tests
             };
             MultiLanguage.LangPrjTreeFormStruct lang = MultiLanguage.LangPrjTreeForm;
             PLC first = XCPProject.ActivePLC;
-            Dialogs(() => menu(first, lang.AddPLC).PerformClick(), Model("XCP-32"));
-            Dialogs(() => menu(first, lang.AddPLC).PerformClick(), Model("XCP-16"));
+            Dialogs(() => menu(first, lang.AddPLC).PerformClick(), Ui.Model("XCP-32"));
+            Dialogs(() => menu(first, lang.AddPLC).PerformClick(), Ui.Model("XCP-16"));
             Assert.Equal(new[] { "PLC1", "PLC2", "PLC3" }, XCPProject.MultiPLC.Select(p => p.Info.Name));
             PLC second = XCPProject.MultiPLC[1];
 
@@ -377,10 +366,10 @@ namespace PeltaRo.Tests
         public void ModelIsChangedFromTheFileMenuAndTheStatusBar()
         {
             ToolStripItem bar = Ui.Field<ToolStripItem>(program.Main, "SBarSerialInfo");
-            Dialogs(() => Ui.Menu("toolMnuChangePLCSerial"), Model("XCP-16"));
+            Dialogs(() => Ui.Menu("toolMnuChangePLCSerial"), Ui.Model("XCP-16"));
             Assert.Equal("PLC1:XCP-16", bar.Text);
             Assert.True(XCPProject.IsNeedSave(PrjChangeEnum.SerialInfo));
-            Dialogs(() => typeof(ToolStripItem).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { EventArgs.Empty }), Model("XCP-32"));
+            Dialogs(() => typeof(ToolStripItem).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { EventArgs.Empty }), Ui.Model("XCP-32"));
             Assert.Equal("PLC1:XCP-32", bar.Text);
         }
 

@@ -66,6 +66,17 @@ namespace PeltaRo.Tests
             Pump(300);
         }
 
+        /// <summary>The model dialog: chooses the model and presses OK.</summary>
+        public static Action<Form> Model(string model)
+        {
+            return f =>
+            {
+                TreeView tree = Field<TreeView>(f, "treeModel");
+                tree.SelectedNode = tree.Nodes[0].Nodes[model];
+                Field<Button>(f, "btnOK").PerformClick();
+            };
+        }
+
         /// <summary>Acts on the next visible window of type T (of that type name) once it shows, as a user would;
         /// disposing the timer returned gives up waiting.</summary>
         public static System.Windows.Forms.Timer WhenShown<T>(Action<T> act, string typeName = null) where T : Form
