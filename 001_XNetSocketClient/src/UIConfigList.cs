@@ -144,6 +144,7 @@ namespace XNetSocketClient
         {
             if (listBox1.SelectedIndex == -1) return;
             _lst.RemoveAt(listBox1.SelectedIndex);
+            _oldIndex = -1;
             Init(_lst);
         }
 
