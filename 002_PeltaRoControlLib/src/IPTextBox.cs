@@ -108,6 +108,8 @@ namespace PeltaRo.ControlLib
             g.DrawLine(p, txtIP1.Right + 2, txtIP1.Bottom - 4, txtIP1.Right + 2, txtIP1.Bottom - 5);
             g.DrawLine(p, txtIP2.Right + 2, txtIP2.Bottom - 4, txtIP2.Right + 2, txtIP2.Bottom - 5);
             g.DrawLine(p, txtIP3.Right + 2, txtIP3.Bottom - 4, txtIP3.Right + 2, txtIP3.Bottom - 5);
+            p.Dispose();
+            g.Dispose();
         }
 
         /// <summary>
