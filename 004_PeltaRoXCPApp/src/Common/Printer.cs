@@ -378,9 +378,13 @@ namespace PeltaRo.XCPApp.Common
                 }
             }
 
-            // Hidden rows are drawn here, even though the page count above skips them.
+            // Hidden rows are skipped here, as in the page count above.
             for (int i = e.FstRowIndex; i <= e.EndRowIndex; i++)
             {
+                if (!Dg.Rows[i].Visible)
+                {
+                    continue;
+                }
                 // Cells start after the row header width. Each column advances X by its grid
                 // width, regardless of the page width.
                 Rect.X = Left + Dg.RowHeadersWidth;
@@ -394,6 +398,10 @@ namespace PeltaRo.XCPApp.Common
                 }
                 for (int j = 0; j < Dg.ColumnCount; j++)
                 {
+                    if (!Dg.Columns[j].Visible)
+                    {
+                        continue;
+                    }
                     Rect.Width = Dg.Columns[j].Width;
                     // Null cell values are skipped and leave their column blank.
                     if (Dg[j, i].Value != null)
