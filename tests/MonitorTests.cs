@@ -169,7 +169,9 @@ namespace PeltaRo.Tests
             try
             {
                 // D0 in hex, M0 as a bit, D10 and D12 as double words; D12 deleted again
+                Assert.False(XCPProject.IsNeedSave(PrjChangeEnum.FreeMoni));
                 Add(f, "D0", 1, 2, 1, "speed");
+                Assert.True(XCPProject.IsNeedSave(PrjChangeEnum.FreeMoni));
                 Add(f, "m0", 0, 0, 1, "");
                 Add(f, "D10", 2, 0, 2, "");
                 DataGridView DG = Ui.Field<DataGridView>(f, "DG");

@@ -528,6 +528,7 @@ namespace PeltaRo.XCPApp.WinForms
             if (EditFreeMoniForm.GetInstance(true).ShowDialog() == DialogResult.OK)
             {
                 UpdateFreeMoniList(DG.RowCount - 1, true);
+                XCPProject.SetNeedSave_Backup(PrjChangeEnum.FreeMoni, true);
             }
         }
 
@@ -543,6 +544,7 @@ namespace PeltaRo.XCPApp.WinForms
                 if (EditFreeMoniForm.GetInstance(false).ShowDialog() == DialogResult.OK)
                 {
                     UpdateFreeMoniList(DG.CurrentCell.RowIndex, false);
+                    XCPProject.SetNeedSave_Backup(PrjChangeEnum.FreeMoni, true);
                 }
             }
             else
