@@ -138,7 +138,7 @@ namespace PeltaRo.XCPApp.WinForms
         }
         private void DGRecDetail_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (IsValidDGRecDetailCell(e.RowIndex, e.ColumnIndex) && RegInfo.IsBit(InitRegArr[DGRec.CurrentCell.RowIndex].InternalRegType))
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && IsValidDGRecDetailCell(e.RowIndex, e.ColumnIndex) && RegInfo.IsBit(InitRegArr[DGRec.CurrentCell.RowIndex].InternalRegType))
             {
                 if (DGRecDetail[e.ColumnIndex, e.RowIndex].Value.ToString() == "ON")
                     DGRecDetail[e.ColumnIndex, e.RowIndex].Value = "OFF";
