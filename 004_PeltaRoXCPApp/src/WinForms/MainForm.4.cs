@@ -643,7 +643,10 @@ namespace PeltaRo.XCPApp.WinForms
                         // The old Author is replaced in the source before the field is
                         // overwritten. Swapping these two lines would replace the new name with
                         // itself.
-                        funcBlock.SourceCode = funcBlock.SourceCode.Replace(funcBlock.Info.Author, PeltaRo.XCPApp.Common.MultiLanguage.LangAboutForm.CompanyName);
+                        if (!string.IsNullOrEmpty(funcBlock.Info.Author))
+                        {
+                            funcBlock.SourceCode = funcBlock.SourceCode.Replace(funcBlock.Info.Author, PeltaRo.XCPApp.Common.MultiLanguage.LangAboutForm.CompanyName);
+                        }
                         funcBlock.Info.Author = PeltaRo.XCPApp.Common.MultiLanguage.LangAboutForm.CompanyName;
 
                         // The path relative to the library folder becomes the menu path, for
