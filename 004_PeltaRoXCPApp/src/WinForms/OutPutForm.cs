@@ -192,6 +192,8 @@ namespace PeltaRo.XCPApp.WinForms
             listTask.Items[Index].SubItems[1].Text = (Index + 1).ToString();
             listTask.Items[Index].SubItems[2].Text = info.Info;
             listTask.Items[Index].SubItems[3].Text = info.PrjInfo;
+            while (listTask.Items[Index].SubItems.Count < 6)
+                listTask.Items[Index].SubItems.Add("");
             if (info.RowIndex > -1)
                 listTask.Items[Index].SubItems[4].Text = info.RowIndex.ToString();
             if (info.ColIndex > -1)
