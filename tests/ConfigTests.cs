@@ -103,8 +103,11 @@ namespace PeltaRo.Tests
             DataGridView DG = XCPProject.ActivePLC.thisLadFrm.DG;
             int Row = DG.RowCount - 1, Col = Lad.ColCount - 1;
             DG.CurrentCell = DG[0, Row];
+            decimal OvershootAdd = 0;
             Ui.WhenShown<PIDConfigForm>(d =>
             {
+                // A new PID's register 10 holds 1 in both bytes; the increment is its low byte.
+                OvershootAdd = Ui.Field<NumericUpDown>(d, "numNoOvershootAdd").Value;
                 Ui.Field<TextBox>(d, "txtSV").Text = "D5";
                 Ui.Field<NumericUpDown>(d, "numSampleTimer").Value = 100;
                 Ui.Field<NumericUpDown>(d, "numProportion").Value = 50;
@@ -114,6 +117,7 @@ namespace PeltaRo.Tests
             Ui.Menu("toolMnuPID");
             string Inst = Lad[Row, Col].GetStrInstList();
             Assert.Equal("PID\tD5\tD10\tD4000\tY0", Inst);
+            Assert.Equal(1, OvershootAdd);
             short[] Param = Lad.DataExtend.GetInstDataZone(Inst).OpdExtendDataArr[0].RegData;
             Assert.Equal(100, Param[0]);
             Assert.Equal(50, Param[3]);

@@ -226,12 +226,12 @@ namespace PeltaRo.XCPApp.WinForms
             {
                 get
                 {
-                    // Reads as 1 when the low byte is 0. Otherwise the whole register is clamped
-                    // into 1..100, so 0x0101 (257) reads as 100.
+                    // Reads as 1 when the low byte is 0. Otherwise the low byte is clamped
+                    // into 1..100, so 0x0101 (257) reads as 1.
                     Int16 val = (Int16)(InstExData.OpdExtendDataArr[0].RegData[10] & 0xff);
                     if (val != 0)
                     {
-                        val = InstExData.OpdExtendDataArr[0].RegData[10];
+                        val = (Int16)(InstExData.OpdExtendDataArr[0].RegData[10] & 0xff);
                     }
                     else
                     {
@@ -575,9 +575,10 @@ namespace PeltaRo.XCPApp.WinForms
                 SetTxtErr_None();
                 txtSV.Text = TempNode.GetStrOperand(0);
                 txtPV.Text = TempNode.GetStrOperand(1);
-                // Setting this text raises txtParam_TextChanged, which starts the register read.
-                txtParam.Text = TempNode.GetStrOperand(2);
+                // Setting this text raises txtParam_TextChanged, which takes the instruction text
+                // and starts the register read, so the output operand is set first.
                 txtOutput.Text = TempNode.GetStrOperand(3);
+                txtParam.Text = TempNode.GetStrOperand(2);
             }
             catch (System.Exception)
             {
@@ -620,6 +621,7 @@ namespace PeltaRo.XCPApp.WinForms
         {
             // A new thread is started on every text change, so a slow read over the PLC link does
             // not block typing.
+            _ParamInstStr = this.GetInstStr();
             MyThread GetBitThread = new MyThread("Thread_GetElecRegAddr",
             new MyThread.ThreadEventHandler(GetElecRegAddr), 0, 1);
             GetBitThread.Start();
@@ -651,7 +653,7 @@ namespace PeltaRo.XCPApp.WinForms
 
             //读取当前D组件的地址
             LadNode Node = new LadNode("");
-            Node.EditLadNode(this.GetInstStr());
+            Node.EditLadNode(_ParamInstStr);
             // The range is appended only when the rebuilt instruction parses. For example, D4000
             // gives "D4000 - D4043".
             if ((UInt16)Node.NodeInfo == (UInt16)ErrCodeEnum.OK)
@@ -682,6 +684,7 @@ namespace PeltaRo.XCPApp.WinForms
             }
         }
 
+        private volatile string _ParamInstStr = "";
         private delegate void ShowlblInfoHandle(string str);
         private void RefreshlblParamInfo(string str)
         {
