@@ -178,12 +178,12 @@ namespace PeltaRo.XCPApp.WinForms
                 _PLSRForm = new PLSRForm();
             }
             string tempInstStr = InstStr.ToUpper();
-            // The prefix is checked on the upper-cased text. A string shorter than five characters
-            // makes Substring throw, unless it already matched a four-letter prefix.
-            if (tempInstStr.Substring(0, 4) != "PLSR"
-                && tempInstStr.Substring(0, 5) != "DPLSR"
-                && tempInstStr.Substring(0, 4) != "PLSA"
-                && tempInstStr.Substring(0, 5) != "DPLSA")
+            // The prefix is checked on the upper-cased text. A string shorter than a prefix
+            // simply does not match it.
+            if (!tempInstStr.StartsWith("PLSR", StringComparison.Ordinal)
+                && !tempInstStr.StartsWith("DPLSR", StringComparison.Ordinal)
+                && !tempInstStr.StartsWith("PLSA", StringComparison.Ordinal)
+                && !tempInstStr.StartsWith("DPLSA", StringComparison.Ordinal))
             {
                 InstStr = "???";
             }
