@@ -631,6 +631,7 @@ namespace PeltaRo.XCPApp.WinForms
                 #endregion
                 #region 编辑PLC机型
                 tsI = MnuTreeV.Items.Add(Lang.EditPLCModel, null, EditPLCSerial);
+                tsI.Tag = mPLC;
                 if (mPLC.Info.SaveMode == SaveModeEnum.SourceCode)
                 {
                     MnuTreeV.Items.Add(new ToolStripSeparator());
@@ -717,7 +718,7 @@ namespace PeltaRo.XCPApp.WinForms
             #region 配置块(T型指令)
             else if (NodeInfo.NodeType == TreeNodeEnum.CfgBlockList)
             {
-                EventHandler mEventHandle = new EventHandler(AddCfgBlock);
+                EventHandler mEventHandle = delegate(object s, EventArgs ev) { AddCfgBlock(mPLC, s); };
                 tsI = MnuTreeV.Items.Add(Lang.AddT_MSGCfgB, null, mEventHandle);
                 tsI.Tag = XCPLC.CfgFuncB.ConfigInstTypeEnum.T_MSG;
                 tsI = MnuTreeV.Items.Add(Lang.AddT_COMMCfgB, null, mEventHandle);
@@ -816,15 +817,14 @@ namespace PeltaRo.XCPApp.WinForms
         /// <summary>
         /// 添加配置块指令
         /// </summary>
-        private void AddCfgBlock(object sender, EventArgs e)
+        private void AddCfgBlock(PLC mPLC, object sender)
         {
             XCPLC.CfgFuncB.ConfigInstTypeEnum ConfigInstType = (XCPLC.CfgFuncB.ConfigInstTypeEnum)((ToolStripItem)sender).Tag;
-            // The PLC comes from XCPProject.ActivePLC, not from the clicked node. A right click
-            // never changes ActivePLC, so the block goes to the PLC last selected with a left
-            // click.
-            int Row = XCPProject.ActivePLC.thisLadFrm.DG.CurrentCell.RowIndex;
-            int Col = XCPProject.ActivePLC.thisLadFrm.DG.CurrentCell.ColumnIndex;
-            XCPProject.ActivePLC.ConfigBlocks.EditConfigBlock(ConfigInstType, Row, Col);
+            // The PLC is the one whose config block list was right-clicked, handed on when the
+            // menu was built.
+            int Row = mPLC.thisLadFrm.DG.CurrentCell.RowIndex;
+            int Col = mPLC.thisLadFrm.DG.CurrentCell.ColumnIndex;
+            mPLC.ConfigBlocks.EditConfigBlock(ConfigInstType, Row, Col);
         }
         private void DisconnectGBOXToGPRS(object sender, EventArgs e)
         {
@@ -936,6 +936,9 @@ namespace PeltaRo.XCPApp.WinForms
         }
         private void EditPLCSerial(object sender, EventArgs e)
         {
+            // The model is edited for the active PLC, so the right-clicked PLC is made active
+            // first, as a left click on its node does.
+            XCPProject.ActivePLC = (PLC)((ToolStripItem)sender).Tag;
             MainForm.EditPLCSerial();
         }
         private void treeVPrj_BeforeLabelEdit(object sender, NodeLabelEditEventArgs e)
