@@ -581,10 +581,16 @@ namespace PeltaRo.XCPApp.WinForms
                 {
                     // Removes from the end so the indices still to visit stay valid. A cancel
                     // stops the import.
+                    int OldCount = XCPProject.IPDevices.Count;
                     for(int i = XCPProject.IPDevices.Count - 1 ; i>=0 ; i--)
                     {
                         if (DelIPDevFromIPDevs(XCPProject.IPDevices[i]) == false)
                         {
+                            if (XCPProject.IPDevices.Count < OldCount)
+                            {
+                                LoadAllDeviceToDG();
+                                XCPProject.SetNeedSave_Backup(PrjChangeEnum.IPDevice, true);
+                            }
                             return;
                         }
                     }
