@@ -275,17 +275,21 @@ namespace PeltaRo.XCPApp.XCPLC.CfgFuncB
             {
                 //指令表不存在，将缺失的块删除，把节点类型设置为None，指令表由原来的替换为None
                 ErrCodeEnum err2 = ErrCodeEnum.OK;
-                string buf;
                 foreach (string strLine in thisPLC.XCList.txtInstList.Lines)
                 {
                     LadNode aLadNode = new LadNode("");
                     err = aLadNode.EditLadNode(strLine);
                     if (aLadNode.IsCfgFuncNode() && GetConfigBlock(aLadNode.GetStrInstList()) == null)
                     {
-                        buf = thisPLC.XCList.txtInstList.Text;
-                        // Text Replace swaps every occurrence of the line, not only the one line
-                        // being checked.
-                        thisPLC.XCList.txtInstList.Text = buf.Replace(strLine, aLadNode.Operator);
+                        // Every whole line equal to the one being checked is replaced; other
+                        // lines that merely contain its text are left alone.
+                        string[] lines = thisPLC.XCList.txtInstList.Lines;
+                        for (int k = 0; k < lines.Length; k++)
+                        {
+                            if (lines[k] == strLine)
+                                lines[k] = aLadNode.Operator;
+                        }
+                        thisPLC.XCList.txtInstList.Lines = lines;
                         err2 = aLadNode.EditLadNode(aLadNode.Operator);
                     }
                 }
