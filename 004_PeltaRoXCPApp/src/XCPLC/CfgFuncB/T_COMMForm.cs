@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Text;
 using System.Runtime.InteropServices;
@@ -75,15 +76,15 @@ namespace PeltaRo.XCPApp.XCPLC.CfgFuncB
             double b = a + (Len - 1) * 0.5;
             string a2, b2;
             // The text test on ".5" relies on double.ToString writing a dot as the decimal
-            // separator under the current culture.
-            if (a.ToString().IndexOf(".5") > -1)
-                a2 = "D" + a.ToString().Replace(".5", "H");
+            // separator, so the invariant culture is used.
+            if (a.ToString(CultureInfo.InvariantCulture).IndexOf(".5") > -1)
+                a2 = "D" + a.ToString(CultureInfo.InvariantCulture).Replace(".5", "H");
             else
-                a2 = "D" + a.ToString() + "L";
-            if (b.ToString().IndexOf(".5") > -1)
-                b2 = "D" + b.ToString().Replace(".5", "H");
+                a2 = "D" + a.ToString(CultureInfo.InvariantCulture) + "L";
+            if (b.ToString(CultureInfo.InvariantCulture).IndexOf(".5") > -1)
+                b2 = "D" + b.ToString(CultureInfo.InvariantCulture).Replace(".5", "H");
             else
-                b2 = "D" + b.ToString() + "L";
+                b2 = "D" + b.ToString(CultureInfo.InvariantCulture) + "L";
             // BeginReg is updated to the last byte used, so the next call carries on from where
             // this range ends.
             BeginReg = b2;
@@ -469,7 +470,7 @@ namespace PeltaRo.XCPApp.XCPLC.CfgFuncB
                     if (WriteVal.Substring(0, 1) == "H")
                         Convert.ToInt32(WriteVal.Substring(1), 16);
                     else
-                        int.Parse(WriteVal);
+                        int.Parse(WriteVal.Substring(0, 1) == "K" ? WriteVal.Substring(1) : WriteVal);
                 }
                 catch (Exception)
                 {
@@ -647,12 +648,12 @@ namespace PeltaRo.XCPApp.XCPLC.CfgFuncB
         {
             for (int i = 0; i < Items.Count; i++)
             {
-                // Matching is by RemoteAddr alone, so read and write entries with the same address
-                // are both removed. After a removal, i still moves on, so the entry that moved
-                // into slot i is not checked.
-                if (Items[i].RemoteAddr == Item.RemoteAddr)
+                // Matching is by RemoteAddr and by read/write kind. After a removal, i steps back,
+                // so the entry that moved into slot i is checked.
+                if (Items[i].RemoteAddr == Item.RemoteAddr && Items[i].IsRead == Item.IsRead)
                 {
                     Items.RemoveAt(i);
+                    i--;
                 }
             }
         }
@@ -660,9 +661,9 @@ namespace PeltaRo.XCPApp.XCPLC.CfgFuncB
         {
             for (int i = 0; i < Items.Count; i++)
             {
-                // The first entry with this RemoteAddr is replaced, whether it is a read or a
-                // write. If nothing matches, the entry is added.
-                if (Items[i].RemoteAddr == Item.RemoteAddr)
+                // The first entry with this RemoteAddr and the same read/write kind is replaced.
+                // If nothing matches, the entry is added.
+                if (Items[i].RemoteAddr == Item.RemoteAddr && Items[i].IsRead == Item.IsRead)
                 {
                     Items[i] = Item;
                     return;
