@@ -40,7 +40,7 @@ namespace PeltaRo.XCPApp.XCPLC.FuncB
             // Text after the first ">" names a file, resolved against the executable's path, that
             // receives standard output. Any later ">" parts are ignored.
             string[] ArrStr = Param.Split(new string[] { ">" }, StringSplitOptions.RemoveEmptyEntries);
-            Param = ArrStr[0];
+            Param = ArrStr.Length > 0 ? ArrStr[0] : "";
 
             if (ArrStr.Length > 1)
             {
