@@ -56,9 +56,11 @@ namespace PeltaRo.XCPApp.XCPLC.FuncB
 
             string asparam = " -DXC=" + mPLC.VerInfo.SelInfo.SerialNo.ToString() + " ";
             
-            // The result of this step is overwritten by the next call, so only a failure of
-            // CompileInitFile stops the link.
-            Compile_Root(asparam, out rtnStr);
+            // A failure of this step or of CompileInitFile stops the link.
+            if (!Compile_Root(asparam, out rtnStr))
+            {
+                return false;
+            }
 
             if (!CompileCode.CompileInitFile(mPLC.VerInfo.SelInfo.SerialNo, SysFuncbList, out rtnStr))
             {
