@@ -132,7 +132,7 @@ namespace PeltaRo.XCPApp.XCPLC.FuncB
 
             //先替换写 ，再替换读（由于会有 用户等于号也会带有 [] , 造成直接 ReplaceReadBit 不正确 ）
             MatchEvaluator mColor = new MatchEvaluator(ReplaceEqual);
-            _Code.SourceCode = Regex.Replace(_Code.SourceCode, @"\b([B|X|Y|M|S|T|C]|SM)\[[^/;\r]+;", mColor);
+            _Code.SourceCode = Regex.Replace(_Code.SourceCode, @"\b([B|X|Y|M|S|T|C]|SM)\[(?>[^\[\]/;\r]+|\[(?<o>)|\](?<-o>))*(?(o)(?!))\]\s*=(?!=)[^/;\r]+;", mColor);
 
             mColor = new MatchEvaluator(ReplaceReadBit);
             _Code.SourceCode = Regex.Replace(_Code.SourceCode, @"\b([B|X|Y|M|S|T|C]|SM)\[([^/;=\r|&]+)\]", mColor);
@@ -171,7 +171,7 @@ namespace PeltaRo.XCPApp.XCPLC.FuncB
         static string ReplaceEqual(Match m)
         {
             string val;
-            string[] signs = m.Value.Split('=');
+            string[] signs = Regex.Split(m.Value, @"(?<![=!<>])=(?!=)");
             //去掉末端的;号
             val = signs[signs.Length - 1].TrimEnd(';').Trim();
             string Dest;
@@ -196,7 +196,7 @@ namespace PeltaRo.XCPApp.XCPLC.FuncB
             {
                 // On any failure the statement is left as written; the appended ";" restores the
                 // one consumed by the match.
-                Dest = m.Value;
+                Dest = m.Value.Substring(0, m.Value.Length - 1);
             }
             return Dest + ";";
         }
