@@ -702,6 +702,7 @@ namespace PeltaRo.XCPApp.XCPLC
             }
             catch (Exception ex)
             {
+                rtn = ErrCodeEnum.Common;
                 Utility.ShowErrMsg(ex.Message);
             }
             finally
