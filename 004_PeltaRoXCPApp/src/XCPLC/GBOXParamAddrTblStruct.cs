@@ -321,9 +321,9 @@ namespace PeltaRo.XCPApp.XCPLC
                 {
                     byte[] arr;
                     ret = mPLC.Comms.ReadPLCReg(NameAddr, 64, out arr);
-                    // 64 registers are read as 128 ASCII bytes. Unused trailing zero bytes stay in
-                    // Name as '\0' characters.
-                    Name = Encoding.ASCII.GetString(arr);
+                    // 64 registers are read as 128 ASCII bytes. Unused trailing zero bytes are
+                    // trimmed from Name.
+                    Name = Encoding.ASCII.GetString(arr).TrimEnd('\0');
                 }
                 else
                 {
