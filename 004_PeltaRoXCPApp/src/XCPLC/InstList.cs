@@ -149,6 +149,7 @@ namespace PeltaRo.XCPApp.XCPLC
                         // 非空指令行 上一条指令没有被判断是否正确时
                         if (this.ArrInst[m-1].strInst != "" && this.ArrInst[m-1].Steps == 0)
                         {
+                            instText = this.ArrInst[m-1].strInst;
                             this.ArrInst[m-1].Steps = DllFunc.OneCmd2Obj(ref instText, out state);
                             
                         }
