@@ -112,9 +112,9 @@ namespace PeltaRo.XCPApp.XCPLC
             string[] S = t.ToolTipTitle.Split(' ');
             string str = "";
             int i;
-            // Words before the operand at the caret are drawn in normal weight. This assumes the
-            // title has at least CursorPoi words, and indexing fails otherwise.
-            for (i = 0; i < CursorPoi; i++)
+            // Words before the operand at the caret are drawn in normal weight, up to the number
+            // of words the title has.
+            for (i = 0; i < CursorPoi && i < S.Length; i++)
             {
                 str += S[i] + " ";
             }
@@ -258,12 +258,15 @@ namespace PeltaRo.XCPApp.XCPLC
                     }
                 }
                 IsCall = true;
+                int oldSel = this.SelectionStart;
+                int oldLen = this.Text.Length;
                 // Strips the type tags and the duplicate marker that autocomplete entries may
                 // carry, leaving only the instruction text.
                 this.Text = this.Text.Replace(" BIT", "");
                 this.Text = this.Text.Replace(" DWORD", "");
                 this.Text = this.Text.Replace(" WORD", "");
                 this.Text = this.Text.Replace(" *", "");
+                this.SelectionStart = Math.Max(0, oldSel - (oldLen - this.Text.Length));
                 IsCall = false;
 
                 CursorPoi = GetCursorPoi();
