@@ -187,14 +187,14 @@ namespace PeltaRo.XCPApp.XCPLC
             {
                 return false;
             }
-            // Capacity rules. The first allocation is always DefaultArrRowCount. Growth allocates
-            // the requested rows plus DefaultArrAddRows. Example: a capacity of 1000 asked for
-            // 1001 rows becomes 1501.
+            // Capacity rules. The first allocation is DefaultArrRowCount, or the requested rows if
+            // more. Growth allocates the requested rows plus DefaultArrAddRows. Example: a capacity
+            // of 1000 asked for 1001 rows becomes 1501.
             if (mRowCount > ArrRowCount)
             {//已分配的空间太小，需要全新再分配
                 if (ArrRowCount == 0)
                 {
-                    NewArrRowCount = DefaultArrRowCount;
+                    NewArrRowCount = Math.Max(DefaultArrRowCount, mRowCount);
                 }
                 else
                 {
