@@ -33,7 +33,7 @@ namespace PeltaRo.XCPApp.XCPLC
                 ChangeCount++;
 
             if (CurCount < ReUnDoMaxCount)
-                CurCount++;
+                CurCount = CurIndex + 2;
 
             // Slots wrap to 0 once CurCount reaches ReUnDoMaxCount, so with a max of 10 the
             // eleventh change overwrites 0.xml.
