@@ -940,7 +940,7 @@ namespace PeltaRo.XCPApp.XCPLC
                 {
                     return "Y" + Convert.ToString((Address - 0x4800), 8);
                 }
-                if ((0x5000 <= Address) && (Address < 0x6400L))
+                if ((0x5000 <= Address) && (Address < 0x6000L))
                 {
                     return "S" + (Address - 0x5000);
                 }
