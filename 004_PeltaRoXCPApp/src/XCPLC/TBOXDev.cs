@@ -340,8 +340,8 @@ namespace PeltaRo.XCPApp.XCPLC
                 if (iRet == ErrCodeEnum.OK)
                 {
                     ParamTblToParamBuf();
+                    iRet = WriteParamBufToDevice(Point, mDeviceType);
                 }
-                iRet = WriteParamBufToDevice(Point, mDeviceType);
             }
             return iRet;
         }
