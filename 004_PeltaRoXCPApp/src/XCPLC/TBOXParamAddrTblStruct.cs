@@ -196,7 +196,7 @@ namespace PeltaRo.XCPApp.XCPLC
             mParamBuf[342 - iAdjust] = ComPortTbl.StopBits[0];
             mParamBuf[342 - iAdjust + 1] = ComPortTbl.DataBits[0];
             mParamBuf[344 - iAdjust] = ComPortTbl.SendTimeDelay[0];
-            mParamBuf[344 - iAdjust + 1] = ComPortTbl.SendTimeDelay[0];
+            mParamBuf[344 - iAdjust + 1] = ComPortTbl.SendTimeDelay[1];
 
             mParamBuf[360 - iAdjust] = ComProtocalType[0];
             mParamBuf[360 - iAdjust + 1] = SendProtocalType[0];
