@@ -1000,7 +1000,7 @@ namespace PeltaRo.XCPApp.XCPLC
             // takes the first valid answer as the box's endpoint.
             for (int i = 0; !IsFind && i < TraversingTimes; i++)
             {
-                lock (LockObject)
+                lock (ThisBOX.LockObject)
                 {
                     SendPunchHole(true);
                     RetStatus = RecvPunchHole(out IPPoint);
@@ -1041,7 +1041,7 @@ namespace PeltaRo.XCPApp.XCPLC
 
             for (int i = 0; !IsRecv && i < TraversingTimes; i++)
             {
-                lock (LockObject)
+                lock (ThisBOX.LockObject)
                 {
                     // A punch is sent both through the server and directly, so both NAT mappings
                     // get opened before the read.
@@ -1098,7 +1098,7 @@ namespace PeltaRo.XCPApp.XCPLC
 
             for (i = 0; !IsRecv && i < TraversingTimes; i++)
             {
-                lock (LockObject)
+                lock (ThisBOX.LockObject)
                 {
                     SendPunchHole(true);
 
@@ -1133,7 +1133,7 @@ namespace PeltaRo.XCPApp.XCPLC
                             Port = -2;
                         }
 
-                        lock (LockObject)
+                        lock (ThisBOX.LockObject)
                         {
                             SendPunchHole(false);
                             RetStatus = RecvPunchHole(out RecvIPPoint);
@@ -1194,7 +1194,7 @@ namespace PeltaRo.XCPApp.XCPLC
                 //----------------------------------------------
                 for (j = 0; !IsRecv && j < TraversingTimes; j++)
                 {
-                    lock (LockObject)
+                    lock (ThisBOX.LockObject)
                     {
                         SendPunchHole(false);
 
@@ -1244,7 +1244,7 @@ namespace PeltaRo.XCPApp.XCPLC
             // after each miss.
             for (int i = 0; !IsFind && i < TraversingTimes; i++)
             {
-                lock (LockObject)
+                lock (ThisBOX.LockObject)
                 {
                     SendPunchHole(true);
                     RetStatus = RecvPunchHole(out IPPoint);
@@ -1296,14 +1296,14 @@ namespace PeltaRo.XCPApp.XCPLC
 
             for (i = 0; !IsRecv && i < TraversingTimes; i++)
             {
-                lock (LockObject)
+                lock (ThisBOX.LockObject)
                 {
                     SendPunchHole(true);
                     RetStatus = RecvPunchHole(out IPPoint);
                 }
                 if (RetStatus == PeltaRo.XCPApp.Common.ErrCodeEnum.OK)
                 {
-                    lock (LockObject)
+                    lock (ThisBOX.LockObject)
                     {
                         // All 5 candidate ports are punched back to back before one read. Any
                         // answer then identifies the port that worked, and the last SetIPPoint is
@@ -1330,7 +1330,7 @@ namespace PeltaRo.XCPApp.XCPLC
                             {
                                 Port = -2;
                             }
-                            // These sends run inside LockObject, so other exchanges on the shared
+                            // These sends run inside the box's lock, so other exchanges on the shared
                             // socket wait until the read below finishes.
                             RetStatus = SendPunchHole(false);
                         }
