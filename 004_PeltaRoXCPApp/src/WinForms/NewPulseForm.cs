@@ -736,9 +736,8 @@ namespace PeltaRo.XCPApp.WinForms
                 _NewPluseForm = new NewPulseForm();
             }
             string instUp = InstStr.ToUpper();
-            // Substring(0, 3) throws for input shorter than three characters. Text not starting
-            // with PTO is replaced by "???".
-            if (instUp.Substring(0, 3) != "PTO")
+            // Text not starting with PTO, also text shorter than that, is replaced by "???".
+            if (!instUp.StartsWith("PTO", StringComparison.Ordinal))
             {
                 InstStr = "???";
             }
