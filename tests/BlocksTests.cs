@@ -179,6 +179,22 @@ namespace PeltaRo.Tests
         }
 
         [Fact]
+        public void FunctionBlockWritingABitUnderAConditionCompiles()
+        {
+            PLC plc = XCPProject.ActivePLC;
+            Dialogs(() => TreeMenu(plc, TreeNodeEnum.FuncBlockList, MultiLanguage.LangPrjTreeForm.AddNewFuncB), f => Set(f, "txtName", "BIT1"));
+            FuncBlock fb = Assert.Single(plc.FuncBlocks.FuncBlocks);
+            fb.ShowForm();
+            Ui.Pump(300);
+            TextBox editor = Ui.Field<TextBox>(fb.FuncBlockFrm, "txtEditor");
+            editor.Focus();
+            editor.Select(fb.SourceCode.IndexOf('{') + 1, 0);
+            Ui.Type("if (B[0]==1) B[1]=1;");
+            Ui.Field<ToolStripButton>(fb.FuncBlockFrm, "toolBtnCompile").PerformClick();
+            Assert.True(File.Exists(Utility.Path_PrjFuncBlcoks + "BIT1.r30"));
+        }
+
+        [Fact]
         public void FunctionBlockExportedEncryptedComesBackFromItsFileAndIsChosenForASecondPLC()
         {
             MultiLanguage.LangPrjTreeFormStruct Lang = MultiLanguage.LangPrjTreeForm;
@@ -258,6 +274,20 @@ namespace PeltaRo.Tests
             Assert.Equal(new[] { "D200 - D203", "D204 - D205" }, comm.GetUsedReg());
             Assert.IsType<CRCCheckout>(comm.FreeCommItems[1].CheckoutItem);
             Assert.True(plc.XCLad[1, 0].IsCfgFuncNode());
+        }
+
+        [Fact]
+        public void ConfigBlockAddedFromTheTreeGoesToThePLCWhoseListWasRightClicked()
+        {
+            PLC plc = XCPProject.ActivePLC;
+            Dialogs(() => MainForm.AddOnePLC(), Ui.Model("XCP-32"));
+            PLC plc2 = XCPProject.MultiPLC[1];
+            XCPProject.ActivePLC = plc2;
+            plc.thisLadFrm.DG.CurrentCell = plc.thisLadFrm.DG[0, 0];
+            Dialogs(() => TreeMenu(plc, TreeNodeEnum.CfgBlockList, MultiLanguage.LangPrjTreeForm.AddT_MSGCfgB),
+                f => { Set(f, "txtPhone", "13800001111"); Set(f, "txtInfo", "Hi"); Set(f, "txtPLCAddr", "D100"); });
+            Assert.Equal("T_MSG\tK0", plc.XCLad[0, 0].GetStrInstList());
+            Assert.Empty(plc2.ConfigBlocks.ConfigBlocks);
         }
 
         [Fact]
