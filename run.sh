@@ -28,7 +28,7 @@ case "${1:-}" in
   start)
     shift
     display
-    mono 004_PeltaRoXCPApp/bin/Debug/net48/PeltaRo.XCPApp.exe "$@" ;;
+    mono PeltaRoXCPApp/bin/Debug/net48/PeltaRo.XCPApp.exe "$@" ;;
   *)
     echo "usage: $0 build | test | start [file.xcp|file.xcd] [OnlyDownload|OnlyUpload|TestMode]"; exit 2 ;;
 esac
