@@ -229,14 +229,6 @@ namespace PeltaRo.XCPApp.WinForms
                     // Reads as 1 when the low byte is 0. Otherwise the low byte is clamped
                     // into 1..100, so 0x0101 (257) reads as 1.
                     Int16 val = (Int16)(InstExData.OpdExtendDataArr[0].RegData[10] & 0xff);
-                    if (val != 0)
-                    {
-                        val = (Int16)(InstExData.OpdExtendDataArr[0].RegData[10] & 0xff);
-                    }
-                    else
-                    {
-                        val = 1;
-                    }
                     if (val > 100)
                     {
                         val = 100;
