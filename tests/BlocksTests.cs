@@ -122,6 +122,18 @@ namespace PeltaRo.Tests
             Ui.Pump(200);
         }
 
+        /// <summary>Opens the block's editor and types the code at the start of its body.</summary>
+        private static TextBox TypeInBody(FuncBlock fb, string code)
+        {
+            fb.ShowForm();
+            Ui.Pump(300);
+            TextBox editor = Ui.Field<TextBox>(fb.FuncBlockFrm, "txtEditor");
+            editor.Focus();
+            editor.Select(fb.SourceCode.IndexOf('{') + 1, 0);
+            Ui.Type(code);
+            return editor;
+        }
+
         private PLC Reopen()
         {
             Assert.True(XCPProject.Save(file, SaveModeEnum.SourceCode, false, false));
@@ -142,12 +154,7 @@ namespace PeltaRo.Tests
             Assert.Equal("ADD1", fb.Info.FuncBlockName);
             Assert.Same(fb, XCPProject.FuncBlocks.GetFuncBlock("ADD1"));
 
-            fb.ShowForm();
-            Ui.Pump(300);
-            TextBox editor = Ui.Field<TextBox>(fb.FuncBlockFrm, "txtEditor");
-            editor.Focus();
-            editor.Select(fb.SourceCode.IndexOf('{') + 1, 0);
-            Ui.Type("W[0]++;");
+            TextBox editor = TypeInBody(fb, "W[0]++;");
             Assert.Contains("void ADD1( WORD W , BIT B )\n{W[0]++;", Lf(fb.SourceCode));
             // A key in the protected header opens the block's information instead.
             editor.Select(10, 0);
@@ -184,12 +191,7 @@ namespace PeltaRo.Tests
             PLC plc = XCPProject.ActivePLC;
             Dialogs(() => TreeMenu(plc, TreeNodeEnum.FuncBlockList, MultiLanguage.LangPrjTreeForm.AddNewFuncB), f => Set(f, "txtName", "BIT1"));
             FuncBlock fb = Assert.Single(plc.FuncBlocks.FuncBlocks);
-            fb.ShowForm();
-            Ui.Pump(300);
-            TextBox editor = Ui.Field<TextBox>(fb.FuncBlockFrm, "txtEditor");
-            editor.Focus();
-            editor.Select(fb.SourceCode.IndexOf('{') + 1, 0);
-            Ui.Type("if (B[0]==1) B[1]=1;");
+            TypeInBody(fb, "if (B[0]==1) B[1]=1;");
             Ui.Field<ToolStripButton>(fb.FuncBlockFrm, "toolBtnCompile").PerformClick();
             Assert.True(File.Exists(Utility.Path_PrjFuncBlcoks + "BIT1.r30"));
         }
