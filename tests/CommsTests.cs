@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -101,6 +102,76 @@ namespace PeltaRo.Tests
             Assert.Equal(888, Reg(301));
             XCPProject.ActivePLC.CommMode.InitComMode();
             XCPProject.IPDevices.Remove(Dev);
+        }
+
+        /// <summary>
+        /// A box of the test's own on port 502 of a free loopback address. It answers the box's
+        /// commands as the stand-in does, with parameters all 0, but the command Refused with the
+        /// error flag 0xC3.
+        /// </summary>
+        static UdpClient RefusingBox(byte Refused, out IPAddress Ip)
+        {
+            UdpClient Udp = null;
+            Ip = null;
+            for (int n = 200; Udp == null; n++)
+            {
+                try
+                {
+                    Ip = IPAddress.Parse("127.0.0." + n);
+                    Udp = new UdpClient(new IPEndPoint(Ip, 502));
+                }
+                catch (SocketException) when (n < 250)
+                {
+                }
+            }
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        IPEndPoint From = null;
+                        byte[] q = Udp.Receive(ref From);
+                        int Len = q[8] == 0x02 ? q[11] : 0;
+                        byte[] r = new byte[11 + Len];
+                        Array.Copy(q, r, 7);
+                        r[7] = (byte)(q[8] == Refused || q[8] == 0x05 ? 0xC3 : 0x43);
+                        r[8] = (byte)(q[8] | 0x80);
+                        r[10] = (byte)Len;
+                        Udp.Send(r, r.Length, From);
+                    }
+                }
+                catch (Exception)
+                {
+                    // closed
+                }
+            }) { IsBackground = true }.Start();
+            return Udp;
+        }
+
+        [Fact]
+        public void TBOXThatRefusesTheReadOrTheWriteOfItsParametersIsReportedSo()
+        {
+            MultiLanguage.LangEditIPDeviceFormStruct L = MultiLanguage.LangEditIPDeviceForm;
+            TCP_IPForm t = TCP_IPForm.GetInstance();
+            t.Show();
+            foreach (byte Refused in new byte[] { 0x02, 0x03 })
+            {
+                IPAddress Ip;
+                string Text = null;
+                using (UdpClient Box = RefusingBox(Refused, out Ip))
+                {
+                    Ui.WhenShown<EditTBOXForm>(d =>
+                    {
+                        Ui.Field<TextBox>(d, "txtAddr").Text = Ip.ToString();
+                        Text = ProgramFixture.Answer(() => Ui.Field<Button>(d, Refused == 0x02 ? "btnRead" : "btnWrite").PerformClick(), DialogResult.OK);
+                        Ui.Field<Button>(d, "btnCancel").PerformClick();
+                    });
+                    Ui.Field<ToolStripButton>(t, "toolBtnAddTBOX").PerformClick();
+                }
+                Assert.Equal(Refused == 0x02 ? L.IPDevCantFindInNetwork : L.WriteIPDevFailure, Text);
+            }
+            t.Close();
         }
 
         [Fact]

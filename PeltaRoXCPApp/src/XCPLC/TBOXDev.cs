@@ -138,8 +138,7 @@ namespace PeltaRo.XCPApp.XCPLC
                 {
                     if (IPDeviceBase.CheckHeader(data, recvdata) && recvdata[7] == 0x43 && recvdata[8] == 0x82)
                     {
-                        // Byte 9 is taken as the device type from every chunk, so the last good
-                        // chunk wins.
+                        // Byte 9 is taken as the device type from every chunk.
                         DeviceType = (DeviceTypeEnum)recvdata[9];
                         for (int i = mTrueStart; i < mTrueStart + data[11]; i++)
                         {
@@ -147,6 +146,10 @@ namespace PeltaRo.XCPApp.XCPLC
                             // bytes and echoed address.
                             ParamBuf[i] = recvdata[11 + i - mTrueStart];
                         }
+                    }
+                    else
+                    {
+                        return ErrCodeEnum.Common;
                     }
                 }
                 else
@@ -263,6 +266,10 @@ namespace PeltaRo.XCPApp.XCPLC
                     {
                         //判断成功返回
                     }
+                    else
+                    {
+                        return ErrCodeEnum.Common;
+                    }
                 }
                 else
                 {
@@ -272,8 +279,7 @@ namespace PeltaRo.XCPApp.XCPLC
 
             //重启TBOX
             bool IPPoi;
-            // Reboots after the last chunk even if no reply was checked for success; a reboot
-            // error is what gets returned.
+            // Reboots once every chunk was accepted; a reboot error is what gets returned.
             iRet = RebootDevice(RemotePoint, out IPPoi);
             if (!IPPoi)
             {
