@@ -92,7 +92,17 @@ namespace PeltaRo.Tests
             Assert.Equal(new byte[] { 0x08, 0x23 }, Data.BDData.ConfigInfo.Take(2));
             Assert.Equal(ErrCodeEnum.OK, XCPProject.ActivePLC.Comms.DownloadUserData(new System.Collections.Generic.List<PLC.DownloadUserDataEnum> { PLC.DownloadUserDataEnum.BDConfig }));
             Assert.Equal(0x2308, Sim.Device.Regs[0x6932]);
+
+            // a CAN setting the PLC refuses stays an error after the board's write
+            ushort[] Regs = Sim.Device.Regs;
+            Sim.Device.Regs = new ushort[0x6960];
+            Array.Copy(Regs, Sim.Device.Regs, 0x6960);
+            Data.CANBuf[0] = 9;
+            ErrCodeEnum Err = XCPProject.ActivePLC.Comms.DownloadUserData(new System.Collections.Generic.List<PLC.DownloadUserDataEnum> { PLC.DownloadUserDataEnum.CAN, PLC.DownloadUserDataEnum.BDConfig });
+            Sim.Device.Regs = Regs;
+            Data.CANBuf[0] = 0;
             XCPProject.ActivePLC.Data.BDConfig = BDConfigEnum.None;
+            Assert.Equal(ErrCodeEnum.ModBus_RegAddr, Err);
         }
 
         [Fact]

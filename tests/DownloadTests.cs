@@ -129,6 +129,28 @@ namespace PeltaRo.Tests
         }
 
         [Fact]
+        public void ABoardConfigurationThePLCRefusesFailsTheDownload()
+        {
+            Ladder("LD X1", "OUT Y1");
+            P.Data.BDConfig = BDConfigEnum.BD_4AD_P_XC;
+            ushort[] Regs = Sim.Device.Regs;
+            // the PLC has no registers from the board configuration on
+            Sim.Device.Regs = new ushort[0x6932];
+            Array.Copy(Regs, Sim.Device.Regs, 0x6932);
+            List<string> Texts;
+            try
+            {
+                Texts = Boxes(() => Ui.Menu("toolMnuDCode"), DialogResult.OK);
+            }
+            finally
+            {
+                Sim.Device.Regs = Regs;
+                P.Data.BDConfig = BDConfigEnum.None;
+            }
+            Assert.Equal(new[] { MultiLanguage.ErrString(ErrCodeEnum.ModBus_RegAddr) }, Texts);
+        }
+
+        [Fact]
         public void SecretDownloadOfProgramAndDataLeavesNoProgramToUpload()
         {
             Ladder("LD X2", "OUT Y2");

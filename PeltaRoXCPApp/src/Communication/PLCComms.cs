@@ -1091,11 +1091,15 @@ namespace PeltaRo.XCPApp.Communication
 				{
 					E = WritePLCReg( 0x6932, thisPLC.Data.BDData.ConfigInfo.Length/2,
 						thisPLC.Data.BDData.ConfigInfo );
+					if (E != ErrCodeEnum.OK)
+						return E;
 				}
 				if (thisPLC.Data.BDConfig2 > BDConfigEnum.Uart1 && thisPLC.Data.BDData2Enable( thisPLC ))
 				{
 					E = WritePLCReg( 0x693A, thisPLC.Data.BDData2.ConfigInfo.Length/2,
 						thisPLC.Data.BDData2.ConfigInfo );
+					if (E != ErrCodeEnum.OK)
+						return E;
 				}
 			}
 
@@ -1951,9 +1955,8 @@ namespace PeltaRo.XCPApp.Communication
 
 		/// <summary>
 		/// Progress is 0–700 for register data and then fixed steps up to 1000. After the first
-		/// error, E2 keeps it and later blocks skip their writes. The board config writes do not
-		/// check E2 and can overwrite it. Empty (all-zero) buffers are not sent. A flash-write
-		/// error on CAN is reported as unsupported and cleared.
+		/// error, E2 keeps it and later blocks skip their writes. Empty (all-zero) buffers are not
+		/// sent. A flash-write error on CAN is reported as unsupported and cleared.
 		/// </summary>
 		public ErrCodeEnum DownloadUserData( List<PLC.DownloadUserDataEnum> DataList )
 		{
@@ -2028,12 +2031,12 @@ namespace PeltaRo.XCPApp.Communication
 			if( DataList.IndexOf( PLC.DownloadUserDataEnum.BDConfig ) > -1 ||
 				DataList.IndexOf( PLC.DownloadUserDataEnum.All ) > -1 )
 			{
-				if (thisPLC.Data.BDConfig > BDConfigEnum.Uart1)
+				if ((ushort)E2 == 0 && thisPLC.Data.BDConfig > BDConfigEnum.Uart1)
 				{
 					E2 = WritePLCReg( 0x6932, thisPLC.Data.BDData.ConfigInfo.Length/2,
 						thisPLC.Data.BDData.ConfigInfo );
 				}
-				if (thisPLC.Data.BDConfig2 > BDConfigEnum.Uart1 && thisPLC.Data.BDData2Enable( thisPLC ))
+				if ((ushort)E2 == 0 && thisPLC.Data.BDConfig2 > BDConfigEnum.Uart1 && thisPLC.Data.BDData2Enable( thisPLC ))
 				{
 					E2 = WritePLCReg( 0x693A, thisPLC.Data.BDData2.ConfigInfo.Length/2,
 						thisPLC.Data.BDData2.ConfigInfo );
