@@ -106,6 +106,46 @@ namespace PeltaRo.Tests
         }
 
         [Fact]
+        public void CANItemWithAnAddressAbove32767GoesToThePLCAndBackAndAFailedReadOfTheItemsIsAnError()
+        {
+            Sim.Serial();
+            ConfigCANForm Page = ConfigCANForm.GetInstance(XCPProject.ActivePLC);
+            string ReadErr = null, Shown = null;
+            ushort[] Regs = Sim.Device.Regs;
+            Ui.WhenShown<PLCConfigBaseForm>(d =>
+            {
+                TreeView Tree = Ui.Field<TreeView>(Page, "treeVCAN");
+                Tree.SelectedNode = Tree.Nodes["RB"];
+                Ui.Field<Button>(Page, "btnAdd").PerformClick();
+                Tree.SelectedNode = Tree.Nodes["RB"].Nodes[0];
+                DataGridView DG = Ui.Field<DataGridView>(Page, "DGCan");
+                string[] Item = { "5", "100", "40000", "2" };
+                for (int i = 0; i < Item.Length; i++)
+                {
+                    DG.CurrentCell = DG[i, 0];
+                    DG.BeginEdit(true);
+                    DG.EditingControl.Text = Item[i];
+                    DG.EndEdit();
+                }
+                Ui.Field<Button>(d, "btnWrite").PerformClick();
+                Ui.Field<Button>(d, "btnRead").PerformClick();
+                Shown = DG[2, 0].Value.ToString();
+                // the PLC has no registers from the items on
+                Sim.Device.Regs = new ushort[0x6972];
+                Array.Copy(Regs, Sim.Device.Regs, 0x6972);
+                ReadErr = ProgramFixture.Answer(() => Ui.Field<Button>(d, "btnRead").PerformClick(), DialogResult.OK);
+                Sim.Device.Regs = Regs;
+                Ui.Field<Button>(d, "BtnCancel").PerformClick();
+            });
+            XCPProject.ActivePLC.OpenOneForm(TreeNodeEnum.CAN);
+            Assert.Equal(1, Regs[0x695F + 9]);
+            Assert.Equal(new ushort[] { 5, 100, 40000, 2 }, Regs.Skip(0x6972).Take(4));
+            Assert.Equal("40000", Shown);
+            Assert.Equal(MultiLanguage.LangPLCConfigBaseForm.ReadCANErr, ReadErr);
+            Array.Clear(Regs, 0x695F, 0x20);
+        }
+
+        [Fact]
         public void PIDDialogFromTheEditMenuPutsTheInstructionAndItsParametersInTheLadder()
         {
             Sim.Serial();

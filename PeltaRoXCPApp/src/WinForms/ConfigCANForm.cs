@@ -319,9 +319,9 @@ namespace PeltaRo.XCPApp.WinForms
                 // therefore has to store a new struct into Tag, not change this copy.
                 OneBufName = (CANNodeStruct)FatherNode.Nodes[i].Tag;
                 DGCan[0, i].Value = OneBufName.FarNodeID;
-                DGCan[1, i].Value = OneBufName.FarNodeAddr;
-                DGCan[2, i].Value = OneBufName.SelfAddr;
-                DGCan[3, i].Value = OneBufName.Count;
+                DGCan[1, i].Value = (UInt16)OneBufName.FarNodeAddr;
+                DGCan[2, i].Value = (UInt16)OneBufName.SelfAddr;
+                DGCan[3, i].Value = (UInt16)OneBufName.Count;
             }
         }
 
@@ -400,9 +400,9 @@ namespace PeltaRo.XCPApp.WinForms
 
             CANNodeStruct OneBufName;
             OneBufName.FarNodeID = Int16.Parse(DGCan[0, e.RowIndex].Value.ToString());
-            OneBufName.FarNodeAddr = Int16.Parse(DGCan[1, e.RowIndex].Value.ToString());
-            OneBufName.SelfAddr = Int16.Parse(DGCan[2, e.RowIndex].Value.ToString());
-            OneBufName.Count = Int16.Parse(DGCan[3, e.RowIndex].Value.ToString());
+            OneBufName.FarNodeAddr = (Int16)UInt16.Parse(DGCan[1, e.RowIndex].Value.ToString());
+            OneBufName.SelfAddr = (Int16)UInt16.Parse(DGCan[2, e.RowIndex].Value.ToString());
+            OneBufName.Count = (Int16)UInt16.Parse(DGCan[3, e.RowIndex].Value.ToString());
 
             this.treeVCAN.SelectedNode.Tag = OneBufName;
         }
@@ -503,7 +503,8 @@ namespace PeltaRo.XCPApp.WinForms
                 tmpCANBuf.Length, out tmpCANBuf);
             // The length is derived from the header just read: counts 2, 1, 0, 3 give (2+0+1+3)*4
             // = 24 registers.
-            thisPLC.Comms.ReadPLCReg((int)(SpecRegAddrEnum.CANNodeInfo),
+            if (mErr == ErrCodeEnum.NoErr)
+                mErr = thisPLC.Comms.ReadPLCReg((int)(SpecRegAddrEnum.CANNodeInfo),
                 (tmpCANBuf[CANReadBitCount] + tmpCANBuf[CANWriteBitCount] + tmpCANBuf[CANReadWordCount] + tmpCANBuf[CANWriteWordCount]) * 4,
                 out tmpCANNodeBuf); 
 
