@@ -191,6 +191,22 @@ namespace PeltaRo.Tests
         }
 
         [Fact]
+        public void DeleteInTheListRemovesTheSelectionAndLeavesTheClipboardAsItWas()
+        {
+            List();
+            foreach (string clip in new[] { "kept", "" })
+            {
+                if (clip == "") Clipboard.Clear(); else Clipboard.SetText(clip);
+                Frm.txtInstList.Text = "LD X0\nOUT Y0";
+                Frm.txtInstList.Select(0, 5);
+                Ui.Menu("toolMnuDelete");
+                Assert.Equal("OUT Y0", Frm.txtInstList.Text.Trim());
+                Assert.Equal(clip, Clipboard.GetText());
+            }
+            Frm.txtInstList.Text = "";
+        }
+
+        [Fact]
         public void ConvertingListsTheLadderErrorsAndADoubleClickGoesToTheCell()
         {
             Frm.EditOneInst("LD X0", 0, 0);

@@ -2181,10 +2181,14 @@ namespace PeltaRo.XCPApp.WinForms
 
                 case EditOptEnum.Del:
                     // The clipboard text is restored after the cut, so Delete removes the
-                    // selection without replacing the clipboard.
+                    // selection without replacing the clipboard; one that held no text is
+                    // cleared again.
                     string tmp = Clipboard.GetText();
                     txtInstList.Cut();
-                    Clipboard.SetText(tmp);
+                    if (tmp == "")
+                        Clipboard.Clear();
+                    else
+                        Clipboard.SetText(tmp);
                     break;
 
                 case EditOptEnum.Redo:
