@@ -411,16 +411,17 @@ namespace PeltaRo.XCPApp.WinForms
 
         private void button2_Click(object sender, EventArgs e)
         {
-            // The selected device is cast to TBOXDev, so choosing a GBox would throw
-            // InvalidCastException.
-            TBOXDev sel;
+            IPDeviceBase sel;
             if (treeVIPDevices.SelectedNode.Parent == null)
-                sel = (TBOXDev)treeVIPDevices.SelectedNode.Tag;
+                sel = (IPDeviceBase)treeVIPDevices.SelectedNode.Tag;
             else
-                sel = (TBOXDev)treeVIPDevices.SelectedNode.Parent.Tag;
+                sel = (IPDeviceBase)treeVIPDevices.SelectedNode.Parent.Tag;
             // The test port is a static value on UDPClass and applies beyond this form. A
-            // non-numeric entry throws FormatException.
-            Communication.UDPClass.TestPort = int.Parse(txtTestPort.Text);
+            // non-numeric entry leaves it and the binding as they are.
+            int port;
+            if (!int.TryParse(txtTestPort.Text, out port))
+                return;
+            Communication.UDPClass.TestPort = port;
             sel.UDP.NewBind(Communication.UDPClass.TestPort);
 
         }
