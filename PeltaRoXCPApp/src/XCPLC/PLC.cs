@@ -1545,8 +1545,7 @@ namespace PeltaRo.XCPApp.XCPLC
             try
             {
                 IsOK = DllFunc.D_OpenFile(FilePath, ref openInfo1, ref openInfo2, ref openInfo3) == 0;
-                // This overwrites the result of D_OpenFile, so IsOK reflects only D_OtherProcess.
-                IsOK = DllFunc.D_OtherProcess() == 0;
+                IsOK &= DllFunc.D_OtherProcess() == 0;
                 if (File.Exists(FilePath + ".bak"))
                 {
                     FileInfo bakFile = new FileInfo(FilePath + ".bak");
