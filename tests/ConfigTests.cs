@@ -94,9 +94,7 @@ namespace PeltaRo.Tests
             Assert.Equal(0x2308, Sim.Device.Regs[0x6932]);
 
             // a CAN setting the PLC refuses stays an error after the board's write
-            ushort[] Regs = Sim.Device.Regs;
-            Sim.Device.Regs = new ushort[0x6960];
-            Array.Copy(Regs, Sim.Device.Regs, 0x6960);
+            ushort[] Regs = Sim.RegistersBelow(0x6960);
             Data.CANBuf[0] = 9;
             ErrCodeEnum Err = XCPProject.ActivePLC.Comms.DownloadUserData(new System.Collections.Generic.List<PLC.DownloadUserDataEnum> { PLC.DownloadUserDataEnum.CAN, PLC.DownloadUserDataEnum.BDConfig });
             Sim.Device.Regs = Regs;
@@ -131,8 +129,7 @@ namespace PeltaRo.Tests
                 Ui.Field<Button>(d, "btnRead").PerformClick();
                 Shown = DG[2, 0].Value.ToString();
                 // the PLC has no registers from the items on
-                Sim.Device.Regs = new ushort[0x6972];
-                Array.Copy(Regs, Sim.Device.Regs, 0x6972);
+                Sim.RegistersBelow(0x6972);
                 ReadErr = ProgramFixture.Answer(() => Ui.Field<Button>(d, "btnRead").PerformClick(), DialogResult.OK);
                 Sim.Device.Regs = Regs;
                 Ui.Field<Button>(d, "BtnCancel").PerformClick();

@@ -133,10 +133,8 @@ namespace PeltaRo.Tests
         {
             Ladder("LD X1", "OUT Y1");
             P.Data.BDConfig = BDConfigEnum.BD_4AD_P_XC;
-            ushort[] Regs = Sim.Device.Regs;
             // the PLC has no registers from the board configuration on
-            Sim.Device.Regs = new ushort[0x6932];
-            Array.Copy(Regs, Sim.Device.Regs, 0x6932);
+            ushort[] Regs = Sim.RegistersBelow(0x6932);
             List<string> Texts;
             try
             {

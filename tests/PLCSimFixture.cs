@@ -48,6 +48,19 @@ namespace PeltaRo.Tests
             ComPort.InitComPort(Pty, 19200, Parity.Even);
         }
 
+        /// <summary>
+        /// Leaves the stand-in only its registers below End, so that a request from End on gets
+        /// the address exception; returns its whole memory for the caller to put back in
+        /// Device.Regs.
+        /// </summary>
+        public ushort[] RegistersBelow(int End)
+        {
+            ushort[] Regs = Device.Regs;
+            Device.Regs = new ushort[End];
+            Array.Copy(Regs, Device.Regs, End);
+            return Regs;
+        }
+
         public void Dispose()
         {
             Device.Stop();
